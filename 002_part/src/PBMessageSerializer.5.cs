@@ -50,10 +50,10 @@ public sealed partial class PBMessageSerializer : TypeModel
     if ((object) obj.GetType() != (object) typeof (SkinDataProto))
       TypeModel.ThrowUnexpectedSubtype(typeof (SkinDataProto), obj.GetType());
     int skinId = obj.skinId;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
     ProtoWriter.WriteInt32(skinId, dest);
     int state = obj.state;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
     ProtoWriter.WriteInt32(state, dest);
     // Retained unknown fields are written after the known ones, so a message passes through this
     // type without losing data it does not understand.
@@ -105,10 +105,10 @@ public sealed partial class PBMessageSerializer : TypeModel
       ProtoWriter.WriteString(sid, dest);
     }
     int maxWeight = obj.maxWeight;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
     ProtoWriter.WriteInt32(maxWeight, dest);
     int maxKill = obj.maxKill;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
     ProtoWriter.WriteInt32(maxKill, dest);
     string userName = obj.userName;
     if (userName != null)
@@ -124,7 +124,7 @@ public sealed partial class PBMessageSerializer : TypeModel
     }
     long chTime = obj.chTime;
     // chTime is 64-bit, so it needs WriteInt64. WriteInt32 would drop the high bits.
-    ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
     ProtoWriter.WriteInt64(chTime, dest);
     string wRank = obj.wRank;
     if (wRank != null)
@@ -139,13 +139,13 @@ public sealed partial class PBMessageSerializer : TypeModel
       ProtoWriter.WriteString(hRank, dest);
     }
     int skin = obj.skin;
-    ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
     ProtoWriter.WriteInt32(skin, dest);
     int money = obj.money;
-    ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
     ProtoWriter.WriteInt32(money, dest);
     int inherit = obj.inherit;
-    ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
     ProtoWriter.WriteInt32(inherit, dest);
     string sex = obj.sex;
     if (sex != null)
@@ -166,7 +166,7 @@ public sealed partial class PBMessageSerializer : TypeModel
       ProtoWriter.WriteString(bestN, dest);
     }
     int bestW = obj.bestW;
-    ProtoWriter.WriteFieldHeader(15, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
     ProtoWriter.WriteInt32(bestW, dest);
     SignInMsgDataProto signInData = obj.signInData;
     if (signInData != null)
@@ -185,7 +185,7 @@ public sealed partial class PBMessageSerializer : TypeModel
     // whatever value a new SloginProto starts with.
     if (isCreateTime != 0)
     {
-      ProtoWriter.WriteFieldHeader(17, WireType.Varint, dest);
+      ProtoWriter.WriteFieldHeader(17, WireType.Variant, dest);
       ProtoWriter.WriteInt32(isCreateTime, dest);
     }
     string createTime = obj.createTime;
@@ -485,22 +485,22 @@ public sealed partial class PBMessageSerializer : TypeModel
     int x = obj.x;
     // Coordinates are written as plain int32 varints. A negative value such as -1 takes 10 bytes,
     // while 300 takes two (0xAC 0x02).
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
     ProtoWriter.WriteInt32(x, dest);
     int y = obj.y;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
     ProtoWriter.WriteInt32(y, dest);
     int posX = obj.posX;
-    ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
     ProtoWriter.WriteInt32(posX, dest);
     int posY = obj.posY;
-    ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
     ProtoWriter.WriteInt32(posY, dest);
     int weight = obj.weight;
-    ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
     ProtoWriter.WriteInt32(weight, dest);
     int speedUp = obj.speedUp;
-    ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+    ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
     ProtoWriter.WriteInt32(speedUp, dest);
     ProtoWriter.AppendExtensionData((IExtensible) obj, dest);
   }

@@ -353,7 +353,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 						ProtoBuf.ProtoReader.NoteObject((object)sShareInfoProto4, reader);
 						instance = sShareInfoProto4;
 					}
-					num2 = reader.ReadInt32();
+					int num2 = reader.ReadInt32();
 					instance.dayTimes = num2;
 				}
 			} else {
@@ -654,7 +654,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel {
 						ProtoBuf.ProtoReader.NoteObject((object)sSynDataProto4, reader);
 						instance = sSynDataProto4;
 					}
-					num2 = reader.ReadInt32();
+					int num2 = reader.ReadInt32();
 					instance.x = num2;
 				}
 			} else {

@@ -277,7 +277,7 @@ public sealed partial class PBMessageSerializer : TypeModel
     /// key, or an InvalidCastException follows. A key with no case writes nothing and raises no
     /// error.
     /// </summary>
-    protected internal override void Serialize(System.Int32 key, object value, ProtoWriter dest)
+    protected override void Serialize(System.Int32 key, object value, ProtoWriter dest)
     {
         // Cases run 0 to 53 in type-name order. Adding a type in the middle shifts every later
         // key, and the lookup table must follow.
@@ -451,7 +451,7 @@ public sealed partial class PBMessageSerializer : TypeModel
     /// Same key mapping as Serialize. Value is the object to fill, or null to let the reader create
     /// one.
     /// </summary>
-    protected internal override object Deserialize(System.Int32 key, object value, ProtoReader source)
+    protected override object Deserialize(System.Int32 key, object value, ProtoReader source)
     {
         // The key numbering must stay identical to the Serialize switch, or a type is read with
         // another type's layout.
