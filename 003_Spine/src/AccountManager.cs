@@ -1,5 +1,4 @@
 using UnityEngine;
-using PBMessage;
 
 public class AccountManager
 {

@@ -6,6 +6,20 @@ public class GameData
 	//基本游戏数据
 	public static int myBestWeight;
 
+	public static int TANK_ID_PLAYER = 1;
+
+	public static int FoodType_Normal = (int)FoodType.WeightAdd;
+	public static int FoodType_TankPiece = (int)FoodType.SpeedUp;
+
+	/// <summary>
+	/// Indexes into a bullet skin's effect prefabs.
+	/// </summary>
+	public static int TypeEffect_Fire = 0;
+	public static int TypeEffect_Explode = 1;
+
+	public static int playMode_Normal = AppConst.MODE_SOLO;
+	public static int playMode_Two = AppConst.MODE_ONLINE;
+
 	public static int m_ticks;
 	public static string sessionID = string.Empty;
 	public static int playerSkinId = 1;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using MyName;
 
 public class GameManager : MonoBehaviour {
 	public static GameManager Instance;

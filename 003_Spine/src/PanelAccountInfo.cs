@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using PBMessage;
 
 /// <summary>
 /// 账户信息面板

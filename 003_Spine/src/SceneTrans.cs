@@ -4,15 +4,10 @@ using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using System.Collections;
 
-using LitJson;
-using PBMessage;
 
 using Protocal;
-using S2CEnum;
 
-using XmlDataClass;
 using ProtoBuf;
-using XmlMessage;
 
 public class SceneTrans : MonoBehaviour {
 

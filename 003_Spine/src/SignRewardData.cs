@@ -21,6 +21,11 @@ public class SignRewardData
 	public int state;         //0为签到  1为已签到  
 	public static Sprite SignedSprite{get;private set;}
 
+	public enum RewardState {
+		None = 0,
+		Rewarded = 1,
+	}
+
 	/// <summary>
 	/// 解析txt文件方法
 	/// </summary>

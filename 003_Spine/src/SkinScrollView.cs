@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine.UI;
+using com.belrario.tank.protobuf;
 
 /// <summary>
 /// Lays out skin cells in a four-column grid; items holds unowned cells and items1 owned ones,

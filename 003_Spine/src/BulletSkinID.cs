@@ -1,0 +1,6 @@
+/// <summary>
+/// Bullet skins, keys of MapManager's bullet effect table.
+/// </summary>
+public enum BulletSkinID {
+	Regime = 1,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Why a socket connection ended: a read error, or the server closing it.
+/// </summary>
+public enum DisType {
+	Exception,
+	Disconnect,
+}
