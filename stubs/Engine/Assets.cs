@@ -240,6 +240,11 @@ namespace UnityEngine
     public class AudioClip : Object
     {
         internal AudioClip(string name) { this.name = name; }
+
+        /// <summary>
+        /// A blank clip, as the start sets one for a scene's sound field; no samples are kept.
+        /// </summary>
+        public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream) { return new AudioClip(name); }
     }
 
     /// <summary>
