@@ -38,6 +38,7 @@ public class FightNetControl {
         NetworkManager.Instance.registerEvent(REMOVE_TANK, OnRemoveTank);
         NetworkManager.Instance.registerEvent(COLLIDE_TANK, OnTankCollide);
         NetworkManager.Instance.registerEvent(PLAYER_EAT_ENEMY, OnEatEnemy);
+        NetworkManager.Instance.registerEvent(EAT_FOOD, OnEatFood);
         NetworkManager.Instance.registerEvent(ENTER_GAME, OnEnterGame);
         NetworkManager.Instance.registerEvent(ADD_FOOD, OnInitFood);
         NetworkManager.Instance.registerEvent(END_GAME, OnEndGame);
@@ -159,7 +160,23 @@ public class FightNetControl {
 
     }
 
+    /// <summary>
+    /// Applies the server's periodic position and weight of a tank, as OnTankMoveing does.
+    /// </summary>
     private static void OnTankPosSync(byte[] msg) {
+        com.belrario.tank.protobuf.SSynDataProto rData = new com.belrario.tank.protobuf.SSynDataProto();
+        using (MemoryStream Willem = new MemoryStream(msg, 0, msg.Length)) {
+            var typePBMess = new PBMessageSerializer();
+            rData = (com.belrario.tank.protobuf.SSynDataProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SSynDataProto));
+        }
+        var tank = GameManager.Instance.mapManager.getTankByID(GameData.sidToTankID(rData.sid));
+        if (tank == null) {
+            PanelFace.addDebugLog("同步消息 坦克为null id:", rData.sid);
+            return;
+        }
+        tank.Weight = rData.weight;
+        tank.posByServer.x = (float)rData.x / 100f;
+        tank.posByServer.y = (float)rData.y / 100f;
     }
 
     /// <summary>
@@ -241,22 +258,38 @@ public class FightNetControl {
             var typePBMess = new PBMessageSerializer();
             rData = (com.belrario.tank.protobuf.SChipRemoveDataProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SChipRemoveDataProto));
         }
-        var tank = GameManager.Instance.mapManager.getTankByID(GameData.sidToTankID(rData.sid));
+        eatByServer(rData.sid, rData.chipId);
+    }
+
+    /// <summary>
+    /// Applies a confirmed small food pickup, the same way as a scrap pickup.
+    /// </summary>
+    public static void OnEatFood(byte[] msg) {
+        com.belrario.tank.protobuf.SSmallChipRemoveDataProto rData = new com.belrario.tank.protobuf.SSmallChipRemoveDataProto();
+        using (MemoryStream Willem = new MemoryStream(msg, 0, msg.Length)) {
+            var typePBMess = new PBMessageSerializer();
+            rData = (com.belrario.tank.protobuf.SSmallChipRemoveDataProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SSmallChipRemoveDataProto));
+        }
+        eatByServer(rData.sid, rData.chipId);
+    }
+
+    private static void eatByServer(string sid, string chipId) {
+        var tank = GameManager.Instance.mapManager.getTankByID(GameData.sidToTankID(sid));
         if (tank != null) {
             // 碎片, 直接找就好了
-            if (!Food.serverIdToFood.ContainsKey(rData.chipId)) {
-                PanelFace.addDebugLog("没这个食物ID："+ rData.chipId, string.Empty);
+            if (!Food.serverIdToFood.ContainsKey(chipId)) {
+                PanelFace.addDebugLog("没这个食物ID："+ chipId, string.Empty);
                 return;
             }
-            var food = Food.serverIdToFood[rData.chipId];
+            var food = Food.serverIdToFood[chipId];
             tank.eatByServer(food);
             // The id is removed from the lookup before the food object is removed from the map.
             // Any later message with the same chip id then fails the lookup check.
-            Food.serverIdToFood.Remove(rData.chipId);
+            Food.serverIdToFood.Remove(chipId);
             GameManager.Instance.mapManager.removeFood(food);
-            UnityEngine.Debug.Log("收到请求吃碎片坦克id" + tank.name +"坦克的位置"+ tank.transform.position.x + "y:" + tank.transform.position.y  + "食物ID：" + rData.chipId + "食物的位置x：" + food.transform.position.x + "y:" + food.transform.position.y);
+            UnityEngine.Debug.Log("收到请求吃碎片坦克id" + tank.name +"坦克的位置"+ tank.transform.position.x + "y:" + tank.transform.position.y  + "食物ID：" + chipId + "食物的位置x：" + food.transform.position.x + "y:" + food.transform.position.y);
         } else {
-            UnityEngine.Debug.Log("无此坦克 id是" + rData.sid);
+            UnityEngine.Debug.Log("无此坦克 id是" + sid);
         }
     }
 

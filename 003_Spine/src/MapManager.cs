@@ -477,10 +477,6 @@ public class MapManager : MonoBehaviour
 
                 bool hurterIsMyself = tk.id == 1;
                 bool attackerIsMyself = bullet.ownerID == 1;
-                // The owner must still be in m_tanks. A bullet whose owner was removed would make
-                // attackerTank null here.
-                TankData attackerTank = GameManager.Instance.mapManager.getTankByID(bullet.ownerID);//攻击者的坦克数据
-                bool attackerIsServerAI = attackerTank.isServerAI;//攻击者是否在双人模式中是 服务器控制的AI
                 bool killed = false;
                 if (GameData.playMode == GameData.playMode_Normal)
                 {
@@ -488,6 +484,10 @@ public class MapManager : MonoBehaviour
                 }
                 else if (GameData.playMode == GameData.playMode_Two)
                 {
+                    // The owner must still be in m_tanks. A bullet whose owner was removed would make
+                    // attackerTank null here.
+                    TankData attackerTank = GameManager.Instance.mapManager.getTankByID(bullet.ownerID);//攻击者的坦克数据
+                    bool attackerIsServerAI = attackerTank.isServerAI;//攻击者是否在双人模式中是 服务器控制的AI
                     //射中之后告知服务器，我射中了XX
                     if (attackerIsMyself || attackerIsServerAI)
                     {

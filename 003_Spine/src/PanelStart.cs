@@ -33,6 +33,8 @@ public class PanelStart : AbsPanel
 
         m_startButtonSolo = transform.Find("ButtonBg/ButtonStart").GetComponent<Button>();
         m_startButtonSolo.onClick.AddListener(OnStartGameSolo);
+        m_startButtonOnline = transform.Find("ButtonBg/ButtonOnline").GetComponent<Button>();
+        m_startButtonOnline.onClick.AddListener(OnStartGameOnline);
 
         m_roleButton = transform.Find("rule").GetComponent<Button>();
         m_roleButton.onClick.AddListener(OnOpenRulePanel);

@@ -91,7 +91,7 @@ public class TankFire : MonoBehaviour {
                 Vector3 dir = new Vector3(Mathf.Cos(radian), Mathf.Sin(radian), 0);
 
                 m_td.bulletIDbyServer = GameData.sessionID + GameManager.Instance.mapManager.getBulletCount(m_td.id);
-                FightNetControl.tankFire(m_td.bulletIDbyServer, (int)dir.x, (int)dir.y, (int)(m_firePos.position.x * 100), (int)(m_firePos.position.y * 100));
+                FightNetControl.tankFire(m_td.bulletIDbyServer, (int)(dir.x * 100), (int)(dir.y * 100), (int)(m_firePos.position.x * 100), (int)(m_firePos.position.y * 100));
             }
             createBullet();
         }           
