@@ -66,9 +66,7 @@ public class HorizontalScrollView : MonoBehaviour
     {
         for (int i = 0; i < items.Count; i++)
         {
-             // The assignment also writes GameData.headUrl for every item. When the loop finishes,
-             // it holds the last item's URL, not the matched one.
-             string url = GameData.headUrl = PathUtils.StreamingAssetsPath + "skin/tanke_pifu_tanke" + items[i].GetComponent<ItemHead>().id + ".png";
+             string url = PathUtils.StreamingAssetsPath + "skin/tanke_pifu_tanke" + items[i].GetComponent<ItemHead>().id + ".png";
             if (headUrl == url)
             {
                 items[i].GetComponent<ItemHead>().OnChooseHeadClick();

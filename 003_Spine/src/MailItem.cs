@@ -20,7 +20,7 @@ public class MailItem : MonoBehaviour {
         {
             m_mailData = value;
             // Relies on Awake having found the child widgets; setting this before Awake throws.
-            mailTitle.text = mailData.content;
+            mailTitle.text = mailData.title;
             if (mailData.state == 0)
             {
                 iconOpenOrNot.sprite = spriteNotOpen;
