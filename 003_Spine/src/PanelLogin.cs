@@ -13,6 +13,8 @@ public class PanelLogin : AbsPanel
 
         m_tgBtn = transform.Find("ButtonTGLogin").GetComponent<Button>();
         m_tgBtn.onClick.AddListener(OnTGLogin);
+        transform.Find("ButtonQQLogin").GetComponent<Button>().onClick.AddListener(OnQQLogin);
+        transform.Find("ButtonWXLogin").GetComponent<Button>().onClick.AddListener(OnWeChatLogin);
 
         m_HeadImage = transform.Find("Head/Image").GetComponent<Image>();
         m_HeadBtn = transform.Find("Head").GetComponent<Button>();
