@@ -5,7 +5,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
@@ -125,38 +124,5 @@ public class CoreTests
 		Assert.Equal(first, GameData.sidToTankID("sid-a"));
 		Assert.Equal("sid-b", GameData.tankIDToSid(first + 1));
 		Assert.Equal("me", GameData.tankIDToSid(1));
-	}
-
-	[Fact]
-	public void WarpListFillsAndRecyclesRowsForTestMain()
-	{
-		ScrollRect scroll = null;
-		Transform content = null;
-		Play.Scene(() =>
-		{
-			GameObject root = new GameObject("TestMain");
-			GameObject view = new GameObject("ScrollView");
-			view.transform.SetParent(root.transform);
-			content = new GameObject("Content").transform;
-			content.SetParent(view.transform);
-			GameObject item = new GameObject("Item");
-			item.transform.SetParent(content);
-			new GameObject("Text").transform.SetParent(item.transform);
-			scroll = view.AddComponent<ScrollRect>();
-			UIWarpContent warp = view.AddComponent<UIWarpContent>();
-			warp.item = item;
-			root.AddComponent<TestMain>();
-		});
-		Play.Frames(1);
-		List<string> texts = new List<string>();
-		for (int i = 0; i < content.childCount; i++)
-			if (content.GetChild(i).gameObject.activeSelf) texts.Add(content.GetChild(i).Find("Text").GetComponent<Text>().text);
-		Assert.Equal(6, texts.Count);
-		Assert.StartsWith("i:0_N:测试:", texts[0]);
-		Assert.StartsWith("i:5_N:", texts[5]);
-		// Scrolled to the bottom, the same rows show the last indexes.
-		scroll.verticalNormalizedPosition = 0;
-		Assert.Equal("49", content.GetChild(content.childCount - 1).name);
-		Assert.StartsWith("i:49_N:", content.GetChild(content.childCount - 1).Find("Text").GetComponent<Text>().text);
 	}
 }

@@ -14,6 +14,13 @@ static class Play
 {
 	public static readonly PlayerLoop Loop = new PlayerLoop();
 
+	static Play()
+	{
+		// The game's socket callbacks, the server stand-in's timer and the test runner share the
+		// thread pool; on a machine with two cores its few threads are soon all waiting.
+		System.Threading.ThreadPool.SetMinThreads(32, 32);
+	}
+
 	public static string Repo
 	{
 		get

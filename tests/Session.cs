@@ -35,15 +35,66 @@ static class Session
 	{
 		Server.Command("drop");
 		Play.Frames(3);
-		foreach (string kept in new[] { "NetworkManager", "HttpManager", "AudioManager", "NativeCodeCallback", "TLogger" })
-			Object.Destroy(GameObject.Find(kept));
-		Play.Frames(1);
+		// Every kept object, also one that a test of its own left behind (a second NetworkManager
+		// would reconnect and sign the game in again); Find makes a blank one when there is none.
+		for (int i = 0; i < 3; i++)
+		{
+			foreach (string kept in new[] { "NetworkManager", "HttpManager", "AudioManager", "NativeCodeCallback", "TLogger" })
+				Object.Destroy(GameObject.Find(kept));
+			Play.Frames(1);
+		}
 		GameNetControl.netSucceed = GameNetControl.loginSucceed = false;
+		GameData.accountType = AppConst.ACCOUNT_TYPE_GUEST;
+		Food.serverIdToFood.Clear();
 		SceneManager.LoadScene(Scenes.Loading);
 		Until(() => GameManager.Instance != null && Show("Canvas/PanelStart(Clone)").Length > 0, 600);
+		// The game signs in with TG once the start screen is up (GameManager.Start); a round
+		// entered before that login's reply would be left by it.
+		Until(() => GameData.accountType == AppConst.ACCOUNT_TYPE_TG, 300);
+		GameData.sessionID = "";
+		Until(() => GameData.sessionID != "", 300);
 	}
 
 	public static string Do(string command) { return Play.Loop.Execute(command); }
+
+	public static MapManager Map { get { return GameManager.Instance.mapManager; } }
+
+	/// <summary>The player's tank (id 1), null while dead.</summary>
+	public static TankData Player { get { return Map.getTankByID(GameData.TANK_ID_PLAYER); } }
+
+	/// <summary>
+	/// The start screen with no round running (a new start when it is not, or when fresh), joystick
+	/// centred.
+	/// </summary>
+	public static void ToStartScreen(bool fresh = false)
+	{
+		Start();
+		if (fresh || Show("Canvas/PanelStart(Clone)").Length == 0 || Show("Canvas/PanelFace(Clone)").Length > 0) Restart();
+		Do("axis 0 0");
+	}
+
+	/// <summary>
+	/// From the start screen into a round by the button's name (ButtonStart, ButtonOnline), past
+	/// the birth's 1.5 s shield; alone, with the AI tanks moved away from the player first; online,
+	/// from a new start (the game keeps the server's chip ids for its whole run).
+	/// </summary>
+	public static void Round(string button)
+	{
+		ToStartScreen(button == "ButtonOnline");
+		Do("click Canvas/PanelStart(Clone)/ButtonBg/" + button);
+		Until(() => Player != null);
+		if (GameData.playMode == GameData.playMode_Normal) ClearAround();
+		Do("wait 2");
+	}
+
+	/// <summary>Moves the AI tanks within 40 units of the player farther away, so that none comes at it for a while.</summary>
+	public static void ClearAround()
+	{
+		Vector3 me = Player.transform.position;
+		foreach (TankData t in Map.getAllTanks().Values)
+			while (t.id != 1 && Vector3.Distance(t.transform.position, me) < 40)
+				t.transform.position = new Vector3(UnityEngine.Random.Range(-70f, 70f), UnityEngine.Random.Range(-70f, 70f), 0);
+	}
 
 	/// <summary>What show prints for the path; empty when nothing active is there.</summary>
 	public static string Show(string path)

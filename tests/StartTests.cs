@@ -7,7 +7,7 @@ public class StartTests
 	[Fact]
 	public void LoadsLogsInAndStartsASoloMatch()
 	{
-		Session.Start();
+		Session.ToStartScreen(true);
 		string start = Session.Show("Canvas/PanelStart(Clone)");
 		Assert.Contains(GameData.PLAYER_NAME, start);
 		Assert.Contains("v1.0.0", Session.Show("Canvas/PanelStart(Clone)/Versions"));

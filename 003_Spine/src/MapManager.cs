@@ -484,12 +484,12 @@ public class MapManager : MonoBehaviour
                 }
                 else if (GameData.playMode == GameData.playMode_Two)
                 {
-                    // The owner must still be in m_tanks. A bullet whose owner was removed would make
-                    // attackerTank null here.
+                    // A bullet whose owner has left (dead or removed) still hits, with no one to
+                    // report it.
                     TankData attackerTank = GameManager.Instance.mapManager.getTankByID(bullet.ownerID);//攻击者的坦克数据
-                    bool attackerIsServerAI = attackerTank.isServerAI;//攻击者是否在双人模式中是 服务器控制的AI
+                    bool attackerIsServerAI = attackerTank != null && attackerTank.isServerAI;//攻击者是否在双人模式中是 服务器控制的AI
                     //射中之后告知服务器，我射中了XX
-                    if (attackerIsMyself || attackerIsServerAI)
+                    if (attackerTank != null && (attackerIsMyself || attackerIsServerAI))
                     {
                         //如果伤害少于被射中的坦克重量
                         //伤害减少

@@ -202,6 +202,8 @@ namespace TankServer
 
         static SBornDataProto Born(Tank t)
         {
+            // Logged, so that a person playing from the start knows where to find the tanks.
+            Console.WriteLine("duo: " + t.Sid + " " + t.Name + " at " + t.X / 100 + "," + t.Y / 100 + " weight " + t.Weight);
             // The client reads isAi == 0 as "server-controlled AI".
             return new SBornDataProto { sid = t.Sid, useName = t.Name, weight = t.Weight, skinId = t.Skin, x = t.X, y = t.Y, isAi = t.IsAi ? 0 : 1 };
         }
