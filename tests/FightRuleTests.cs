@@ -11,8 +11,6 @@ using static Session;
 // server messages fed in as the socket hands them over.
 public class FightRuleTests
 {
-	static List<TankData> Others { get { return Map.getAllTanks().Values.Where(t => t.id != 1).ToList(); } }
-
 	static PanelFace Face { get { return GameManager.Instance.uiManager.getPanel<PanelFace>(GameManager.Instance.uiManager.PanelFace); } }
 
 	/// <summary>A solo round held still, every tank on a spot of its own in the top left, unshielded.</summary>
@@ -268,8 +266,6 @@ public class FightRuleTests
 		NetworkManager.Instance.AddEvent(code, body.ToArray());
 		Play.Frames(1);
 	}
-
-	static TankData Tank(string sid) { return Map.getTankByID(GameData.sidToTankID(sid)); }
 
 	static SBornDataProto Born(string sid, string name, int weight, int x, int y, int isAi)
 	{

@@ -14,8 +14,6 @@ public class MatchTests
 {
 	const string Start = "Canvas/PanelStart(Clone)", Face = "Canvas/PanelFace(Clone)", Revive = "Canvas/PanelRevive(Clone)", Over = "Canvas/PanelGameOver(Clone)";
 
-	static IEnumerable<TankData> Others { get { return Map.getAllTanks().Values.Where(t => t.id != 1).ToList(); } }
-
 	/// <summary>Runs frames until the player's tank has fired that many shots, a second at most between them.</summary>
 	static void PlayerShoots(int count)
 	{
@@ -39,7 +37,7 @@ public class MatchTests
 	{
 		Round("ButtonStart");
 		Assert.Equal(new Rect(-75, -75, 150, 150), Map.mapEdge);
-		Assert.Equal(24, Others.Count());
+		Assert.Equal(24, Others.Count);
 		Dictionary<int, Vector3> aiFrom = Others.ToDictionary(t => t.id, t => t.transform.position);
 		int aiKills = Others.Sum(t => t.kill);
 
@@ -73,7 +71,7 @@ public class MatchTests
 		Assert.Contains(Others, t => t.Weight > 5);
 		Until(() => Map.getAllBullets().Any(b => b.ownerID != 1), 900);
 		Until(() => Others.Sum(t => t.kill) > aiKills, 3000);
-		Assert.Equal(24, Others.Count());
+		Assert.Equal(24, Others.Count);
 
 		// The face panel: rank, top 10 by weight, countdown from 5:00 (held still, as at the round's
 		// end, for the panel's half-second redraw to catch up).
@@ -122,7 +120,7 @@ public class MatchTests
 	public void Job5_DeathAndRevive()
 	{
 		Round("ButtonStart");
-		List<TankData> ai = Others.ToList();
+		List<TankData> ai = Others;
 
 		// Back by the button, the countdown running.
 		KilledBy(ai[0]);
@@ -301,7 +299,7 @@ public class MatchTests
 		Round("ButtonOnline");
 		// The server's 90x90 arena, its tanks, pieces and small food.
 		Assert.Equal(new Rect(-45, -45, 90, 90), Map.mapEdge);
-		Until(() => Others.Count() == 4);
+		Until(() => Others.Count == 4);
 		Assert.All(Others, t => Assert.True(t.isServerAI));
 		Assert.Contains(Others, t => t.name == "路人甲");
 		Assert.Contains(Food.serverIdToFood.Keys, id => id.StartsWith("p"));
@@ -320,8 +318,8 @@ public class MatchTests
 		// Another player joins and shoots the player dead; revive asks the server for a new tank.
 		using (Rival rival = new Rival("rival-device"))
 		{
-			Until(() => Map.getTankByID(GameData.sidToTankID(rival.Sid)) != null, 300);
-			TankData other = Map.getTankByID(GameData.sidToTankID(rival.Sid));
+			Until(() => Tank(rival.Sid) != null, 300);
+			TankData other = Tank(rival.Sid);
 			Assert.False(other.isServerAI);
 			Vector3 at = Player.transform.position;
 			rival.Send(1024, new CBulletHitProto { sid = rival.Sid, beHitid = GameData.sessionID, bid = rival.Sid + "0", posX = (int)(at.x * 100), posY = (int)(at.y * 100), dead = 1 });
@@ -332,7 +330,7 @@ public class MatchTests
 		Until(() => Player != null, 300);
 		Do("wait 2");
 		Assert.Equal("", Show(Revive));
-		Until(() => Others.Count() == 4, 300); // the other player has left
+		Until(() => Others.Count == 4, 300); // the other player has left
 
 		// Shots at the lightest server tank until it dies: hits lower its weight and drop pieces.
 		TankData target = Others.Where(t => Aside(t) != null).OrderBy(t => t.Weight).First();
@@ -341,9 +339,8 @@ public class MatchTests
 		List<string> before = Food.serverIdToFood.Keys.ToList();
 		FaceFromAside(target);
 		Do("press Canvas/MobileInput/FireButton");
-		Func<TankData> shot = () => Map.getTankByID(GameData.sidToTankID(sid));
-		Until(() => shot() == null || shot().Weight < weight, 300);
-		Until(() => shot() == null, 600);
+		Until(() => Tank(sid) == null || Tank(sid).Weight < weight, 300);
+		Until(() => Tank(sid) == null, 600);
 		Do("release Canvas/MobileInput/FireButton");
 		List<string> dropped = Food.serverIdToFood.Keys.Where(id => id.StartsWith("p")).Except(before).ToList();
 		Assert.NotEmpty(dropped);

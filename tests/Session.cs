@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using TankServer;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -62,6 +64,12 @@ static class Session
 	/// <summary>The player's tank (id 1), null while dead.</summary>
 	public static TankData Player { get { return Map.getTankByID(GameData.TANK_ID_PLAYER); } }
 
+	/// <summary>The other tanks on the map.</summary>
+	public static List<TankData> Others { get { return Map.getAllTanks().Values.Where(t => t.id != 1).ToList(); } }
+
+	/// <summary>The tank of a server sid, null when there is none.</summary>
+	public static TankData Tank(string sid) { return Map.getTankByID(GameData.sidToTankID(sid)); }
+
 	/// <summary>
 	/// The start screen with no round running (a new start when it is not, or when fresh), joystick
 	/// centred.
@@ -91,8 +99,8 @@ static class Session
 	public static void ClearAround()
 	{
 		Vector3 me = Player.transform.position;
-		foreach (TankData t in Map.getAllTanks().Values)
-			while (t.id != 1 && Vector3.Distance(t.transform.position, me) < 40)
+		foreach (TankData t in Others)
+			while (Vector3.Distance(t.transform.position, me) < 40)
 				t.transform.position = new Vector3(UnityEngine.Random.Range(-70f, 70f), UnityEngine.Random.Range(-70f, 70f), 0);
 	}
 
