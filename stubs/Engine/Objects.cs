@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -531,7 +532,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Finds an object by its path of names from a root, preferring active ones.
+        /// Finds an object by its path of names from a root, preferring active ones. A name
+        /// "name#n" below the root is the n-th active child of that name, from 1 (list rows).
         /// </summary>
         internal static GameObject FindPath(string path)
         {
@@ -543,7 +545,16 @@ namespace UnityEngine
                 t = r.transform;
                 if (r.m_ActiveSelf) break;
             }
-            for (int i = 1; i < parts.Length && t != null; i++) t = t.Child(parts[i]);
+            for (int i = 1; i < parts.Length && t != null; i++)
+            {
+                int hash = parts[i].LastIndexOf('#'), n;
+                if (hash > 0 && int.TryParse(parts[i].Substring(hash + 1), out n))
+                {
+                    string name = parts[i].Substring(0, hash);
+                    t = t.m_Children.FindAll(c => c.name == name && c.m_GameObject.m_ActiveSelf).ElementAtOrDefault(n - 1);
+                }
+                else t = t.Child(parts[i]);
+            }
             return t == null ? null : t.m_GameObject;
         }
     }
