@@ -248,7 +248,13 @@ public static class Scenes
             panel.scrollView = Prefab<UIWarpContent>("RankScrollView", (v, list) => RankList(v, list));
             panel.m_scrollViewKill = Prefab<UIWarpContentKill>("KillScrollView", (v, list) => RankList(v, list));
         });
-        ui.PanelStart = Prefab<PanelStart>("PanelStart");
+        ui.PanelStart = Prefab<PanelStart>("PanelStart", (p, panel) =>
+        {
+            // The red dots show only when the mail count or PanelSign (today unsigned) says so.
+            Node(p, "sign/redPoint").SetActive(false);
+            Node(p, "mail/redPoint/Text", typeof(Text));
+            Node(p, "mail/redPoint").SetActive(false);
+        });
         ui.PanelRule = Prefab<PanelRule>("PanelRule", (p, panel) =>
         {
             p.gameObject.AddComponent<Button>();
