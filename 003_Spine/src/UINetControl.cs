@@ -484,7 +484,7 @@ public class UINetControl
                 if (_panelStart != null)
                 {
                     // The red dot counts mails whose state is 0.
-                    _panelStart.UpdateMailRedPoint(_vals.FindAll(x=>x.state==0).Count);
+                    PanelMail.UnReadMailCount = _vals.FindAll(x=>x.state==0).Count;
                 }
             }
         }
