@@ -39,6 +39,12 @@ static class Session
 			Object.Destroy(GameObject.Find(kept));
 		Play.Frames(1);
 		GameNetControl.netSucceed = GameNetControl.loginSucceed = false;
+		// The loading scene parses the data files into lists that a new program starts empty.
+		HeadData.getHeadDataList().Clear();
+		SkinData.getSkinDataList().Clear();
+		SignRewardData.GetAllSignRewardsList().Clear();
+		CityData.getCityDataList().Clear();
+		CityData.getCityDataHash().Clear();
 		SceneManager.LoadScene(Scenes.Loading);
 		Until(() => GameManager.Instance != null && Show("Canvas/PanelStart(Clone)").Length > 0, 600);
 	}
