@@ -116,7 +116,7 @@ public class HttpManager : MonoBehaviour {
 			string ret = www.text;
 			WXAccessData accessData = JsonUtility.FromJson<WXAccessData>(ret);
 
-			if (accessData == null) {
+			if (accessData == null || accessData.errcode != 0) {
 				WXRefreshTokenErrorData e = JsonUtility.FromJson<WXRefreshTokenErrorData>(ret);
 
 				print("refreshtoken超时，重新授权");
@@ -167,7 +167,7 @@ public class HttpManager : MonoBehaviour {
 		} else {
 			string ret = www.text;
 			WXUserData wxUserData = JsonUtility.FromJson<WXUserData>(ret);
-			if(wxUserData != null){
+			if(wxUserData != null && !string.IsNullOrEmpty(wxUserData.openid)){
 
 				string openId = wxUserData.openid;
 				string wxName = wxUserData.nickname;
