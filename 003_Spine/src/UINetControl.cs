@@ -473,7 +473,7 @@ public class UINetControl
 
             PanelMail _panelMail = GameManager.Instance.uiManager.getPanel<PanelMail>(GameManager.Instance.uiManager.PanelMail);
             // If the mail panel exists, active or not, it gets the full list. Otherwise only the
-            // start panel's red-dot count is updated.
+            // unread count, and with it the start panel's red dot, is updated.
             if (_panelMail != null)
             {
                 _panelMail.UpdateMailItems(_vals);
@@ -484,7 +484,7 @@ public class UINetControl
                 if (_panelStart != null)
                 {
                     // The red dot counts mails whose state is 0.
-                    _panelStart.UpdateMailRedPoint(_vals.FindAll(x=>x.state==0).Count);
+                    PanelMail.UnReadMailCount = _vals.FindAll(x=>x.state==0).Count;
                 }
             }
         }
