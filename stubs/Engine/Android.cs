@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's Android bridge (AndroidJavaClass, AndroidJavaObject) and for the native side behind it: the activity with the TG, QQ and WeChat SDKs, answering as they do through UnitySendMessage.
 using System;
+using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -38,7 +39,8 @@ namespace UnityEngine
     /// <summary>
     /// The game's Android activity. Every call is printed; sign-in calls are answered on the main
     /// thread between frames by UnitySendMessage to the NativeCodeCallback object, with accounts
-    /// derived from SystemInfo.deviceUniqueIdentifier.
+    /// derived from SystemInfo.deviceUniqueIdentifier. After a TG sign-out, the TG login at the
+    /// next start waits for the player instead of signing in again.
     /// </summary>
     internal static class NativeActivity
     {
@@ -52,13 +54,18 @@ namespace UnityEngine
             switch (method)
             {
                 case "TGLogin":
-                    Answer("TGLoginCallback", "tg" + Code("tg" + s_AccountSwitches) + "," + "tgtoken" + Code("tgtoken"));
+                    // Signs in by itself unless the player signed out; then its sign-in screen waits.
+                    if (File.Exists(SignedOutFile)) Debug.Log("native: TG sign-in screen (signed out), no account chosen");
+                    else Answer("TGLoginCallback", "tg" + Code("tg" + s_AccountSwitches) + "," + "tgtoken" + Code("tgtoken"));
                     break;
                 case "TGChangeAccount":
                     s_AccountSwitches++;
+                    File.Delete(SignedOutFile);
                     Answer("TGLoginCallback", "tg" + Code("tg" + s_AccountSwitches) + "," + "tgtoken" + Code("tgtoken"));
                     break;
                 case "TGLogout":
+                    Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(SignedOutFile)));
+                    File.WriteAllText(SignedOutFile, "");
                     Answer("TGLogoutCallback", "");
                     break;
                 case "TGDidExitGame":
@@ -75,6 +82,11 @@ namespace UnityEngine
                     break;
             }
         }
+
+        /// <summary>
+        /// The TG SDK keeps a sign-out on the device (here beside the PlayerPrefs file) across starts.
+        /// </summary>
+        static string SignedOutFile { get { return Path.Combine(PlayerPrefs.Folder ?? ".", "TGSignedOut"); } }
 
         /// <summary>
         /// Twelve hex digits from the device id and a salt, the same on every run.

@@ -86,12 +86,16 @@ namespace TankServer
                     };
                     break;
                 case "api.weixin.qq.com/sns/oauth2/access_token":
-                    json = arg("code").Length == 0 ? (object)new { errcode = 40029, errmsg = "invalid code" } : WxAccess("wx" + Hash(arg("code")));
+                    json = arg("code").Length == 0 ? (object)new { errcode = 40029, errmsg = "invalid code" } : WxAccess("wx" + Hash(arg("code")), DateTimeOffset.UtcNow.ToUnixTimeSeconds());
                     break;
                 case "api.weixin.qq.com/sns/oauth2/refresh_token":
                 {
-                    string rt = arg("refresh_token");
-                    json = rt.StartsWith("rt_wx") && rt.Length > 5 ? WxAccess(rt.Substring(3)) : (object)new { errcode = 40030, errmsg = "invalid refresh_token" };
+                    // The refresh token ("rt_<openid>.<issued>") lives 30 days from the grant; refreshing keeps it.
+                    string[] rt = arg("refresh_token").Split('.');
+                    long issued;
+                    if (rt.Length != 2 || !rt[0].StartsWith("rt_wx") || !long.TryParse(rt[1], out issued)) json = new { errcode = 40030, errmsg = "invalid refresh_token" };
+                    else if (DateTimeOffset.UtcNow.ToUnixTimeSeconds() - issued > 30 * 86400) json = new { errcode = 42002, errmsg = "refresh_token timeout" };
+                    else json = WxAccess(rt[0].Substring(3), issued);
                     break;
                 }
                 case "api.weixin.qq.com/sns/userinfo":
@@ -144,9 +148,9 @@ namespace TankServer
             body = JsonSerializer.SerializeToUtf8Bytes(json, json.GetType());
         }
 
-        static object WxAccess(string openid)
+        static object WxAccess(string openid, long issued)
         {
-            return new { access_token = "at_" + openid, expires_in = 7200, refresh_token = "rt_" + openid, openid, scope = "snsapi_userinfo" };
+            return new { access_token = "at_" + openid, expires_in = 7200, refresh_token = "rt_" + openid + "." + issued, openid, scope = "snsapi_userinfo" };
         }
 
         static string Hash(string s)
