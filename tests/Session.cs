@@ -30,8 +30,9 @@ static class Session
 		if (GameManager.Instance == null) Restart();
 	}
 
-	/// <summary>Quits the running game, as a new start of the program would find it, and loads it again.</summary>
-	public static void Restart()
+	/// <summary>Quits the running game, as a new start of the program would find it, and loads it again,
+	/// until the start screen shows (or until the given condition holds).</summary>
+	public static void Restart(Func<bool> until = null)
 	{
 		Server.Command("drop");
 		Play.Frames(3);
@@ -40,7 +41,7 @@ static class Session
 		Play.Frames(1);
 		GameNetControl.netSucceed = GameNetControl.loginSucceed = false;
 		SceneManager.LoadScene(Scenes.Loading);
-		Until(() => GameManager.Instance != null && Show("Canvas/PanelStart(Clone)").Length > 0, 600);
+		Until(until ?? (() => GameManager.Instance != null && Show("Canvas/PanelStart(Clone)").Length > 0), 600);
 	}
 
 	public static string Do(string command) { return Play.Loop.Execute(command); }
