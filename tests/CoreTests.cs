@@ -57,6 +57,8 @@ public class CoreTests
 		listener.Start();
 		AppConst.SocketAddress = "127.0.0.1";
 		AppConst.SocketPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+		// The first frame's connection check, which would reconnect a link still on its way.
+		Play.Frames(1);
 		NetworkManager.Instance.connet();
 		using (TcpClient peer = listener.AcceptTcpClient())
 		{

@@ -199,7 +199,7 @@ public class LoginTests
 		string log = Acct.Click("Canvas/PanelExitGame(Clone)/ButtonYes");
 		Assert.Contains("native: TGDidExitGame", log);
 		Assert.True(PlayerLoop.QuitRequested);
-		typeof(PlayerLoop).GetProperty("QuitRequested").SetValue(null, false);
+		PlayerLoop.QuitRequested = false;
 		Acct.Click("Canvas/PanelExitGame(Clone)/ButtonNo");
 	}
 

@@ -200,7 +200,8 @@ public class PanelTests
 		Assert.True(Use.Shown("Canvas/PanelAccount(Clone)"));
 		Assert.False(Use.Shown("Canvas/PanelSetting(Clone)"));
 
-		// A new start reads the toggles back (and signs in with TG again).
+		// Back on TG through PanelLogin's button; a new start reads the toggles back (and signs in with TG again).
+		Use.Do("click Canvas/PanelAccount(Clone)/ButtonTGLogin", 10);
 		Use.Restart();
 		Use.Do("click " + Start + "setting");
 		Assert.Equal(new[] { "[off]", "[off]", "[on]" }, toggles.Select(t => Use.Show(set + t).Trim().Split(' ')[1]));

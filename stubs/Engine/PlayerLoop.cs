@@ -27,9 +27,9 @@ namespace UnityEngine
         static readonly ConcurrentQueue<Action> s_MainThread = new ConcurrentQueue<Action>();
 
         /// <summary>
-        /// Set by Application.Quit and the quit command.
+        /// Set by Application.Quit and the quit command; a test that quit the game clears it.
         /// </summary>
-        public static bool QuitRequested { get; internal set; }
+        public static bool QuitRequested { get; set; }
 
         bool m_RealTime;
 
