@@ -17,14 +17,11 @@ static class Acct
 		return m.Success ? m.Groups[1].Value : "";
 	}
 
-	/// <summary>The session on its start screen, with the replies to all it has sent so far handled
-	/// (the server answers in order, so the share reply comes after a login at start).</summary>
+	/// <summary>The session on its start screen, with the replies to all it has sent so far handled.</summary>
 	public static void Ready()
 	{
 		Session.Start();
-		GameData.ShareUrl = null;
-		UINetControl.requestShareInfo();
-		Session.Until(() => GameData.ShareUrl != null);
+		Session.Sync();
 	}
 
 	public static string Click(string path) { return Session.Do("click " + path) + Play.Frames(6); }

@@ -28,21 +28,10 @@ static class Use
 	/// <summary>A command, a few frames and the answers to what it sent; fails on a bad path or an exception.</summary>
 	public static string Do(string command, int frames = 5)
 	{
-		string printed = Session.Do(command) + Play.Frames(frames) + Sync();
+		string printed = Session.Do(command) + Play.Frames(frames) + Session.Sync();
 		Assert.DoesNotContain("error:", printed);
 		Assert.DoesNotContain("Exception:", printed);
 		return printed;
-	}
-
-	/// <summary>
-	/// Runs frames until the server's answers to all sent before (and its pushes) are in: it
-	/// answers in order, so a share-info answer, which changes nothing, comes after them.
-	/// </summary>
-	public static string Sync()
-	{
-		GameData.ShareUrl = null;
-		UINetControl.requestShareInfo();
-		return Session.Until(() => GameData.ShareUrl != null);
 	}
 
 	public static string Show(string path) { return Session.Show(path); }
@@ -81,14 +70,14 @@ public class PanelTests
 		Use.Begin();
 		Session.Server.Command("mail 开服礼包 20");
 		Use.Restart();
-		Use.Sync();
+		Session.Sync();
 		Session.Until(() => Use.Show(Start + "Head/Image").Contains("image=" + Path.GetFileName(GameData.headUrl)));
 		Assert.Equal(!PanelSign.isSigned, Use.Shown(Start + "sign/redPoint"));
 		int unread = int.Parse(Use.Text(Start + "mail/redPoint/Text"));
 		Assert.True(unread >= 1);
 		// A pushed mail adds one to the count from the list.
 		Session.Server.Command("mail 新邮件 0");
-		Use.Sync();
+		Session.Sync();
 		Assert.Equal((unread + 1).ToString(), Use.Text(Start + "mail/redPoint/Text"));
 	}
 
@@ -260,7 +249,7 @@ public class PanelTests
 
 		// A push while the list is open goes on top; collect all, delete the read.
 		Session.Server.Command("mail 新到 0");
-		Use.Sync();
+		Session.Sync();
 		Assert.Equal("新到", Use.Text(rows + "/MailTitle"));
 		Use.Do("click " + mail + "BtnFastCollect");
 		Assert.Null(Use.Row(rows, "BluePoint"));

@@ -52,6 +52,17 @@ static class Session
 
 	public static string Do(string command) { return Play.Loop.Execute(command); }
 
+	/// <summary>
+	/// Runs frames until the server's answers to all sent before (and its pushes) are in: it
+	/// answers in order, so a share-info answer, which changes nothing, comes after them.
+	/// </summary>
+	public static string Sync()
+	{
+		GameData.ShareUrl = null;
+		UINetControl.requestShareInfo();
+		return Until(() => GameData.ShareUrl != null);
+	}
+
 	/// <summary>What show prints for the path; empty when nothing active is there.</summary>
 	public static string Show(string path)
 	{
