@@ -32,8 +32,9 @@ static class Session
 		if (GameManager.Instance == null) Restart();
 	}
 
-	/// <summary>Quits the running game, as a new start of the program would find it, and loads it again.</summary>
-	public static void Restart()
+	/// <summary>Quits the running game, as a new start of the program would find it, and loads it again,
+	/// until the start screen shows (or until the given condition holds).</summary>
+	public static void Restart(Func<bool> until = null)
 	{
 		Server.Command("drop");
 		Play.Frames(3);
@@ -48,13 +49,17 @@ static class Session
 		GameNetControl.netSucceed = GameNetControl.loginSucceed = false;
 		GameData.accountType = AppConst.ACCOUNT_TYPE_GUEST;
 		Food.serverIdToFood.Clear();
+		// The loading scene parses the data files into lists that a new program starts empty.
+		HeadData.getHeadDataList().Clear();
+		SkinData.getSkinDataList().Clear();
+		SignRewardData.GetAllSignRewardsList().Clear();
+		CityData.getCityDataList().Clear();
+		CityData.getCityDataHash().Clear();
 		SceneManager.LoadScene(Scenes.Loading);
-		Until(() => GameManager.Instance != null && Show("Canvas/PanelStart(Clone)").Length > 0, 600);
+		Until(until ?? (() => GameManager.Instance != null && Show("Canvas/PanelStart(Clone)").Length > 0), 600);
 		// The game signs in with TG once the start screen is up (GameManager.Start); a round
 		// entered before that login's reply would be left by it.
-		Until(() => GameData.accountType == AppConst.ACCOUNT_TYPE_TG, 300);
-		GameData.sessionID = "";
-		Until(() => GameData.sessionID != "", 300);
+		if (until == null) Sync();
 	}
 
 	public static string Do(string command) { return Play.Loop.Execute(command); }
@@ -102,6 +107,17 @@ static class Session
 		foreach (TankData t in Others)
 			while (Vector3.Distance(t.transform.position, me) < 40)
 				t.transform.position = new Vector3(UnityEngine.Random.Range(-70f, 70f), UnityEngine.Random.Range(-70f, 70f), 0);
+	}
+
+	/// <summary>
+	/// Runs frames until the server's answers to all sent before (and its pushes) are in: it
+	/// answers in order, so a share-info answer, which changes nothing, comes after them.
+	/// </summary>
+	public static string Sync()
+	{
+		GameData.ShareUrl = null;
+		UINetControl.requestShareInfo();
+		return Until(() => GameData.ShareUrl != null);
 	}
 
 	/// <summary>What show prints for the path; empty when nothing active is there.</summary>
