@@ -134,6 +134,10 @@ public class PanelTests
 		Use.Do("click " + Start + "skin", 1);
 		Play.Frames(1); // the new cells' Start
 		Assert.Equal(GameData.money.ToString(), Use.Text(skin + "myGoldItem/goldText"));
+		// Gold pushed by the server shows in the open shop.
+		int pushed = GameData.money + 250;
+		Session.Server.Command("gold 250");
+		Session.Until(() => Use.Text(skin + "myGoldItem/goldText") == pushed.ToString());
 		// Owned tab: the first skin, then the random entry.
 		Use.Do("click " + Use.Row(cells, "绿色战车"));
 		Assert.Equal("出场皮肤设置成功", Use.Prompt);

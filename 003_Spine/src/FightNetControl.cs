@@ -27,7 +27,7 @@ public class FightNetControl {
     private const short TANK_FIRE_HIT = 1024;
     
     /// <summary>
-    /// Registers only the server-to-client handlers. FIGHT_START, PLAYER_REVIVE and EAT_FOOD are
+    /// Registers only the server-to-client handlers. FIGHT_START and PLAYER_REVIVE are
     /// sent but never registered, so any reply under those codes has no handler here.
     /// </summary>
     public static void initRegesters() {

@@ -584,6 +584,7 @@ public class UINetControl
         {
             // The balance from the server replaces the local one outright; it is not added to it.
             GameData.money = _getInfo.gold;
+            GlobalEventDispatcher.dispatchEvent(EventNames.MONEY_INFO, MoneyInfoEvent.create(new Protocal.MoneyInfo { money = _getInfo.gold }));
         }
     }
 
