@@ -277,14 +277,28 @@ public class FightRuleTests
 		return new ChipDataProto { chipId = id, x = x, y = y, weight = weight };
 	}
 
+	/// <summary>
+	/// A place from which the 20 units to the right are more than 10 away from every tank but
+	/// the ones named (the server's idle tanks and the player stand at random), so that a tank
+	/// or a shot going along them meets none.
+	/// </summary>
+	static Vector3 ClearLane(params TankData[] except)
+	{
+		return new[] { -35, -20, -5 }.SelectMany(x => Enumerable.Range(-7, 15).Select(y => new Vector3(x, y * 5, 0)))
+			.First(p => Map.getAllTanks().Values.All(t => except.Contains(t) ||
+				Vector3.Distance(t.transform.position, new Vector3(Mathf.Clamp(t.transform.position.x, p.x, p.x + 20), p.y, 0)) > 10));
+	}
+
 	[Fact]
 	public void ServerTanksAreBornMovedSyncedAndRemoved()
 	{
 		Round("ButtonOnline");
 		int tanks = Map.getAllTanks().Count;
-		Feed(1011, Born("t-a", "甲", 20, 1000, -500, 0));
+		Vector3 lane = ClearLane();
+		int x = (int)lane.x * 100, y = (int)lane.y * 100;
+		Feed(1011, Born("t-a", "甲", 20, x, y, 0));
 		TankData a = Tank("t-a");
-		Assert.Equal(new Vector3(10, -5, 0), a.transform.position);
+		Assert.Equal(lane, a.transform.position);
 		Assert.Equal("甲", a.name);
 		Assert.Equal(20, a.Weight);
 		Assert.Equal(3, a.controlType);
@@ -297,19 +311,19 @@ public class FightRuleTests
 		Assert.Equal(tanks + 1, Map.getAllTanks().Count);
 
 		// Moves: direction and position in hundredths, weight, boost only on 1.
-		Feed(1012, new SMoveDataProto { sid = "t-a", x = 100, y = 0, posX = 1000, posY = -500, weight = 22, speedUp = 1 });
+		Feed(1012, new SMoveDataProto { sid = "t-a", x = 100, y = 0, posX = x, posY = y, weight = 22, speedUp = 1 });
 		Assert.Equal(new Vector3(1, 0, 0).x, a.dirByServer.x);
 		Assert.True(a.serverSpeedUpTag);
 		Assert.Equal(22, a.Weight);
 		Do("wait 0.5");
-		Assert.True(a.transform.position.x > 12);
-		Feed(1012, new SMoveDataProto { sid = "t-a", x = 0, y = 0, posX = (int)(a.transform.position.x * 100), posY = -500, weight = 22, speedUp = 2 });
+		Assert.True(a.transform.position.x > lane.x + 2);
+		Feed(1012, new SMoveDataProto { sid = "t-a", x = 0, y = 0, posX = (int)(a.transform.position.x * 100), posY = y, weight = 22, speedUp = 2 });
 		Assert.False(a.serverSpeedUpTag);
 
 		// A sync sets the weight and the place the tank then catches up with.
-		Feed(1013, new SSynDataProto { sid = "t-a", x = 3000, y = -500, weight = 30 });
+		Feed(1013, new SSynDataProto { sid = "t-a", x = x + 2000, y = y, weight = 30 });
 		Assert.Equal(30, a.Weight);
-		Until(() => a.transform.position.x > 29.5f, 120);
+		Until(() => a.transform.position.x > lane.x + 19.5f, 120);
 
 		// Unknown sids change nothing.
 		Feed(1012, new SMoveDataProto { sid = "nobody", x = 100, y = 0, posX = 0, posY = 0, weight = 50, speedUp = 1 });
@@ -328,13 +342,15 @@ public class FightRuleTests
 	public void ServerShotsHitsAndCrashes()
 	{
 		Round("ButtonOnline");
-		Feed(1011, Born("t-b", "乙", 30, -2000, -2000, 1));
-		Feed(1011, Born("t-c", "丙", 10, -1000, -2000, 1));
+		Vector3 lane = ClearLane();
+		int x = (int)lane.x * 100, y = (int)lane.y * 100;
+		Feed(1011, Born("t-b", "乙", 30, x, y, 1));
+		Feed(1011, Born("t-c", "丙", 10, x + 1000, y, 1));
 		TankData b = Tank("t-b"), c = Tank("t-c");
 		Assert.False(b.isServerAI); // another player
 
 		// Another's shot: its tank fires (a little late, as AI tanks do) with the server's bullet id.
-		Feed(1023, new SSendBulletProto { sid = "t-b", bid = "b1", posX = -2000, posY = -2000, tarX = 100, tarY = 0 });
+		Feed(1023, new SSendBulletProto { sid = "t-b", bid = "b1", posX = x, posY = y, tarX = 100, tarY = 0 });
 		Assert.Equal("b1", b.bulletIDbyServer);
 		Do("wait 0.4");
 		Assert.Equal(1, Map.getBulletCount(b.id));
@@ -346,15 +362,15 @@ public class FightRuleTests
 
 		// A hit sets the target's weight and drops the pieces at their places.
 		SBulletHitDataProto hit = new SBulletHitDataProto { beHiterSid = "t-c", hiterSid = "t-b", bid = "b1", beHiterWeight = 7, dead = 0 };
-		hit.chipData.Add(Chip("h1", -1000, -1800, 2));
+		hit.chipData.Add(Chip("h1", x + 1000, y + 200, 2));
 		Feed(1024, hit);
 		Assert.Equal(7, c.Weight);
 		Do("wait 0.5");
-		Assert.Equal(new Vector3(-10, -18, 0), Food.serverIdToFood["h1"].transform.position);
+		Assert.Equal(lane + new Vector3(10, 2, 0), Food.serverIdToFood["h1"].transform.position);
 		Assert.Equal(GameData.FoodType_TankPiece, Food.serverIdToFood["h1"].foodType);
 		// A killing one removes it and credits the hitter.
 		hit = new SBulletHitDataProto { beHiterSid = "t-c", hiterSid = "t-b", bid = "b2", beHiterWeight = 5, dead = 1 };
-		hit.chipData.Add(Chip("h2", -1000, -2100, 3));
+		hit.chipData.Add(Chip("h2", x + 1000, y - 100, 3));
 		int kills = b.kill;
 		Feed(1024, hit);
 		Assert.Null(Tank("t-c"));
@@ -388,10 +404,8 @@ public class FightRuleTests
 		Feed(1011, Born("t-g", "庚", 20, 3000, -2000, 1));
 		Do("wait 1.6"); // past the births' shield, at the places born
 		TankData f = Tank("t-f"), g = Tank("t-g");
-		Vector3 spot = new[] { -30, -15, 0, 15, 30 }.SelectMany(x => new[] { -30, -15, 0, 15, 30 }.Select(y => new Vector3(x, y, 0)))
-			.First(p => Map.getAllTanks().Values.All(t => t == f || t == g || Vector3.Distance(t.transform.position, p) > 12));
-		f.transform.position = spot;
-		g.transform.position = spot + f.GetComponent<TankMove>().FacingDir * 5;
+		f.transform.position = ClearLane(f, g);
+		g.transform.position = f.transform.position + f.GetComponent<TankMove>().FacingDir * 5;
 		Feed(1023, new SSendBulletProto { sid = "t-f", bid = "f1", posX = 2000, posY = -2000, tarX = 100, tarY = 0 });
 		int owner = f.id;
 		Until(() => Map.getBulletCount(owner) == 1, 30);

@@ -70,8 +70,9 @@ public class PanelTests
 		Use.Begin();
 		Session.Server.Command("mail 开服礼包 20");
 		Use.Restart();
-		Session.Sync();
+		// The start panel shows the head when it opens, and asks for the mail list then.
 		Session.Until(() => Use.Show(Start + "Head/Image").Contains("image=" + Path.GetFileName(GameData.headUrl)));
+		Session.Sync();
 		Assert.Equal(!PanelSign.isSigned, Use.Shown(Start + "sign/redPoint"));
 		int unread = int.Parse(Use.Text(Start + "mail/redPoint/Text"));
 		Assert.True(unread >= 1);
