@@ -36,16 +36,18 @@ static class Session
 	/// until the start screen shows (or until the given condition holds).</summary>
 	public static void Restart(Func<bool> until = null)
 	{
-		Server.Command("drop");
-		Play.Frames(3);
 		// Every kept object, also one that a test of its own left behind (a second NetworkManager
 		// would reconnect and sign the game in again); Find makes a blank one when there is none.
+		// The server drops the old links only then: a NetworkManager still running would connect
+		// again, and its socket would hand the new game a second copy of every push.
 		for (int i = 0; i < 3; i++)
 		{
 			foreach (string kept in new[] { "NetworkManager", "HttpManager", "AudioManager", "NativeCodeCallback", "TLogger" })
 				Object.Destroy(GameObject.Find(kept));
 			Play.Frames(1);
 		}
+		Server.Command("drop");
+		Play.Frames(3);
 		GameNetControl.netSucceed = GameNetControl.loginSucceed = false;
 		GameData.accountType = AppConst.ACCOUNT_TYPE_GUEST;
 		Food.serverIdToFood.Clear();
@@ -100,13 +102,17 @@ static class Session
 		Do("wait 2");
 	}
 
-	/// <summary>Moves the AI tanks within 40 units of the player farther away, so that none comes at it for a while.</summary>
+	/// <summary>
+	/// Moves the AI tanks within 40 units of the player farther away and takes the shots in flight
+	/// off the map, so that none comes at it for a while.
+	/// </summary>
 	public static void ClearAround()
 	{
 		Vector3 me = Player.transform.position;
 		foreach (TankData t in Others)
 			while (Vector3.Distance(t.transform.position, me) < 40)
 				t.transform.position = new Vector3(UnityEngine.Random.Range(-70f, 70f), UnityEngine.Random.Range(-70f, 70f), 0);
+		foreach (Bullet b in Map.getAllBullets().ToList()) Map.removeBullet(b);
 	}
 
 	/// <summary>
