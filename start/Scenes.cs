@@ -284,7 +284,7 @@ public static class Scenes
         {
             panel.m_scrollView = Prefab<HorizontalScrollView>("HeadScrollView", (v, view) =>
             {
-                // HorizontalScrollView and ItemHead find "Content", "Border" and "Hook" scene-wide.
+                // HorizontalScrollView finds "Content" scene-wide.
                 view.content = Node(v, "Content");
                 v.gameObject.AddComponent<ScrollRect>().content = (RectTransform)view.content.transform;
                 view.item = Prefab<ItemHead>("ItemHead", (i, item) =>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -16,6 +17,16 @@ public class CoreTests
 		GameObject go = null;
 		Play.Scene(() => { go = new GameObject("NetworkManager"); go.AddComponent<NetworkManager>(); });
 		return go;
+	}
+
+	/// <summary>A server socket on this machine that the game's address points at.</summary>
+	static TcpListener Listen()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		AppConst.SocketAddress = "127.0.0.1";
+		AppConst.SocketPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+		return listener;
 	}
 
 	[Fact]
@@ -52,10 +63,7 @@ public class CoreTests
 		NetworkManager.Instance.registerEvent(1234, m => got.Add("x" + BitConverter.ToString(m)));
 		NetworkManager.Instance.registerEvent(1235, m => got.Add("y" + m.Length));
 		NetworkManager.Instance.registerEvent(102, m => got.Add("lost"));
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		AppConst.SocketAddress = "127.0.0.1";
-		AppConst.SocketPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+		TcpListener listener = Listen();
 		// The first frame's connection check, which would reconnect a link still on its way.
 		Play.Frames(1);
 		NetworkManager.Instance.connet();
@@ -75,6 +83,48 @@ public class CoreTests
 			Assert.True(wait(4));
 			Assert.Equal("lost", got[3]);
 		}
+		// A link that drops in the middle of a frame: the next link (within 10 s) starts afresh.
+		Func<TcpClient> reconnected = () => { for (int i = 0; i < 400 && !listener.Pending(); i++) { Thread.Sleep(5); Play.Frames(1); } Assert.True(listener.Pending()); return listener.AcceptTcpClient(); };
+		using (TcpClient peer = reconnected())
+		{
+			peer.GetStream().Write(new byte[] { 0x00, 0x05, 0x04 });
+			Thread.Sleep(50);
+		}
+		using (TcpClient peer = reconnected())
+		{
+			peer.GetStream().Write(new byte[] { 0x00, 0x03, 0x04, 0xD2, 0x07 });
+			for (int i = 0; i < 200 && !got.Contains("x07"); i++) { Thread.Sleep(10); Play.Frames(1); }
+			Assert.Contains("x07", got);
+		}
+		listener.Stop();
+		Object.Destroy(go);
+		Play.Frames(1);
+	}
+
+	[Fact]
+	public void AReconnectKeepsItsNewLinkWhenTheOldReadEnds()
+	{
+		GameObject go = NewNetworkManager();
+		List<int> got = new List<int>();
+		NetworkManager.Instance.registerEvent(101, m => got.Add(101));
+		NetworkManager.Instance.registerEvent(102, m => got.Add(102));
+		TcpListener listener = Listen();
+		SocketClient socket = new SocketClient();
+		socket.OnRegister();
+		socket.SendConnect();
+		using (TcpClient first = listener.AcceptTcpClient())
+		{
+			for (int i = 0; i < 200 && !socket.Connected; i++) Thread.Sleep(10);
+			// As on a resume: the link is dropped and made again while its read is still pending.
+			socket.reconnect();
+			using (TcpClient second = listener.AcceptTcpClient())
+			{
+				for (int i = 0; i < 50; i++) { Thread.Sleep(10); Play.Frames(1); }
+				Assert.True(socket.Connected);
+				Assert.DoesNotContain(102, got);
+			}
+		}
+		socket.OnRemove();
 		listener.Stop();
 		Object.Destroy(go);
 		Play.Frames(1);
@@ -99,6 +149,12 @@ public class CoreTests
 		GlobalEventDispatcher.dispatchEvent("other.e");
 	}
 
+	/// <summary>The rows AIData.parse has read.</summary>
+	static List<AIData> AIs()
+	{
+		return (List<AIData>)typeof(AIData).GetField("s_allDatas", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+	}
+
 	[Fact]
 	public void ParsersReadTheShippedData()
 	{
@@ -107,12 +163,47 @@ public class CoreTests
 		Assert.Null(TxtParser.splitLine("x"));
 		Assert.Equal(new[] { "c", "d" }, TxtParser.readArray(lines[1]));
 
-		// Each AI group's slices cover [0,1), so picks in group 1 never fall back to another group.
-		AIData.parse(File.ReadAllText(Path.Combine(Play.Repo, "003_Spine/StreamingAssets/ai.txt")));
+		// Each AI group's slices cover [0,1), so picks in group 1 never fall back to another group;
+		// decimals read the same on a device whose numbers have a decimal comma.
+		System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+		try
+		{
+			AIs().Clear(); // as a new program has it
+			AIData.parse(File.ReadAllText(Path.Combine(Play.Repo, "003_Spine/StreamingAssets/ai.txt")));
+		}
+		finally
+		{
+			System.Globalization.CultureInfo.CurrentCulture = culture;
+		}
 		PlayerPrefs.DeleteKey(LocalData.FIRST_PLAY);
 		AIData.RandomGroup();
 		for (int i = 0; i < 200; i++)
 			Assert.Equal(1, AIData.getRandomAI().groupID);
+		Assert.Equal(new[] { 0.5f, 0.25f, 0.25f }, AIs().Take(3).Select(a => a.chance));
+		Assert.Equal(0.8f, AIs()[0].foodAddRate);
+	}
+
+	[Fact]
+	public void SpriteSheetWithoutDataShowsEveryFrameInTurn()
+	{
+		SpriteSheetPlayer player = null;
+		Sprite[] sprites = { new Sprite { name = "a" }, new Sprite { name = "b" }, new Sprite { name = "c" } };
+		Play.Scene(() =>
+		{
+			GameObject go = new GameObject("Explode");
+			go.AddComponent<SpriteRenderer>();
+			player = go.AddComponent<SpriteSheetPlayer>();
+			player.sprites = sprites;
+			player.loop = true;
+		});
+		List<string> shown = new List<string>();
+		for (int i = 0; i < 4; i++)
+		{
+			Assert.DoesNotContain("Exception", Play.Frames(1));
+			shown.Add(player.GetComponent<SpriteRenderer>().sprite.name);
+		}
+		Assert.Equal(new[] { "b", "c", "a", "b" }, shown);
 	}
 
 	[Fact]

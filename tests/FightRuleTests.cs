@@ -70,6 +70,19 @@ public class FightRuleTests
 	}
 
 	[Fact]
+	public void TheCameraWidensAsThePlayerGrowsAndHearsToTheWiderEdges()
+	{
+		Round("ButtonStart");
+		Player.Weight = 2000;
+		Do("wait 3");
+		Camera cam = Camera.main;
+		Assert.True(cam.orthographicSize > 12);
+		Vector3 side = new Vector3(cam.orthographicSize * Screen.width / Screen.height * 0.9f, 0, 0);
+		Assert.True(CameraFollow.instance.IsInScreen(cam.transform.position + side));
+		Assert.False(CameraFollow.instance.IsInScreen(cam.transform.position + side * 1.2f));
+	}
+
+	[Fact]
 	public void FoodIsToppedUpAndHitsDropPieces()
 	{
 		StillRound();

@@ -213,6 +213,30 @@ public class LoginRuleTests
 		Session.Until(() => GameData.sessionID != null);
 		Assert.Equal(AppConst.ACCOUNT_TYPE_WX, GameData.accountType);
 		Assert.StartsWith("rt_wx", LocalData.getString(LocalData.WX_REFRESH_TOKEN));
+
+		// The sign-in service refuses the stored QQ token, or cannot be reached for the WeChat
+		// account: the game goes on as the guest.
+		LocalData.setInt(LocalData.LAST_LOGIN_ACCOUNT_TYPE, 3);
+		LocalData.setString(LocalData.QQ_ACCESS_TOKEN, "");
+		LocalData.setString(LocalData.QQ_EXP_DATE_TIME, Acct.In(3600));
+		Restore();
+		Assert.Equal(AppConst.ACCOUNT_TYPE_GUEST, GameData.accountType);
+		LocalData.setInt(LocalData.LAST_LOGIN_ACCOUNT_TYPE, 2);
+		LocalData.setString(LocalData.WX_REFRESH_EXP_TIME, Acct.In(3600));
+		TcpListener closed = new TcpListener(IPAddress.Loopback, 0);
+		closed.Start();
+		string web = System.Environment.GetEnvironmentVariable("GAME_WEB_FORWARD");
+		System.Environment.SetEnvironmentVariable("GAME_WEB_FORWARD", "127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port);
+		closed.Stop();
+		try
+		{
+			Restore();
+		}
+		finally
+		{
+			System.Environment.SetEnvironmentVariable("GAME_WEB_FORWARD", web);
+		}
+		Assert.Equal(AppConst.ACCOUNT_TYPE_GUEST, GameData.accountType);
 		BackToTG(uid, token);
 	}
 

@@ -356,6 +356,8 @@ public class MatchTests
 			Until(() => !Food.serverIdToFood.ContainsKey(chip), 300);
 			Do("axis 0 0");
 			Until(() => Player.Weight > w, 300);
+			// A piece picked up shows its weight over the player.
+			if (chip.StartsWith("p")) Assert.Contains(" \"+", Show("CanvasWorld"));
 		}
 		Until(() => Food.serverIdToFood.Keys.Count(id => id.StartsWith("f")) == 405, 300);
 

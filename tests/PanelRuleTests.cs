@@ -58,6 +58,16 @@ public class PanelRuleTests
 		Use.Ui.getPanel<PanelRank>(Use.Ui.PanelRank).updateRank(new RankDataProto[0], new RankDataProto[0], info);
 		Assert.Equal("我的排行：未入榜", Use.Text(rank + "MyRank"));
 		Assert.Equal("超越87.4%的人", Use.Text(rank + "Surpass"));
+
+		// A row refilled for a player with no avatar while the last one's is still loading shows none.
+		PanelRank panel = Use.Ui.getPanel<PanelRank>(Use.Ui.PanelRank);
+		string row = rank + "RankScrollView(Clone)/Viewport/Content/00";
+		panel.updateRank(new[] { new RankDataProto { userName = "甲", picUrl = "http://cdn.example/head/late.png" } }, new RankDataProto[0], info);
+		panel.updateRank(new[] { new RankDataProto { userName = "乙", picUrl = "" } }, new RankDataProto[0], info);
+		Play.Frames(30);
+		Assert.Contains("Name \"乙\"", Use.Show(row));
+		Assert.DoesNotContain("late.png", Use.Show(row));
+
 		Use.Do("click " + rank + "TabGroup/Tab2");
 		Assert.Equal("我的排行：3", Use.Text(rank + "MyRank"));
 		Assert.Equal("超越100%的人", Use.Text(rank + "Surpass"));
@@ -97,6 +107,11 @@ public class PanelRuleTests
 			picked.Add(GameData.playerSkinId);
 		}
 		Assert.Equal(new[] { 10001, 10003 }, picked.OrderBy(id => id));
+
+		// A skin no longer owned joins the unowned cells, shown in the list's order (by id, highest first).
+		Use.Ui.getPanel<PanelSkin>(Use.Ui.PanelSkin).updateSkin(new[] { new SkinDataProto { skinId = 10001, state = 1 } });
+		Use.Do("click " + skin + "TabGroup/TabBtn1");
+		Assert.Equal(new[] { "黑色战车", "黄色战车", "蓝色战车", "红色战车" }, Names(cells));
 		Use.Do("click " + skin + "BtnClose", 10);
 		GameData.playerSkinId = inUse;
 	}

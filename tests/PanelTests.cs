@@ -125,6 +125,18 @@ public class PanelTests
 		Use.Do("offline off");
 		Assert.Equal("网络连接异常，请检查网络", Use.Text("Canvas/TipControl/Text"));
 		Assert.False(Use.Shown("Canvas/PanelRank(Clone)"));
+
+		// The kill tab taken before the reply is in, at the first open and again: the reply fills it.
+		Use.Restart();
+		for (int open = 0; open < 2; open++)
+		{
+			Session.Do("click " + Start + "rank");
+			Use.Do("click " + rank + "TabGroup/Tab2");
+			Assert.True(Use.Shown(rank + "KillWord"));
+			Assert.False(Use.Shown(rank + "RankScrollView(Clone)"));
+			Assert.Contains("Count \"99\"", Use.Show(rank + "KillScrollView(Clone)/Viewport/Content/00"));
+			Use.Do("click " + rank + "BtnClose", 10);
+		}
 	}
 
 	[Fact]
@@ -306,6 +318,9 @@ public class PanelTests
 		Use.Do("click " + Use.Panel("PanelAlreadyLogin") + "Head", 10);
 		Assert.True(Use.Shown(heads + "#5"));
 		Assert.False(Use.Shown(heads + "#6"));
+		// The list, one avatar a row, is as tall as its rows.
+		HorizontalScrollView view = Use.Ui.getPanel<PanelSystemHead>(Use.Ui.PanelChooseHead).m_scrollViewScript;
+		Assert.True(view.content.GetComponent<RectTransform>().sizeDelta.y >= 5 * view.itemHeight);
 		string image = GameData.headUrl.EndsWith("tanke2.png") ? "tanke_pifu_tanke3.png" : "tanke_pifu_tanke2.png";
 		Use.Do("click " + Use.Row(heads, image));
 		Assert.Contains("Hook", Use.Show(Use.Row(heads, image)));

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -88,29 +89,29 @@ public class AIData
 				AIData data = new AIData();
 				data.id = int.Parse(values[0]);
 				data.description = values[1];
-				data.chance = float.Parse(values[2]);
-				data.foodAddRate = float.Parse(values[3]);
-				data.interval = float.Parse(values[4]);
-				data.attackChance = float.Parse(values[5]);
-				data.runawayChance = float.Parse(values[6]);
-				data.attackBiggerChange = float.Parse(values[7]);
-				data.disDodgeBullet = float.Parse(values[8]);
-				data.runawayAngle = float.Parse(values[9]);
-				data.chanceSpeedUp = float.Parse(values[10]);
-				data.durationSpeedUpMin = float.Parse(values[11]);
-				data.durationSpeedUpMax = float.Parse(values[12]);
+				data.chance = float.Parse(values[2], CultureInfo.InvariantCulture);
+				data.foodAddRate = float.Parse(values[3], CultureInfo.InvariantCulture);
+				data.interval = float.Parse(values[4], CultureInfo.InvariantCulture);
+				data.attackChance = float.Parse(values[5], CultureInfo.InvariantCulture);
+				data.runawayChance = float.Parse(values[6], CultureInfo.InvariantCulture);
+				data.attackBiggerChange = float.Parse(values[7], CultureInfo.InvariantCulture);
+				data.disDodgeBullet = float.Parse(values[8], CultureInfo.InvariantCulture);
+				data.runawayAngle = float.Parse(values[9], CultureInfo.InvariantCulture);
+				data.chanceSpeedUp = float.Parse(values[10], CultureInfo.InvariantCulture);
+				data.durationSpeedUpMin = float.Parse(values[11], CultureInfo.InvariantCulture);
+				data.durationSpeedUpMax = float.Parse(values[12], CultureInfo.InvariantCulture);
 				List<string> strSkins = TxtParser.readArray(values[13]);
 				data.skins = new int[strSkins.Count];
 				for (int j = 0; j < strSkins.Count; j++)
 				{
 					data.skins[j] = int.Parse(strSkins[j]);
 				}
-				data.chanceEat = float.Parse(values[14]);
-				data.speedUpEatChance = float.Parse(values[15]);
+				data.chanceEat = float.Parse(values[14], CultureInfo.InvariantCulture);
+				data.speedUpEatChance = float.Parse(values[15], CultureInfo.InvariantCulture);
 				List<string> strSpeedUpEatDur = TxtParser.readArray(values[16]);
 				// Column 16 must hold at least two values, min then max.
-				data.speedUpEatDurationMin = float.Parse(strSpeedUpEatDur[0]);
-				data.speedUpEatDurationMax = float.Parse(strSpeedUpEatDur[1]);
+				data.speedUpEatDurationMin = float.Parse(strSpeedUpEatDur[0], CultureInfo.InvariantCulture);
+				data.speedUpEatDurationMax = float.Parse(strSpeedUpEatDur[1], CultureInfo.InvariantCulture);
 				data.groupID = int.Parse(values[17]);
 				List<string> strPriority = TxtParser.readArray(values[18]);
 				data.priority = new int[strPriority.Count];

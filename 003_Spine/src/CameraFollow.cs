@@ -70,9 +70,8 @@ public class CameraFollow : MonoBehaviour {
 	{
 		bool result = false;
 		float num = this.m_cam.orthographicSize;
-		// Width comes from the half-height cached by resetMap, while height uses the current zoom,
-		// so the two can differ while the zoom changes.
-		float num2 = this.m_aspectRatio * this.m_hh;
+		// Width and height both follow the current zoom.
+		float num2 = this.m_aspectRatio * num;
 		Rect rect = new Rect (base.transform.position.x - num2, base.transform.position.y - num, num2 * 2f, num*2);
 		if (rect.Contains(position))
 		{

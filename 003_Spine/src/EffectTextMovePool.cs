@@ -11,7 +11,7 @@ public class EffectTextMovePool : MonoBehaviour {
 
     private Vector3 m_initScale = new Vector3(0.01875f, 0.01875f, 1);
 
-    static private List<GameObject> m_list = new List<GameObject>();
+    private List<GameObject> m_list = new List<GameObject>();
 
     void Awake()
     {

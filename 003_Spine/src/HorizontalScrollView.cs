@@ -48,12 +48,11 @@ public class HorizontalScrollView : MonoBehaviour
         go.transform.localPosition = new Vector3(itemLocalPos.x, itemLocalPos.y - items.Count * itemHeight,0);
         go.GetComponent<ItemHead>().update(data);
         items.Add(go);
-        // The content grows by one row per four items, using integer division. For example, 9
-        // items and an itemHeight of 105 give 2 * 105 = 210, and it only grows once that reaches
-        // the starting height.
-        if (contentSize.y <= (items.Count / 4) * itemHeight)
+        // The content grows by one row per item. For example, 9 items and an itemHeight of 105
+        // give 9 * 105 = 945, and it only grows once that reaches the starting height.
+        if (contentSize.y <= items.Count * itemHeight)
         {
-            content.GetComponent<RectTransform>().sizeDelta = new Vector2(contentSize.x, (items.Count / 4) * itemHeight);
+            content.GetComponent<RectTransform>().sizeDelta = new Vector2(contentSize.x, items.Count * itemHeight);
         }
     }
     public void resetItemBorder() {

@@ -145,7 +145,7 @@ public class HttpManager : MonoBehaviour {
 		} else {
 			string ret = www.text;
 			WXAccessData ad = JsonUtility.FromJson<WXAccessData>(ret);
-			if(ad != null){
+			if(ad != null && ad.errcode == 0){
 				AccountManager.WXAccessRefreshSuccess (ad);
 			}
 		}
@@ -164,6 +164,8 @@ public class HttpManager : MonoBehaviour {
 		yield return www;
 		
 		if (www.error != null) {
+			print(www.error);
+			GameNetControl.loginServer();
 		} else {
 			string ret = www.text;
 			WXUserData wxUserData = JsonUtility.FromJson<WXUserData>(ret);
@@ -201,11 +203,15 @@ public class HttpManager : MonoBehaviour {
 		yield return www;
 		
 		if (www.error != null) {
+			print(www.error);
+			GameNetControl.loginServer();
 		} else {
 			string ret = www.text;
 			QQUserData userData = JsonUtility.FromJson<QQUserData>(ret);
 			if(userData != null){
 				if(userData.ret <0){
+					print(userData.msg);
+					GameNetControl.loginServer();
 				}else{
 					string qqName = userData.nickname;
 					string qqFigureUrl = userData.figureurl_qq_1;

@@ -24,11 +24,9 @@ public class ItemHead : MonoBehaviour
     void Awake()
     {
         m_image = transform.Find("Mask/HeadSkin").GetComponent<Image>();
-        // GameObject.Find searches the whole scene rather than this item, so every item may get
-        // the same Border and Hook objects.
-        m_border = GameObject.Find("Border");
+        m_border = transform.Find("Border").gameObject;
         m_border.SetActive(false);
-        m_hook = GameObject.Find("Hook");
+        m_hook = transform.Find("Hook").gameObject;
         m_hook.SetActive(false);
         m_btn = GetComponent<Button>();
         m_btn.onClick.AddListener(OnChooseHeadClick);

@@ -31,6 +31,10 @@ public class PanelRank : AbsPanel {
     /// </summary>
     private Dictionary<string, Sprite> m_CupsDic = new Dictionary<string, Sprite>();
     private Dictionary<string, Sprite> m_headDic = new Dictionary<string, Sprite>();
+    /// <summary>
+    /// The avatar URL each row's head image shows now, so a load for a row since refilled is not shown.
+    /// </summary>
+    private Dictionary<Image, string> m_headUrls = new Dictionary<Image, string>();
 
     private GameObject m_weightTitleImage;
     private GameObject m_killTitleImage;
@@ -118,10 +122,12 @@ public class PanelRank : AbsPanel {
         if (tab1.isOn) {
             name.text = m_wRank[dataIndex].userName;
             count.text = m_wRank[dataIndex].rankData.ToString();         
+            m_headUrls[head] = m_wRank[dataIndex].picUrl;
             if (m_headDic.ContainsKey(m_wRank[dataIndex].picUrl)) {
                 head.sprite = m_headDic[m_wRank[dataIndex].picUrl];
             } else {
-                // An empty URL starts no download, so the head sprite stays as it was.
+                // An empty URL starts no download and shows no avatar.
+                head.sprite = null;
                 if (m_wRank[dataIndex].picUrl.Length > 0) {
                     StartCoroutine(LoadHeadImage(head, m_wRank[dataIndex].picUrl));
                 }
@@ -129,9 +135,11 @@ public class PanelRank : AbsPanel {
         } else {
             name.text = m_hRank[dataIndex].userName;
             count.text = m_hRank[dataIndex].rankData.ToString();         
+            m_headUrls[head] = m_hRank[dataIndex].picUrl;
             if (m_headDic.ContainsKey(m_hRank[dataIndex].picUrl)) {
                 head.sprite = m_headDic[m_hRank[dataIndex].picUrl];
             } else {
+                head.sprite = null;
                 if (m_hRank[dataIndex].picUrl.Length > 0) {
                     StartCoroutine(LoadHeadImage(head, m_hRank[dataIndex].picUrl));
                 }
@@ -165,7 +173,9 @@ public class PanelRank : AbsPanel {
         } else {
             Sprite tempSprite = new Sprite();
             tempSprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0, 0));
-            head.sprite = tempSprite;
+            if (m_headUrls[head] == url) {
+                head.sprite = tempSprite;
+            }
             // Several loads for one URL can finish, and Add throws on a key that is already there.
             if (!m_headDic.ContainsKey(url)) {
                 m_headDic.Add(url, tempSprite);
@@ -236,16 +246,19 @@ public class PanelRank : AbsPanel {
     }
 
     /// <summary>
-    /// Stores both arrays and the player's info. The weight view is always shown, whatever tab is
-    /// on.
+    /// Stores both arrays and the player's info, and shows the view of the tab that is on.
     /// </summary>
     public void updateRank(RankDataProto[] wRank, RankDataProto[] hRank, SViewRankProto rankInfo) {
         m_wRank = wRank;
         m_hRank = hRank;
-        scrollView.SetActive(true);
-        m_scrollViewKill.SetActive(false);
+        scrollView.SetActive(tab1.isOn);
+        m_scrollViewKill.SetActive(!tab1.isOn);
         m_rankInfo = rankInfo;
-        this.updateWeightRank(wRank);
+        if (tab1.isOn) {
+            this.updateWeightRank(wRank);
+        } else {
+            this.updateKillRank();
+        }
     }
 
     public void updateWeightRank(RankDataProto[] wRank) {
@@ -253,6 +266,10 @@ public class PanelRank : AbsPanel {
     }
 
     private void UpdateMyWeight() {
+        // A tab switched before the first reply has nothing to show yet; the reply fills it.
+        if (m_wRank == null) {
+            return;
+        }
         warpContent.Init(m_wRank.Length);
 
         // A negative rank means the player is not on the board.
@@ -277,6 +294,9 @@ public class PanelRank : AbsPanel {
     }
 
     private void UpdateMyKill() {
+        if (m_hRank == null) {
+            return;
+        }
         warpContent1.Init(m_hRank.Length);
         if (m_rankInfo.myHRank < 0) {
             m_rank.text = "我的排行：未入榜";

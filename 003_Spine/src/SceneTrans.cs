@@ -55,7 +55,7 @@ public class SceneTrans : MonoBehaviour {
 			AppConst.Versions = www.text;
 		}
 
-			www = new WWW("http://notice.example/gonggao?pid=tg_android");
+			www = new WWW("https://notice.example/gonggao?pid=tg_android");
 		yield return www;
 		if(www.error == null){
 			if(www.text.Length >0){

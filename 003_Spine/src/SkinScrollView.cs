@@ -152,8 +152,8 @@ public class SkinScrollView : MonoBehaviour {
 				newObj.GetComponent<SkinItem> ().skinData = dataList [j];
 				// The comparer sorts by id descending; note the y - x subtraction.
 				items.Sort (IComparer);
-				// The last-position item after sorting is moved, not newObj itself.
-				items [items.Count - 1].transform.SetSiblingIndex (items.IndexOf(newObj));
+				// The unowned cells follow the owned ones among the content's children, in the sorted order.
+				items.ForEach (x => x.transform.SetAsLastSibling ());
 			}
 		}
 	}

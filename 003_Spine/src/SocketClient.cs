@@ -102,6 +102,8 @@ public class SocketClient
             {
                 PanelFace.addDebugLog("开始重连：" + m_host + ":" + m_port, "");
                 Close();
+                // A partial frame from the old link is dropped.
+                memStream.SetLength(0);
                 ConnectServer(m_host, m_port);
             }
             else
@@ -134,6 +136,14 @@ public class SocketClient
                     b = false;
                 }
             }
+            catch (IOException)
+            {
+                b = false;
+            }
+            catch (ObjectDisposedException)
+            {
+                b = false;
+            }
         }
         return b;
     }
@@ -147,7 +157,7 @@ public class SocketClient
         try
         {
             outStream = client.GetStream();
-            client.GetStream().BeginRead(byteBuffer, 0, MAX_READ, new AsyncCallback(OnRead), null);
+            client.GetStream().BeginRead(byteBuffer, 0, MAX_READ, new AsyncCallback(OnRead), client);
             // Event 101 signals "connected". 102 and 103 are raised in OnDisconnected.
             NetworkManager.Instance.AddEvent(101, new byte[1]);
             Connected = true;
@@ -221,14 +231,14 @@ public class SocketClient
             lock (client.GetStream())
             {         //分析完，再次监听服务器发过来的新消息
                 Array.Clear(byteBuffer, 0, byteBuffer.Length);   //清空数组
-                client.GetStream().BeginRead(byteBuffer, 0, MAX_READ, new AsyncCallback(OnRead), null);
+                client.GetStream().BeginRead(byteBuffer, 0, MAX_READ, new AsyncCallback(OnRead), client);
             }
         }
         catch (Exception ex)
         {
             // Any failure, including a framing error thrown from OnReceive, ends the connection
-            // with code 102.
-            OnDisconnected(DisType.Exception, ex.Message);
+            // with code 102; a read of a client already replaced by a reconnect ends nothing.
+            if (asr.AsyncState == client) OnDisconnected(DisType.Exception, ex.Message);
         }
     }
 

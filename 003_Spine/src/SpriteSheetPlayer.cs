@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -20,8 +21,8 @@ public class SpriteSheetData
     //单帧播放数据
     private static SpriteSheetData s_singleFrameData;
     /// <summary>
-    /// Fallback used by players with no data. Its single interval is 0, so every Update advances a
-    /// frame.
+    /// Fallback used by players with no data. Its single interval, 0, serves every frame, so every
+    /// Update advances a frame.
     /// </summary>
     public static SpriteSheetData singleFrameData
     {
@@ -62,11 +63,11 @@ public class SpriteSheetData
             data.intervals = new float[info2.Count];
             for (int j = 0; j < info2.Count; j++)
             {
-                data.intervals[j] = float.Parse(info2[j]);
+                data.intervals[j] = float.Parse(info2[j], CultureInfo.InvariantCulture);
             }
             List<string> info3 = TxtParser.splitLine(infos[3]);
-            data.offsetX = float.Parse(info3[0]);
-            data.offsetY = float.Parse(info3[1]);
+            data.offsetX = float.Parse(info3[0], CultureInfo.InvariantCulture);
+            data.offsetY = float.Parse(info3[1], CultureInfo.InvariantCulture);
             s_datas.Add(data.id, data);
         }
     }
@@ -188,7 +189,7 @@ public class SpriteSheetPlayer : MonoBehaviour
                     m_frame = sprites.Length - 1;
                 }
             }
-            m_interval = ssdata.intervals[m_frame];
+            m_interval = ssdata.intervals[Mathf.Min(m_frame, ssdata.intervals.Length - 1)];
             render.sprite = sprites[m_frame];
         }
     }

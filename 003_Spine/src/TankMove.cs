@@ -131,8 +131,8 @@ public class TankMove : MonoBehaviour {
         h = CrossPlatformInputManager.GetAxis("Horizontal");
         v = CrossPlatformInputManager.GetAxis("Vertical");   
 #elif UNITY_ANDROID || UNITY_IOS
-        h = -Input.gyro.attitude.eulerAngles.z * 0.025f;//偏左 正  偏右 负
-        v = Input.gyro.attitude.eulerAngles.x * 0.025f;//偏后 正 偏前 负               
+        h = -Mathf.DeltaAngle(0, Input.gyro.attitude.eulerAngles.z) * 0.025f;//偏左 正  偏右 负
+        v = Mathf.DeltaAngle(0, Input.gyro.attitude.eulerAngles.x) * 0.025f;//偏后 正 偏前 负               
 #endif
         m_input.x = h;
         m_input.y = v;

@@ -6,7 +6,7 @@ public class TankSkin : MonoBehaviour {
     public Spine.Unity.SkeletonDataAsset[] skele_tank;
 
     private bool m_skeletonValid = false;
-    private int m_skinID = 1;
+    private int m_skinID = 10001;
     public int skinID
     {
         get { return m_skinID; }
