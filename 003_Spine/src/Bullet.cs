@@ -34,10 +34,10 @@ public class Bullet : MonoBehaviour {
 			Vector3 nextSpeed = speed * Time.deltaTime;
 			m_moveDis += nextSpeed.magnitude;
 			// The last step is cut back so the bullet ends at MaxDis; e.g. 10.3 moved with max 10
-			// removes 0.3 along forward.
+			// removes 0.3 along the step.
 			if (m_moveDis >= MaxDis) {
 				float out_dis = m_moveDis - MaxDis;
-				nextSpeed -= transform.forward * out_dis;
+				nextSpeed -= nextSpeed.normalized * out_dis;
 				reachMaxDis = true;
 				AudioManager.instance.playSound ("bulletDie.mp3", transform.position);
 				dieAction ();

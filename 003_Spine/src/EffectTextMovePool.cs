@@ -57,7 +57,6 @@ public class EffectTextMovePool : MonoBehaviour {
             m_list[i - 1].transform.parent.localScale = m_initScale * Mathf.Pow((0.5f*tankSize),0.5f);
             m_list[i - 1].transform.parent.localPosition = pos;
         }
-        // Returns the last instantiated prefab, not the reused entry ret.
-        return item;
+        return ret;
     }
 }

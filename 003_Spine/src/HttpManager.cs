@@ -141,7 +141,8 @@ public class HttpManager : MonoBehaviour {
 		yield return www;
 		
 		if (www.error != null) {
-			
+			print(www.error);
+			GameNetControl.loginServer();
 		} else {
 			string ret = www.text;
 			WXAccessData ad = JsonUtility.FromJson<WXAccessData>(ret);

@@ -155,7 +155,9 @@ public class NetworkManager : MonoBehaviour {
 
 	public void clear()
 	{
-		cmdList.clear ();
+		lock (cmdList) {
+			cmdList.clear ();
+		}
 	}
 
 	void OnApplicationPause(bool pause)

@@ -95,6 +95,7 @@ public class PanelGameOver : AbsPanel
     {
         base.close(animateType);
         m_animatorNewBest.SetBool("Show", false);
+        m_animatorSeal.SetBool("Open", false);
     }
 
     /// <summary>
@@ -104,8 +105,8 @@ public class PanelGameOver : AbsPanel
     {
         AudioManager.instance.playSound("click.mp3");
         GameManager.Instance.mapManager.restart();
-        // Resets the seal so its open animation can play again on the next game over; the other
-        // exit paths leave it set.
+        // Resets the seal so its open animation can play again on the next game over; close does
+        // it for the other exit paths.
         m_animatorSeal.SetBool("Open",false);
         close(1);
     }

@@ -72,8 +72,9 @@ public class PanelMailContent : AbsPanel
                     int skinId = int.Parse(temp2[0].Trim());
                     int skinCount = int.Parse(temp2[1].Trim());
 
-                    // Find returns null for an unknown id, and then the next line throws.
+                    // A skin id missing from the skin list shows no reward.
                     SkinData skin = SkinData.getSkinDataList().Find(x => x.id == skinId);
+                    if (skin == null) continue;
 
                     RewardItem item = GameObject.Instantiate(rewardItemPrefab).GetComponent<RewardItem>();
                     item.rewardTexturePath = "skin/" + skin.skin + ".png";

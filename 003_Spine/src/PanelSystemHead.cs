@@ -27,6 +27,11 @@ public class PanelSystemHead : AbsPanel
        
     }
 
+    private void OnDestroy()
+    {
+        GlobalEventDispatcher.removeEventListener(EventNames.HEAD_CHANGE, OnHeadChange);
+    }
+
     private void Start()
     {
         m_scrollViewScript=m_scrollView.GetComponent<HorizontalScrollView>();

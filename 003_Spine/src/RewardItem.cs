@@ -73,9 +73,10 @@ public class RewardItem : MonoBehaviour, IPointerClickHandler
         else
         {
 
-            float tw = www.texture.width;
-            float th = www.texture.height;
-            Sprite sprite = Sprite.Create(www.texture, new Rect(0, 0, tw, th), Vector2.zero);
+            Texture2D texture = www.texture;
+            float tw = texture.width;
+            float th = texture.height;
+            Sprite sprite = Sprite.Create(texture, new Rect(0, 0, tw, th), Vector2.zero);
             imgWuPin.sprite = sprite;
 
             txtWuPinCount.text = "X" + rewardsCount;

@@ -198,9 +198,9 @@ public class SceneTrans : MonoBehaviour {
 	void showPercent(float percent){
 		if (textLoadingInfo != null) {
 			if(percent>=0){
-				textLoadingInfo.text = Mathf.Round(imageBar.fillAmount*100)  +"%";
-			}else{
 				textLoadingInfo.text = Mathf.Round(percent*100)  +"%";
+			}else{
+				textLoadingInfo.text = Mathf.Round(imageBar.fillAmount*100)  +"%";
 			}
 		}
 		imageBar.fillAmount = percent;

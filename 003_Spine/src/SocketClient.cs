@@ -362,8 +362,8 @@ public class SocketClient
         if (client != null)
         {
             // Close resets the flag even when there was no client, so Connected is false
-            // afterwards in every case.
-            if (client.Connected) client.Close();
+            // afterwards in every case. A client still connecting is closed too.
+            client.Close();
             client = null;
         }
         Connected = false;

@@ -38,10 +38,10 @@ public class SystemHeadControl:MonoBehaviour
         else
         {
             Sprite tempSprite = new Sprite();
-            tempSprite = Sprite.Create(www.texture, new Rect(0, 0, www.texture.width, www.texture.height), new Vector2(0, 0));
-            // Add throws on a duplicate key, so two list entries with the same image would fail
-            // here; add() skips duplicates instead.
-            m_headDic.Add(PathUtils.StreamingAssetsPath + "skin/" + imageName, tempSprite);
+            Texture2D texture = www.texture;
+            tempSprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0, 0));
+            // Two list entries with the same image keep the first one's sprite.
+            add(PathUtils.StreamingAssetsPath + "skin/" + imageName, tempSprite);
         }
     }
 

@@ -380,7 +380,7 @@ public class TankData : MonoBehaviour
 	private IEnumerator blink()
 	{
 		m_tInvincibleEffect.play ();
-		yield return new WaitForSeconds (1.5f);
+		while (Invincible) yield return null;
 		m_tInvincibleEffect.stop ();
 	}
 

@@ -117,7 +117,7 @@ public class TankMove : MonoBehaviour {
         }
         else
         {
-            transform.position = Vector3.Slerp(m_bounceFrom, m_bounceTo, percent);
+            transform.position = Vector3.Lerp(m_bounceFrom, m_bounceTo, percent);
         }
     }
     /// <summary>
@@ -404,7 +404,7 @@ public class TankMove : MonoBehaviour {
         {//叉乘判断 危险方向是在自己的左边 右边
             float angle_selfDir = Mathf.Atan2(selfDir.y, selfDir.x);
             float angle_dangerDir = Mathf.Atan2(dangerDir.y, dangerDir.x);
-            float a = angle_selfDir - angle_dangerDir;
+            float a = Mathf.DeltaAngle(angle_dangerDir * Mathf.Rad2Deg, angle_selfDir * Mathf.Rad2Deg);
             float f;
             if (a > 0)//自己在危险方向的左边，则往左边逃跑
                 f = 1;
@@ -558,6 +558,7 @@ public class TankMove : MonoBehaviour {
         IsBackBouncing = false;
         move_decision_cd = 0;
         ai_speedUpTime = 0;
+        AI_IsSpeedUp = false;
         StopAllCoroutines();
     }
     private bool revisingPos = false;

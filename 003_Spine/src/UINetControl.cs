@@ -302,9 +302,9 @@ public class UINetControl
             else if (_getInfo.chState == 2)
             {
                 string _timeStr = string.Empty;
-                // chTime is cast to int first and then divided, turning milliseconds into whole
+                // chTime is divided and then cast to int, turning milliseconds into whole
                 // seconds. For example, 7,200,000 becomes 7200 s, which is 2 hours.
-                int _liuxe = (int)_getInfo.chTime / 1000;
+                int _liuxe = (int)(_getInfo.chTime / 1000);
                 int _liuhour = _liuxe / 3600;
                 // Anything up to one hour, including zero, is shown as "01小时", so the wait never
                 // reads as zero.

@@ -63,7 +63,7 @@ namespace UnityEngine
         public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
         public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 
-        internal static Vector3 Lerp(Vector3 a, Vector3 b, float t)
+        public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
         {
             t = Mathf.Clamp01(t);
             return a + (b - a) * t;
@@ -237,6 +237,17 @@ namespace UnityEngine
         public static float Clamp01(float value) { return Clamp(value, 0, 1); }
 
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
+
+        /// <summary>
+        /// The shortest turn from current to target, in degrees from -180 to 180.
+        /// </summary>
+        public static float DeltaAngle(float current, float target)
+        {
+            float d = (target - current) % 360f;
+            if (d > 180f) d -= 360f;
+            if (d < -180f) d += 360f;
+            return d;
+        }
     }
 
     public static class Random
