@@ -67,10 +67,10 @@ public class CoreTests
 		// The first frame's connection check, which would reconnect a link still on its way.
 		Play.Frames(1);
 		NetworkManager.Instance.connet();
+		Func<int, bool> wait = n => { for (int i = 0; i < 200 && got.Count < n; i++) { Thread.Sleep(10); Play.Frames(1); } return got.Count >= n; };
 		using (TcpClient peer = listener.AcceptTcpClient())
 		{
 			NetworkStream s = peer.GetStream();
-			Func<int, bool> wait = n => { for (int i = 0; i < 200 && got.Count < n; i++) { Thread.Sleep(10); Play.Frames(1); } return got.Count >= n; };
 			// One frame split over three writes, then two frames in one write (the second with no body).
 			s.Write(new byte[] { 0x00 }); s.Flush(); Thread.Sleep(50);
 			s.Write(new byte[] { 0x05, 0x04, 0xD2 }); s.Flush(); Thread.Sleep(50);
@@ -93,7 +93,7 @@ public class CoreTests
 		using (TcpClient peer = reconnected())
 		{
 			peer.GetStream().Write(new byte[] { 0x00, 0x03, 0x04, 0xD2, 0x07 });
-			for (int i = 0; i < 200 && !got.Contains("x07"); i++) { Thread.Sleep(10); Play.Frames(1); }
+			Assert.True(wait(5));
 			Assert.Contains("x07", got);
 		}
 		listener.Stop();

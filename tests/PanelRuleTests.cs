@@ -55,12 +55,12 @@ public class PanelRuleTests
 		string rank = Use.Panel("PanelRank");
 		Use.Do("click " + Use.Start + "rank");
 		SViewRankProto info = new SViewRankProto { myWRank = -1, myHRank = 3, myGlobalWRankRate = "87.456", myGlobalHRankRate = "100" };
-		Use.Ui.getPanel<PanelRank>(Use.Ui.PanelRank).updateRank(new RankDataProto[0], new RankDataProto[0], info);
+		PanelRank panel = Use.Ui.getPanel<PanelRank>(Use.Ui.PanelRank);
+		panel.updateRank(new RankDataProto[0], new RankDataProto[0], info);
 		Assert.Equal("我的排行：未入榜", Use.Text(rank + "MyRank"));
 		Assert.Equal("超越87.4%的人", Use.Text(rank + "Surpass"));
 
 		// A row refilled for a player with no avatar while the last one's is still loading shows none.
-		PanelRank panel = Use.Ui.getPanel<PanelRank>(Use.Ui.PanelRank);
 		string row = rank + "RankScrollView(Clone)/Viewport/Content/00";
 		panel.updateRank(new[] { new RankDataProto { userName = "甲", picUrl = "http://cdn.example/head/late.png" } }, new RankDataProto[0], info);
 		panel.updateRank(new[] { new RankDataProto { userName = "乙", picUrl = "" } }, new RankDataProto[0], info);
