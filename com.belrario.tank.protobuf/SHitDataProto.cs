@@ -1,7 +1,7 @@
 namespace com.belrario.tank.protobuf
 {
     /// <summary>
-    /// Melee-style hit with the same sid pair as SBulletHitDataProto but without bullet id, death
+    /// Ruling on a ram, with the same sid pair as SBulletHitDataProto but without bullet id, death
     /// flag or weight.
     /// </summary>
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SHitDataProto")]

@@ -1,7 +1,7 @@
 namespace com.belrario.tank.protobuf
 {
   /// <summary>
-  /// Chip removal request; both fields are optional with default "", so either one left at "" is
+  /// Small chip removal; both fields are optional with default "", so either one left at "" is
   /// not written at all.
   /// </summary>
   [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SSmallChipRemoveDataProto")]
