@@ -140,26 +140,26 @@ sealed public partial class PBMessageSerializer : TypeModel {
         // writes, so it is rejected instead of being silently truncated.
         if (obj.GetType() != typeof(com.belrario.tank.protobuf.CModifyInfoProto))
             ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.CModifyInfoProto), obj.GetType());
-        string hasSid = obj.sid;
+        string sid = obj.sid;
         // sid is left out when it is null or empty. A reader then sees sid as absent, not as an
         // empty string.
-        if (hasSid != null && hasSid != "") {
+        if (sid != null && sid != "") {
             // A string field header is (field << 3) | 2, so sid on field 1 is the single tag byte
             // 10.
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-            ProtoWriter.WriteString(hasSid, writer);
+            ProtoWriter.WriteString(sid, writer);
         }
-        string hasSex = obj.sex;
+        string sex = obj.sex;
         // sex and location are skipped only when null. An empty string is still written, with a
         // zero length, and reads back as empty rather than unset.
-        if (hasSex != null) {
+        if (sex != null) {
             ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
-            ProtoWriter.WriteString(hasSex, writer);
+            ProtoWriter.WriteString(sex, writer);
         }
-        string hasLocation = obj.location;
-        if (hasLocation != null) {
+        string location = obj.location;
+        if (location != null) {
             ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
-            ProtoWriter.WriteString(hasLocation, writer);
+            ProtoWriter.WriteString(location, writer);
         }
         // Extension data goes last, after all known fields. This keeps the known fields in
         // field-number order at the front of the message.
@@ -230,30 +230,24 @@ sealed public partial class PBMessageSerializer : TypeModel {
     private static void Write(com.belrario.tank.protobuf.CMoveDataProto obj, ProtoWriter writer) {
         if (obj.GetType() != typeof(com.belrario.tank.protobuf.CMoveDataProto))
             ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.CMoveDataProto), obj.GetType());
-        string hasSid = obj.sid;
-        if (hasSid != null && hasSid != "") {
+        string sid = obj.sid;
+        if (sid != null && sid != "") {
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-            ProtoWriter.WriteString(hasSid, writer);
+            ProtoWriter.WriteString(sid, writer);
         }
         // The ints are plain varints, not zigzag. A value of 5 takes one byte, while any negative
         // coordinate such as -1 takes ten bytes.
-        int num;
-        num = obj.targetX;
         // A varint header is (field << 3) | 0, so targetX on field 2 is tag byte 16.
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(num, writer);
-        num = obj.targetY;
+        ProtoWriter.WriteInt32(obj.targetX, writer);
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(num, writer);
-        num = obj.posX;
+        ProtoWriter.WriteInt32(obj.targetY, writer);
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(num, writer);
-        num = obj.posY;
+        ProtoWriter.WriteInt32(obj.posX, writer);
         ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(num, writer);
-        num = obj.speedUp;
+        ProtoWriter.WriteInt32(obj.posY, writer);
         ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(num, writer);
+        ProtoWriter.WriteInt32(obj.speedUp, writer);
         ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static com.belrario.tank.protobuf.CMoveDataProto Read(com.belrario.tank.protobuf.CMoveDataProto obj, ProtoReader reader) {
@@ -267,12 +261,11 @@ sealed public partial class PBMessageSerializer : TypeModel {
                 }
                 // This case ends with break, not continue. The break leaves only the switch, so
                 // the while loop still goes on to the next header, just as in the other cases.
-                string val = reader.ReadString();
-                if (val != null)
-                
-                    obj.sid = val;
+                string value = reader.ReadString();
+                if (value != null)
+                    obj.sid = value;
                 break;
-                        
+
             case 2:
                 {
                     if (obj == null) {
@@ -408,10 +401,8 @@ sealed public partial class PBMessageSerializer : TypeModel {
     private static void Write(com.belrario.tank.protobuf.CReadOneMailProto obj, ProtoWriter writer) {
         if (obj.GetType() != typeof(com.belrario.tank.protobuf.CReadOneMailProto))
             ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.CReadOneMailProto), obj.GetType());
-        int num;
-        num = obj.id;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(num, writer);
+        ProtoWriter.WriteInt32(obj.id, writer);
         ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static com.belrario.tank.protobuf.CReadOneMailProto Read(com.belrario.tank.protobuf.CReadOneMailProto obj, ProtoReader reader) {
@@ -426,9 +417,7 @@ sealed public partial class PBMessageSerializer : TypeModel {
                     }
                     // The value is assigned without a null check, because an int read cannot be
                     // null.
-                    int val = reader.ReadInt32();
-                    
-                    obj.id = val;
+                    obj.id = reader.ReadInt32();
                     continue;
                 }
             default:
@@ -456,10 +445,10 @@ sealed public partial class PBMessageSerializer : TypeModel {
     private static void Write(com.belrario.tank.protobuf.CReBornpDataProto obj, ProtoWriter writer) {
         if (obj.GetType() != typeof(com.belrario.tank.protobuf.CReBornpDataProto))
             ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.CReBornpDataProto), obj.GetType());
-        string hasSid = obj.sid;
-        if (hasSid != null && hasSid != "") {
+        string sid = obj.sid;
+        if (sid != null && sid != "") {
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-            ProtoWriter.WriteString(hasSid, writer);
+            ProtoWriter.WriteString(sid, writer);
         }
         ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -533,32 +522,27 @@ sealed public partial class PBMessageSerializer : TypeModel {
     private static void Write(com.belrario.tank.protobuf.CSendBulletProto obj, ProtoWriter writer) {
         if (obj.GetType() != typeof(com.belrario.tank.protobuf.CSendBulletProto))
             ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.CSendBulletProto), obj.GetType());
-        string hasSid = obj.sid;
-        if (hasSid != null && hasSid != "") {
+        string sid = obj.sid;
+        if (sid != null && sid != "") {
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-            ProtoWriter.WriteString(hasSid, writer);
+            ProtoWriter.WriteString(sid, writer);
         }
         // bid goes on field 2 with a string header, (2 << 3) | 2 = 18.
-        string hasBid = obj.bid;
-        if (hasBid != null) {
+        string bid = obj.bid;
+        if (bid != null) {
             ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
-            ProtoWriter.WriteString(hasBid, writer);
+            ProtoWriter.WriteString(bid, writer);
         }
         // posX, posY, tarX and tarY are fields 3 to 6. Each value is written even when it is zero.
         // Negative values cost ten bytes each.
-        int num;
-        num = obj.posX;
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(num, writer);
-        num = obj.posY;
+        ProtoWriter.WriteInt32(obj.posX, writer);
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(num, writer);
-        num = obj.tarX;
+        ProtoWriter.WriteInt32(obj.posY, writer);
         ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(num, writer);
-        num = obj.tarY;
+        ProtoWriter.WriteInt32(obj.tarX, writer);
         ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(num, writer);
+        ProtoWriter.WriteInt32(obj.tarY, writer);
         ProtoWriter.AppendExtensionData(obj, writer);
     }
     /// <summary>
@@ -650,10 +634,10 @@ sealed public partial class PBMessageSerializer : TypeModel {
     private static void Write(com.belrario.tank.protobuf.CShareInfoProto obj, ProtoWriter writer) {
         if (obj.GetType() != typeof(com.belrario.tank.protobuf.CShareInfoProto))
             ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.CShareInfoProto), obj.GetType());
-        string hasSid = obj.sid;
-        if (hasSid != null && hasSid != "") {
+        string sid = obj.sid;
+        if (sid != null && sid != "") {
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-            ProtoWriter.WriteString(hasSid, writer);
+            ProtoWriter.WriteString(sid, writer);
         }
         ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -726,17 +710,15 @@ sealed public partial class PBMessageSerializer : TypeModel {
     private static void Write(com.belrario.tank.protobuf.CSkinBuyProto obj, ProtoWriter writer) {
         if (obj.GetType() != typeof(com.belrario.tank.protobuf.CSkinBuyProto))
             ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.CSkinBuyProto), obj.GetType());
-        string hasSid = obj.sid;
-        if (hasSid != null && hasSid != "") {
+        string sid = obj.sid;
+        if (sid != null && sid != "") {
             ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
-            ProtoWriter.WriteString(hasSid, writer);
+            ProtoWriter.WriteString(sid, writer);
         }
-        int num;
         // skinId 0 is still sent, as tag 16 followed by the value byte 0. A reader therefore
         // always sees an explicit id.
-        num = obj.skinId;
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-        ProtoWriter.WriteInt32(num, writer);
+        ProtoWriter.WriteInt32(obj.skinId, writer);
         ProtoWriter.AppendExtensionData(obj, writer);
     }
     /// <summary>
@@ -766,9 +748,7 @@ sealed public partial class PBMessageSerializer : TypeModel {
                     }
                     // The int is read and stored directly. A later duplicate field 2 replaces the
                     // earlier value.
-                    int val = reader.ReadInt32();
-                    
-                    obj.skinId = val;
+                    obj.skinId = reader.ReadInt32();
                     continue;
                 }
             default:

@@ -23,23 +23,20 @@ public sealed partial class PBMessageSerializer : TypeModel
         // Only the exact type is accepted; a subclass throws instead of being written with this
         // layout and losing its extra fields.
         if (obj.GetType() != typeof(com.belrario.tank.protobuf.SUpDataTopProto)) TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SUpDataTopProto), obj.GetType());
-        int tmp;
-        global::System.String tmp1 = obj.bestN;
+        global::System.String bestN = obj.bestN;
         // Both null and empty skip field 1. A reader then keeps whatever bestN the object had, so
         // "" and null cannot be told apart on the wire.
-        if (tmp1 != null && tmp1 != "")
+        if (bestN != null && bestN != "")
         {
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-            ProtoWriter.WriteString(tmp1, dest);
+            ProtoWriter.WriteString(bestN, dest);
         }
-        tmp = obj.bestW;
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         // Int32 goes out as a varint. A negative value such as errorCode -1 costs 10 payload
         // bytes, while 0 to 127 costs 1.
-        ProtoWriter.WriteInt32(tmp, dest);
-        tmp = obj.errorCode;
+        ProtoWriter.WriteInt32(obj.bestW, dest);
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(tmp, dest);
+        ProtoWriter.WriteInt32(obj.errorCode, dest);
         // Re-emits unknown fields kept from an earlier read, so a message passed through this
         // client keeps fields it does not know.
         ProtoWriter.AppendExtensionData(obj, dest);
@@ -59,23 +56,21 @@ public sealed partial class PBMessageSerializer : TypeModel
             if(obj == null) {
                 ProtoReader.NoteObject(obj = new com.belrario.tank.protobuf.SUpDataTopProto(), source);
             }
-            global::System.String tmp1 = source.ReadString();
+            global::System.String bestN = source.ReadString();
             // A null string leaves the current value in place instead of clearing it.
-            if(tmp1 != null) obj.bestN = tmp1;
+            if(bestN != null) obj.bestN = bestN;
             break;
         case 2:
             if(obj == null) {
                 ProtoReader.NoteObject(obj = new com.belrario.tank.protobuf.SUpDataTopProto(), source);
             }
-            int tmp2 = source.ReadInt32();
-            obj.bestW= tmp2;
+            obj.bestW = source.ReadInt32();
             break;
         case 3:
             if(obj == null) {
                 ProtoReader.NoteObject(obj = new com.belrario.tank.protobuf.SUpDataTopProto(), source);
             }
-            int tmp3 = source.ReadInt32();
-            obj.errorCode= tmp3;
+            obj.errorCode = source.ReadInt32();
             break;
         // Unknown field numbers are stored rather than skipped, so AppendExtensionData can write
         // them back later.
@@ -99,38 +94,33 @@ public sealed partial class PBMessageSerializer : TypeModel
     static void Write(com.belrario.tank.protobuf.SViewRankProto obj, ProtoWriter dest)
     {
         if (obj.GetType() != typeof(com.belrario.tank.protobuf.SViewRankProto)) TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SViewRankProto), obj.GetType());
-        int tmp;
-        tmp = obj.myWRank;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(tmp, dest);
-        tmp = obj.myHRank;
+        ProtoWriter.WriteInt32(obj.myWRank, dest);
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(tmp, dest);
-        tmp = obj.myMaxWeight;
+        ProtoWriter.WriteInt32(obj.myHRank, dest);
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(tmp, dest);
-        tmp = obj.myMaxKill;
+        ProtoWriter.WriteInt32(obj.myMaxWeight, dest);
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-        ProtoWriter.WriteInt32(tmp, dest);
-        global::System.String tmp5 = obj.myGlobalWRankRate;
+        ProtoWriter.WriteInt32(obj.myMaxKill, dest);
+        global::System.String myGlobalWRankRate = obj.myGlobalWRankRate;
         // Null skips the field. An empty string is written as a zero-length value.
-        if (tmp5 != null)
+        if (myGlobalWRankRate != null)
         {
             ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
-            ProtoWriter.WriteString(tmp5, dest);
+            ProtoWriter.WriteString(myGlobalWRankRate, dest);
         }
-        global::System.String tmp6 = obj.myGlobalHRankRate;
-        if (tmp6 != null)
+        global::System.String myGlobalHRankRate = obj.myGlobalHRankRate;
+        if (myGlobalHRankRate != null)
         {
             ProtoWriter.WriteFieldHeader(6, WireType.String, dest);
-            ProtoWriter.WriteString(tmp6, dest);
+            ProtoWriter.WriteString(myGlobalHRankRate, dest);
         }
         // A null or empty list writes nothing. Each entry gets its own field-7 header, the
         // standard non-packed repeated encoding.
-        global::System.Collections.Generic.List<com.belrario.tank.protobuf.RankDataProto> list = obj.wRank;
-        if (list != null)
+        global::System.Collections.Generic.List<com.belrario.tank.protobuf.RankDataProto> wRank = obj.wRank;
+        if (wRank != null)
         {
-            foreach (var subItem in list)
+            foreach (var subItem in wRank)
             {
                 ProtoWriter.WriteFieldHeader(7, WireType.String, dest);
                 // StartSubItem and EndSubItem wrap the nested RankDataProto as a length-prefixed
@@ -141,10 +131,10 @@ public sealed partial class PBMessageSerializer : TypeModel
             }
         }
         // Same encoding as wRank, under field 8.
-        global::System.Collections.Generic.List<com.belrario.tank.protobuf.RankDataProto> list1 = obj.hRank;
-        if (list1 != null)
+        global::System.Collections.Generic.List<com.belrario.tank.protobuf.RankDataProto> hRank = obj.hRank;
+        if (hRank != null)
         {
-            foreach (var subItem in list1)
+            foreach (var subItem in hRank)
             {
                 ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
                 var token = ProtoWriter.StartSubItem(subItem, dest);
@@ -168,44 +158,40 @@ public sealed partial class PBMessageSerializer : TypeModel
             if(obj == null) {
                 ProtoReader.NoteObject(obj = new com.belrario.tank.protobuf.SViewRankProto(), source);
             }
-            int tmp2 = source.ReadInt32();
-            obj.myWRank= tmp2;
+            obj.myWRank = source.ReadInt32();
             break;
         case 2:
             if(obj == null) {
                 ProtoReader.NoteObject(obj = new com.belrario.tank.protobuf.SViewRankProto(), source);
             }
-            int tmp3 = source.ReadInt32();
-            obj.myHRank= tmp3;
+            obj.myHRank = source.ReadInt32();
             break;
         case 3:
             if(obj == null) {
                 ProtoReader.NoteObject(obj = new com.belrario.tank.protobuf.SViewRankProto(), source);
             }
-            int tmp4 = source.ReadInt32();
-            obj.myMaxWeight= tmp4;
+            obj.myMaxWeight = source.ReadInt32();
             break;
         case 4:
             if(obj == null) {
                 ProtoReader.NoteObject(obj = new com.belrario.tank.protobuf.SViewRankProto(), source);
             }
-            int tmp5 = source.ReadInt32();
-            obj.myMaxKill= tmp5;
+            obj.myMaxKill = source.ReadInt32();
             break;
         case 5:
             if(obj == null) {
                 ProtoReader.NoteObject(obj = new com.belrario.tank.protobuf.SViewRankProto(), source);
             }
-            global::System.String tmp6 = source.ReadString();
+            global::System.String myGlobalWRankRate = source.ReadString();
             // Null keeps the current value.
-            if(tmp6 != null) obj.myGlobalWRankRate = tmp6;
+            if(myGlobalWRankRate != null) obj.myGlobalWRankRate = myGlobalWRankRate;
             break;
         case 6:
             if(obj == null) {
                 ProtoReader.NoteObject(obj = new com.belrario.tank.protobuf.SViewRankProto(), source);
             }
-            global::System.String tmp7 = source.ReadString();
-            if(tmp7 != null) obj.myGlobalHRankRate = tmp7;
+            global::System.String myGlobalHRankRate = source.ReadString();
+            if(myGlobalHRankRate != null) obj.myGlobalHRankRate = myGlobalHRankRate;
             break;
         case 7:
             if(obj == null) {
@@ -213,49 +199,44 @@ public sealed partial class PBMessageSerializer : TypeModel
             }
             // An existing list is reused and appended to, so reading into a populated object adds
             // to its entries rather than replacing them.
-            global::System.Collections.Generic.List<com.belrario.tank.protobuf.RankDataProto> List8 = obj.wRank;
-            if (List8 == null)
+            global::System.Collections.Generic.List<com.belrario.tank.protobuf.RankDataProto> wRank = obj.wRank;
+            if (wRank == null)
             {
-                List8 = new global::System.Collections.Generic.List<com.belrario.tank.protobuf.RankDataProto>();
+                wRank = new global::System.Collections.Generic.List<com.belrario.tank.protobuf.RankDataProto>();
             }
-            // The field number is kept so the loop below keeps going only while the next header
-            // repeats field 7.
-            int num8= source.FieldNumber;
+            // The loop below keeps going only while the next header repeats field 7.
             do
             {
-                global::System.Collections.Generic.List<com.belrario.tank.protobuf.RankDataProto> child9 = List8;
                 // Limits the nested read to this entry's length prefix, so the inner Read stops at
                 // the sub-item end and not at the message end.
                 var token = ProtoReader.StartSubItem(source);
                 // A null target makes the inner Read always create a fresh RankDataProto for each
                 // entry.
-                com.belrario.tank.protobuf.RankDataProto InputChild9 = Read((com.belrario.tank.protobuf.RankDataProto)null, source);
+                com.belrario.tank.protobuf.RankDataProto item = Read((com.belrario.tank.protobuf.RankDataProto)null, source);
                 ProtoReader.EndSubItem(token, source);
-                child9.Add(InputChild9);
+                wRank.Add(item);
             }
-            while (source.TryReadFieldHeader(num8));
+            while (source.TryReadFieldHeader(num));
             break;
         case 8:
             if(obj == null) {
                 ProtoReader.NoteObject(obj = new com.belrario.tank.protobuf.SViewRankProto(), source);
             }
             // Mirrors case 7 for field 8.
-            global::System.Collections.Generic.List<com.belrario.tank.protobuf.RankDataProto> List0 = obj.hRank;
-            if (List0 == null)
+            global::System.Collections.Generic.List<com.belrario.tank.protobuf.RankDataProto> hRank = obj.hRank;
+            if (hRank == null)
             {
-                List0 = new global::System.Collections.Generic.List<com.belrario.tank.protobuf.RankDataProto>();
+                hRank = new global::System.Collections.Generic.List<com.belrario.tank.protobuf.RankDataProto>();
             }
             // Keeps the loop on field 8 only.
-            int num0= source.FieldNumber;
             do
             {
-                global::System.Collections.Generic.List<com.belrario.tank.protobuf.RankDataProto> child1 = List0;
                 var token = ProtoReader.StartSubItem(source);
-                com.belrario.tank.protobuf.RankDataProto InputChild1 = Read((com.belrario.tank.protobuf.RankDataProto)null, source);
+                com.belrario.tank.protobuf.RankDataProto item = Read((com.belrario.tank.protobuf.RankDataProto)null, source);
                 ProtoReader.EndSubItem(token, source);
-                child1.Add(InputChild1);
+                hRank.Add(item);
             }
-            while (source.TryReadFieldHeader(num0));
+            while (source.TryReadFieldHeader(num));
             break;
         default:
             if(obj == null) {

@@ -173,24 +173,21 @@ public sealed partial class PBMessageSerializer : TypeModel
 					if (obj == null)
 						global::ProtoBuf.ProtoReader.NoteObject(obj = new global::com.belrario.tank.protobuf.CBulletHitProto(), reader);
 
-					int var_posX = reader.ReadInt32();
-					obj.posX = var_posX;
+					obj.posX = reader.ReadInt32();
 					break;
 
 				case 5:
 					if (obj == null)
 						global::ProtoBuf.ProtoReader.NoteObject(obj = new global::com.belrario.tank.protobuf.CBulletHitProto(), reader);
 
-					int var_posY = reader.ReadInt32();
-					obj.posY = var_posY;
+					obj.posY = reader.ReadInt32();
 					break;
 
 				case 6:
 					if (obj == null)
 						global::ProtoBuf.ProtoReader.NoteObject(obj = new global::com.belrario.tank.protobuf.CBulletHitProto(), reader);
 
-					int var_dead = reader.ReadInt32();
-					obj.dead = var_dead;
+					obj.dead = reader.ReadInt32();
 					break;
 
 				// Field numbers this reader does not know are kept as extension data instead of
@@ -399,24 +396,21 @@ public sealed partial class PBMessageSerializer : TypeModel
 					if (obj == null)
 						global::ProtoBuf.ProtoReader.NoteObject(obj = new global::com.belrario.tank.protobuf.ChipDataProto(), reader);
 
-					int var_x = reader.ReadInt32();
-					obj.x = var_x;
+					obj.x = reader.ReadInt32();
 					break;
 
 				case 3:
 					if (obj == null)
 						global::ProtoBuf.ProtoReader.NoteObject(obj = new global::com.belrario.tank.protobuf.ChipDataProto(), reader);
 
-					int var_y = reader.ReadInt32();
-					obj.y = var_y;
+					obj.y = reader.ReadInt32();
 					break;
 
 				case 4:
 					if (obj == null)
 						global::ProtoBuf.ProtoReader.NoteObject(obj = new global::com.belrario.tank.protobuf.ChipDataProto(), reader);
 
-					int var_weight = reader.ReadInt32();
-					obj.weight = var_weight;
+					obj.weight = reader.ReadInt32();
 					break;
 
 				default:
