@@ -9,32 +9,31 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
     {
         // Only the exact type is handled here. A derived instance would need fields this method
         // does not write, so it throws rather than quietly dropping them.
-        if ((object)((object)message).GetType() != (object)typeof(com.belrario.tank.protobuf.CSkinCHProto))
+        if (message.GetType() != typeof(com.belrario.tank.protobuf.CSkinCHProto))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.CSkinCHProto), ((object)message).GetType());
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.CSkinCHProto), message.GetType());
         }
         string sid = message.sid;
         if (sid != null)
         {
             // A null or empty sid is left out entirely. On read the property then keeps whatever
             // value the instance already had.
-            if (!(sid == ""))
+            if (sid != "")
             {
                 // The header combines the field number and the wire type as (field << 3) | type,
                 // so field 1 with type 2 is the single byte 0x0A. For example, sid "ab" is written
                 // as 0A 02 61 62.
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType)2, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
                 ProtoBuf.ProtoWriter.WriteString(sid, writer);
             }
         }
-        int skinId = message.skinId;
         // skinId is written even when it is 0, so the receiver always sees field 2. A value of 5
         // becomes 10 05 (0x10 is (2 << 3) | 0).
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, (ProtoBuf.WireType)0, writer);
-        ProtoBuf.ProtoWriter.WriteInt32(skinId, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(message.skinId, writer);
         // Unknown fields captured by a previous Read go out after the known ones. Without this
         // call, a message that is read and then written again would lose them.
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)message, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
 
     /// <summary>
@@ -55,38 +54,34 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 {
                     // The instance is created lazily in every branch, so a caller-supplied message
                     // is never replaced.
-                    if ((object)message == null)
+                    if (message == null)
                     {
-                        com.belrario.tank.protobuf.CSkinCHProto created = new com.belrario.tank.protobuf.CSkinCHProto();
+                        message = new com.belrario.tank.protobuf.CSkinCHProto();
                         // The new instance is registered with the reader as soon as it exists,
                         // before any of its fields are set.
-                        ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                        message = created;
+                        ProtoBuf.ProtoReader.NoteObject(message, reader);
                     }
                     // Any field number other than 1 or 2 is stored as raw extension data, so Write
                     // can send it back unchanged.
-                    reader.AppendExtensionData((ProtoBuf.IExtensible)message);
+                    reader.AppendExtensionData(message);
                 }
                 else
                 {
-                    if ((object)message == null)
+                    if (message == null)
                     {
-                        com.belrario.tank.protobuf.CSkinCHProto created = new com.belrario.tank.protobuf.CSkinCHProto();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                        message = created;
+                        message = new com.belrario.tank.protobuf.CSkinCHProto();
+                        ProtoBuf.ProtoReader.NoteObject(message, reader);
                     }
                     // If field 2 occurs more than once in the stream, the last value wins.
-                    int skinId = reader.ReadInt32();
-                    message.skinId = skinId;
+                    message.skinId = reader.ReadInt32();
                 }
             }
             else
             {
-                if ((object)message == null)
+                if (message == null)
                 {
-                    com.belrario.tank.protobuf.CSkinCHProto created = new com.belrario.tank.protobuf.CSkinCHProto();
-                    ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                    message = created;
+                    message = new com.belrario.tank.protobuf.CSkinCHProto();
+                    ProtoBuf.ProtoReader.NoteObject(message, reader);
                 }
                 string sid = reader.ReadString();
                 // A null result leaves the previous sid in place instead of overwriting it with
@@ -99,11 +94,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         }
         // Empty input, with no fields at all, still yields a fresh instance carrying the type's
         // defaults.
-        if ((object)message == null)
+        if (message == null)
         {
-            com.belrario.tank.protobuf.CSkinCHProto created = new com.belrario.tank.protobuf.CSkinCHProto();
-            ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-            message = created;
+            message = new com.belrario.tank.protobuf.CSkinCHProto();
+            ProtoBuf.ProtoReader.NoteObject(message, reader);
         }
         return message;
     }
@@ -114,20 +108,20 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(com.belrario.tank.protobuf.CSkinViewProto message, ProtoBuf.ProtoWriter writer)
     {
-        if ((object)((object)message).GetType() != (object)typeof(com.belrario.tank.protobuf.CSkinViewProto))
+        if (message.GetType() != typeof(com.belrario.tank.protobuf.CSkinViewProto))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.CSkinViewProto), ((object)message).GetType());
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.CSkinViewProto), message.GetType());
         }
         string sid = message.sid;
         if (sid != null)
         {
-            if (!(sid == ""))
+            if (sid != "")
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType)2, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
                 ProtoBuf.ProtoWriter.WriteString(sid, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)message, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
 
     /// <summary>
@@ -142,21 +136,19 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
             // Every field number except 1 goes to the extension data.
             if (field != 1)
             {
-                if ((object)message == null)
+                if (message == null)
                 {
-                    com.belrario.tank.protobuf.CSkinViewProto created = new com.belrario.tank.protobuf.CSkinViewProto();
-                    ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                    message = created;
+                    message = new com.belrario.tank.protobuf.CSkinViewProto();
+                    ProtoBuf.ProtoReader.NoteObject(message, reader);
                 }
-                reader.AppendExtensionData((ProtoBuf.IExtensible)message);
+                reader.AppendExtensionData(message);
             }
             else
             {
-                if ((object)message == null)
+                if (message == null)
                 {
-                    com.belrario.tank.protobuf.CSkinViewProto created = new com.belrario.tank.protobuf.CSkinViewProto();
-                    ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                    message = created;
+                    message = new com.belrario.tank.protobuf.CSkinViewProto();
+                    ProtoBuf.ProtoReader.NoteObject(message, reader);
                 }
                 string sid = reader.ReadString();
                 if (sid != null)
@@ -165,11 +157,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 }
             }
         }
-        if ((object)message == null)
+        if (message == null)
         {
-            com.belrario.tank.protobuf.CSkinViewProto created = new com.belrario.tank.protobuf.CSkinViewProto();
-            ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-            message = created;
+            message = new com.belrario.tank.protobuf.CSkinViewProto();
+            ProtoBuf.ProtoReader.NoteObject(message, reader);
         }
         return message;
     }
@@ -179,16 +170,16 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(com.belrario.tank.protobuf.CTopEnterProto message, ProtoBuf.ProtoWriter writer)
     {
-        if ((object)((object)message).GetType() != (object)typeof(com.belrario.tank.protobuf.CTopEnterProto))
+        if (message.GetType() != typeof(com.belrario.tank.protobuf.CTopEnterProto))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.CTopEnterProto), ((object)message).GetType());
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.CTopEnterProto), message.GetType());
         }
         string sid = message.sid;
         if (sid != null)
         {
             if (sid != "")
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType)2, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
                 ProtoBuf.ProtoWriter.WriteString(sid, writer);
             }
         }
@@ -197,10 +188,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         // its existing value.
         if (stype != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, (ProtoBuf.WireType)0, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(stype, writer);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)message, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
 
     /// <summary>
@@ -216,33 +207,29 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
             {
                 if (field != 2)
                 {
-                    if ((object)message == null)
+                    if (message == null)
                     {
-                        com.belrario.tank.protobuf.CTopEnterProto created = new com.belrario.tank.protobuf.CTopEnterProto();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                        message = created;
+                        message = new com.belrario.tank.protobuf.CTopEnterProto();
+                        ProtoBuf.ProtoReader.NoteObject(message, reader);
                     }
-                    reader.AppendExtensionData((ProtoBuf.IExtensible)message);
+                    reader.AppendExtensionData(message);
                 }
                 else
                 {
-                    if ((object)message == null)
+                    if (message == null)
                     {
-                        com.belrario.tank.protobuf.CTopEnterProto created = new com.belrario.tank.protobuf.CTopEnterProto();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                        message = created;
+                        message = new com.belrario.tank.protobuf.CTopEnterProto();
+                        ProtoBuf.ProtoReader.NoteObject(message, reader);
                     }
-                    int stype = reader.ReadInt32();
-                    message.stype = stype;
+                    message.stype = reader.ReadInt32();
                 }
             }
             else
             {
-                if ((object)message == null)
+                if (message == null)
                 {
-                    com.belrario.tank.protobuf.CTopEnterProto created = new com.belrario.tank.protobuf.CTopEnterProto();
-                    ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                    message = created;
+                    message = new com.belrario.tank.protobuf.CTopEnterProto();
+                    ProtoBuf.ProtoReader.NoteObject(message, reader);
                 }
                 string sid = reader.ReadString();
                 if (sid != null)
@@ -251,11 +238,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 }
             }
         }
-        if ((object)message == null)
+        if (message == null)
         {
-            com.belrario.tank.protobuf.CTopEnterProto created = new com.belrario.tank.protobuf.CTopEnterProto();
-            ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-            message = created;
+            message = new com.belrario.tank.protobuf.CTopEnterProto();
+            ProtoBuf.ProtoReader.NoteObject(message, reader);
         }
         return message;
     }
@@ -266,47 +252,42 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(com.belrario.tank.protobuf.CUpDataTopProto message, ProtoBuf.ProtoWriter writer)
     {
-        if ((object)((object)message).GetType() != (object)typeof(com.belrario.tank.protobuf.CUpDataTopProto))
+        if (message.GetType() != typeof(com.belrario.tank.protobuf.CUpDataTopProto))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.CUpDataTopProto), ((object)message).GetType());
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.CUpDataTopProto), message.GetType());
         }
         string sid = message.sid;
         if (sid != null)
         {
             if (sid != "")
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType)2, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
                 ProtoBuf.ProtoWriter.WriteString(sid, writer);
             }
         }
-        int hData = message.hData;
         // Field 2 with wire type 0 gives the tag byte 0x10. Fields 3 to 6 give 0x18, 0x20, 0x28
         // and 0x30.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, (ProtoBuf.WireType)0, writer);
-        ProtoBuf.ProtoWriter.WriteInt32(hData, writer);
-        int wData = message.wData;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, (ProtoBuf.WireType)0, writer);
-        ProtoBuf.ProtoWriter.WriteInt32(wData, writer);
-        long useTime = message.useTime;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(message.hData, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(message.wData, writer);
         // useTime is a 64-bit varint, so the matching Read has to use ReadInt64. Reading it with
         // ReadInt32 would fail or truncate for large values.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(4, (ProtoBuf.WireType)0, writer);
-        ProtoBuf.ProtoWriter.WriteInt64(useTime, writer);
-        int isfight = message.isfight;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(5, (ProtoBuf.WireType)0, writer);
-        ProtoBuf.ProtoWriter.WriteInt32(isfight, writer);
-        int gameMode = message.gameMode;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(6, (ProtoBuf.WireType)0, writer);
-        ProtoBuf.ProtoWriter.WriteInt32(gameMode, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt64(message.useTime, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(message.isfight, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(message.gameMode, writer);
         int rank = message.rank;
         // rank, unlike the other ints in this message, is dropped when it is 0. In that case its
         // tag 0x38 never appears.
         if (rank != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(7, (ProtoBuf.WireType)0, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(rank, writer);
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)message, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
 
     /// <summary>
@@ -318,9 +299,6 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         int field;
         while ((field = reader.ReadFieldHeader()) > 0)
         {
-            // One local holds every int32 field. Each branch assigns it before use, so no value
-            // carries over from one field to the next.
-            int value;
             if (field != 1)
             {
                 if (field != 2)
@@ -335,94 +313,80 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                                 {
                                     if (field != 7)
                                     {
-                                        if ((object)message == null)
+                                        if (message == null)
                                         {
-                                            com.belrario.tank.protobuf.CUpDataTopProto created = new com.belrario.tank.protobuf.CUpDataTopProto();
-                                            ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                                            message = created;
+                                            message = new com.belrario.tank.protobuf.CUpDataTopProto();
+                                            ProtoBuf.ProtoReader.NoteObject(message, reader);
                                         }
-                                        reader.AppendExtensionData((ProtoBuf.IExtensible)message);
+                                        reader.AppendExtensionData(message);
                                     }
                                     else
                                     {
-                                        if ((object)message == null)
+                                        if (message == null)
                                         {
-                                            com.belrario.tank.protobuf.CUpDataTopProto created = new com.belrario.tank.protobuf.CUpDataTopProto();
-                                            ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                                            message = created;
+                                            message = new com.belrario.tank.protobuf.CUpDataTopProto();
+                                            ProtoBuf.ProtoReader.NoteObject(message, reader);
                                         }
-                                        value = reader.ReadInt32();
-                                        message.rank = value;
+                                        message.rank = reader.ReadInt32();
                                     }
                                 }
                                 else
                                 {
-                                    if ((object)message == null)
+                                    if (message == null)
                                     {
-                                        com.belrario.tank.protobuf.CUpDataTopProto created = new com.belrario.tank.protobuf.CUpDataTopProto();
-                                        ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                                        message = created;
+                                        message = new com.belrario.tank.protobuf.CUpDataTopProto();
+                                        ProtoBuf.ProtoReader.NoteObject(message, reader);
                                     }
-                                    value = reader.ReadInt32();
-                                    message.gameMode = value;
+                                    message.gameMode = reader.ReadInt32();
                                 }
                             }
                             else
                             {
-                                if ((object)message == null)
+                                if (message == null)
                                 {
-                                    com.belrario.tank.protobuf.CUpDataTopProto created = new com.belrario.tank.protobuf.CUpDataTopProto();
-                                    ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                                    message = created;
+                                    message = new com.belrario.tank.protobuf.CUpDataTopProto();
+                                    ProtoBuf.ProtoReader.NoteObject(message, reader);
                                 }
-                                value = reader.ReadInt32();
-                                message.isfight = value;
+                                message.isfight = reader.ReadInt32();
                             }
                         }
                         else
                         {
-                            if ((object)message == null)
+                            if (message == null)
                             {
-                                com.belrario.tank.protobuf.CUpDataTopProto created = new com.belrario.tank.protobuf.CUpDataTopProto();
-                                ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                                message = created;
+                                message = new com.belrario.tank.protobuf.CUpDataTopProto();
+                                ProtoBuf.ProtoReader.NoteObject(message, reader);
                             }
                             // Field 4 is the only 64-bit field in this message.
-                            long useTime = reader.ReadInt64();
-                            message.useTime = useTime;
+                            message.useTime = reader.ReadInt64();
                         }
                     }
                     else
                     {
-                        if ((object)message == null)
+                        if (message == null)
                         {
-                            com.belrario.tank.protobuf.CUpDataTopProto created = new com.belrario.tank.protobuf.CUpDataTopProto();
-                            ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                            message = created;
+                            message = new com.belrario.tank.protobuf.CUpDataTopProto();
+                            ProtoBuf.ProtoReader.NoteObject(message, reader);
                         }
-                        value = reader.ReadInt32();
-                        message.wData = value;
+                        message.wData = reader.ReadInt32();
                     }
                 }
                 else
                 {
-                    if ((object)message == null)
+                    if (message == null)
                     {
-                        com.belrario.tank.protobuf.CUpDataTopProto created = new com.belrario.tank.protobuf.CUpDataTopProto();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                        message = created;
+                        message = new com.belrario.tank.protobuf.CUpDataTopProto();
+                        ProtoBuf.ProtoReader.NoteObject(message, reader);
                     }
-                    value = reader.ReadInt32();
-                    message.hData = value;
+                    message.hData = reader.ReadInt32();
                 }
             }
             else
             {
-                if ((object)message == null)
+                if (message == null)
                 {
-                    com.belrario.tank.protobuf.CUpDataTopProto created = new com.belrario.tank.protobuf.CUpDataTopProto();
-                    ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                    message = created;
+                    message = new com.belrario.tank.protobuf.CUpDataTopProto();
+                    ProtoBuf.ProtoReader.NoteObject(message, reader);
                 }
                 string sid = reader.ReadString();
                 if (sid != null)
@@ -431,11 +395,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 }
             }
         }
-        if ((object)message == null)
+        if (message == null)
         {
-            com.belrario.tank.protobuf.CUpDataTopProto created = new com.belrario.tank.protobuf.CUpDataTopProto();
-            ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-            message = created;
+            message = new com.belrario.tank.protobuf.CUpDataTopProto();
+            ProtoBuf.ProtoReader.NoteObject(message, reader);
         }
         return message;
     }
@@ -446,20 +409,20 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(com.belrario.tank.protobuf.CViewRankProto message, ProtoBuf.ProtoWriter writer)
     {
-        if ((object)((object)message).GetType() != (object)typeof(com.belrario.tank.protobuf.CViewRankProto))
+        if (message.GetType() != typeof(com.belrario.tank.protobuf.CViewRankProto))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.CViewRankProto), ((object)message).GetType());
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.CViewRankProto), message.GetType());
         }
         string sid = message.sid;
         if (sid != null)
         {
-            if (!(sid == ""))
+            if (sid != "")
             {
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType)2, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
                 ProtoBuf.ProtoWriter.WriteString(sid, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)message, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
 
     /// <summary>
@@ -472,21 +435,19 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         {
             if (field != 1)
             {
-                if ((object)message == null)
+                if (message == null)
                 {
-                    com.belrario.tank.protobuf.CViewRankProto created = new com.belrario.tank.protobuf.CViewRankProto();
-                    ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                    message = created;
+                    message = new com.belrario.tank.protobuf.CViewRankProto();
+                    ProtoBuf.ProtoReader.NoteObject(message, reader);
                 }
-                reader.AppendExtensionData((ProtoBuf.IExtensible)message);
+                reader.AppendExtensionData(message);
             }
             else
             {
-                if ((object)message == null)
+                if (message == null)
                 {
-                    com.belrario.tank.protobuf.CViewRankProto created = new com.belrario.tank.protobuf.CViewRankProto();
-                    ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                    message = created;
+                    message = new com.belrario.tank.protobuf.CViewRankProto();
+                    ProtoBuf.ProtoReader.NoteObject(message, reader);
                 }
                 string sid = reader.ReadString();
                 if (sid != null)
@@ -495,11 +456,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 }
             }
         }
-        if ((object)message == null)
+        if (message == null)
         {
-            com.belrario.tank.protobuf.CViewRankProto created = new com.belrario.tank.protobuf.CViewRankProto();
-            ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-            message = created;
+            message = new com.belrario.tank.protobuf.CViewRankProto();
+            ProtoBuf.ProtoReader.NoteObject(message, reader);
         }
         return message;
     }
@@ -511,43 +471,39 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(com.belrario.tank.protobuf.MailDataMsgProto message, ProtoBuf.ProtoWriter writer)
     {
-        if ((object)((object)message).GetType() != (object)typeof(com.belrario.tank.protobuf.MailDataMsgProto))
+        if (message.GetType() != typeof(com.belrario.tank.protobuf.MailDataMsgProto))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.MailDataMsgProto), ((object)message).GetType());
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.MailDataMsgProto), message.GetType());
         }
         // id, gold, state and sendTime are written even when they are zero.
-        int id = message.id;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType)0, writer);
-        ProtoBuf.ProtoWriter.WriteInt32(id, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(message.id, writer);
         string title = message.title;
         if (title != null)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, (ProtoBuf.WireType)2, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
             ProtoBuf.ProtoWriter.WriteString(title, writer);
         }
         string content = message.content;
         if (content != null)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, (ProtoBuf.WireType)2, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, writer);
             ProtoBuf.ProtoWriter.WriteString(content, writer);
         }
-        int gold = message.gold;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(4, (ProtoBuf.WireType)0, writer);
-        ProtoBuf.ProtoWriter.WriteInt32(gold, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(message.gold, writer);
         string rewards = message.rewards;
         if (rewards != null)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(5, (ProtoBuf.WireType)2, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.String, writer);
             ProtoBuf.ProtoWriter.WriteString(rewards, writer);
         }
-        int state = message.state;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(6, (ProtoBuf.WireType)0, writer);
-        ProtoBuf.ProtoWriter.WriteInt32(state, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(message.state, writer);
         // sendTime is 64-bit and must be read with ReadInt64.
-        long sendTime = message.sendTime;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(7, (ProtoBuf.WireType)0, writer);
-        ProtoBuf.ProtoWriter.WriteInt64(sendTime, writer);
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)message, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt64(message.sendTime, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
 
     /// <summary>
@@ -558,7 +514,6 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         int field;
         while ((field = reader.ReadFieldHeader()) > 0)
         {
-            int value;
             if (field != 1)
             {
                 if (field != 2)
@@ -573,45 +528,39 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                                 {
                                     if (field != 7)
                                     {
-                                        if ((object)message == null)
+                                        if (message == null)
                                         {
-                                            com.belrario.tank.protobuf.MailDataMsgProto created = new com.belrario.tank.protobuf.MailDataMsgProto();
-                                            ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                                            message = created;
+                                            message = new com.belrario.tank.protobuf.MailDataMsgProto();
+                                            ProtoBuf.ProtoReader.NoteObject(message, reader);
                                         }
-                                        reader.AppendExtensionData((ProtoBuf.IExtensible)message);
+                                        reader.AppendExtensionData(message);
                                     }
                                     else
                                     {
-                                        if ((object)message == null)
+                                        if (message == null)
                                         {
-                                            com.belrario.tank.protobuf.MailDataMsgProto created = new com.belrario.tank.protobuf.MailDataMsgProto();
-                                            ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                                            message = created;
+                                            message = new com.belrario.tank.protobuf.MailDataMsgProto();
+                                            ProtoBuf.ProtoReader.NoteObject(message, reader);
                                         }
-                                        long sendTime = reader.ReadInt64();
-                                        message.sendTime = sendTime;
+                                        message.sendTime = reader.ReadInt64();
                                     }
                                 }
                                 else
                                 {
-                                    if ((object)message == null)
+                                    if (message == null)
                                     {
-                                        com.belrario.tank.protobuf.MailDataMsgProto created = new com.belrario.tank.protobuf.MailDataMsgProto();
-                                        ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                                        message = created;
+                                        message = new com.belrario.tank.protobuf.MailDataMsgProto();
+                                        ProtoBuf.ProtoReader.NoteObject(message, reader);
                                     }
-                                    value = reader.ReadInt32();
-                                    message.state = value;
+                                    message.state = reader.ReadInt32();
                                 }
                             }
                             else
                             {
-                                if ((object)message == null)
+                                if (message == null)
                                 {
-                                    com.belrario.tank.protobuf.MailDataMsgProto created = new com.belrario.tank.protobuf.MailDataMsgProto();
-                                    ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                                    message = created;
+                                    message = new com.belrario.tank.protobuf.MailDataMsgProto();
+                                    ProtoBuf.ProtoReader.NoteObject(message, reader);
                                 }
                                 string rewards = reader.ReadString();
                                 if (rewards != null)
@@ -622,23 +571,20 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                         }
                         else
                         {
-                            if ((object)message == null)
+                            if (message == null)
                             {
-                                com.belrario.tank.protobuf.MailDataMsgProto created = new com.belrario.tank.protobuf.MailDataMsgProto();
-                                ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                                message = created;
+                                message = new com.belrario.tank.protobuf.MailDataMsgProto();
+                                ProtoBuf.ProtoReader.NoteObject(message, reader);
                             }
-                            value = reader.ReadInt32();
-                            message.gold = value;
+                            message.gold = reader.ReadInt32();
                         }
                     }
                     else
                     {
-                        if ((object)message == null)
+                        if (message == null)
                         {
-                            com.belrario.tank.protobuf.MailDataMsgProto created = new com.belrario.tank.protobuf.MailDataMsgProto();
-                            ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                            message = created;
+                            message = new com.belrario.tank.protobuf.MailDataMsgProto();
+                            ProtoBuf.ProtoReader.NoteObject(message, reader);
                         }
                         string content = reader.ReadString();
                         if (content != null)
@@ -649,11 +595,10 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                 }
                 else
                 {
-                    if ((object)message == null)
+                    if (message == null)
                     {
-                        com.belrario.tank.protobuf.MailDataMsgProto created = new com.belrario.tank.protobuf.MailDataMsgProto();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                        message = created;
+                        message = new com.belrario.tank.protobuf.MailDataMsgProto();
+                        ProtoBuf.ProtoReader.NoteObject(message, reader);
                     }
                     string title = reader.ReadString();
                     if (title != null)
@@ -664,21 +609,18 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
             }
             else
             {
-                if ((object)message == null)
+                if (message == null)
                 {
-                    com.belrario.tank.protobuf.MailDataMsgProto created = new com.belrario.tank.protobuf.MailDataMsgProto();
-                    ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                    message = created;
+                    message = new com.belrario.tank.protobuf.MailDataMsgProto();
+                    ProtoBuf.ProtoReader.NoteObject(message, reader);
                 }
-                value = reader.ReadInt32();
-                message.id = value;
+                message.id = reader.ReadInt32();
             }
         }
-        if ((object)message == null)
+        if (message == null)
         {
-            com.belrario.tank.protobuf.MailDataMsgProto created = new com.belrario.tank.protobuf.MailDataMsgProto();
-            ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-            message = created;
+            message = new com.belrario.tank.protobuf.MailDataMsgProto();
+            ProtoBuf.ProtoReader.NoteObject(message, reader);
         }
         return message;
     }
@@ -689,36 +631,34 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(com.belrario.tank.protobuf.RankDataProto message, ProtoBuf.ProtoWriter writer)
     {
-        if ((object)((object)message).GetType() != (object)typeof(com.belrario.tank.protobuf.RankDataProto))
+        if (message.GetType() != typeof(com.belrario.tank.protobuf.RankDataProto))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.RankDataProto), ((object)message).GetType());
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.RankDataProto), message.GetType());
         }
         string userName = message.userName;
         if (userName != null)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType)2, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
             ProtoBuf.ProtoWriter.WriteString(userName, writer);
         }
         string uin = message.uin;
         if (uin != null)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, (ProtoBuf.WireType)2, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
             ProtoBuf.ProtoWriter.WriteString(uin, writer);
         }
         string picUrl = message.picUrl;
         if (picUrl != null)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, (ProtoBuf.WireType)2, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, writer);
             ProtoBuf.ProtoWriter.WriteString(picUrl, writer);
         }
         // rank is written even when it is 0, unlike field 7 of CUpDataTopProto.
-        int rank = message.rank;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(4, (ProtoBuf.WireType)0, writer);
-        ProtoBuf.ProtoWriter.WriteInt32(rank, writer);
-        int rankData = message.rankData;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(5, (ProtoBuf.WireType)0, writer);
-        ProtoBuf.ProtoWriter.WriteInt32(rankData, writer);
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)message, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(message.rank, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(message.rankData, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
 
     /// <summary>
@@ -730,8 +670,7 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         int field;
         while ((field = reader.ReadFieldHeader()) > 0)
         {
-            int value;
-            string text;
+            string value;
             if (field != 1)
             {
                 if (field != 2)
@@ -742,88 +681,79 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                         {
                             if (field != 5)
                             {
-                                if ((object)message == null)
+                                if (message == null)
                                 {
-                                    com.belrario.tank.protobuf.RankDataProto created = new com.belrario.tank.protobuf.RankDataProto();
-                                    ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                                    message = created;
+                                    message = new com.belrario.tank.protobuf.RankDataProto();
+                                    ProtoBuf.ProtoReader.NoteObject(message, reader);
                                 }
-                                reader.AppendExtensionData((ProtoBuf.IExtensible)message);
+                                reader.AppendExtensionData(message);
                             }
                             else
                             {
-                                if ((object)message == null)
+                                if (message == null)
                                 {
-                                    com.belrario.tank.protobuf.RankDataProto created = new com.belrario.tank.protobuf.RankDataProto();
-                                    ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                                    message = created;
+                                    message = new com.belrario.tank.protobuf.RankDataProto();
+                                    ProtoBuf.ProtoReader.NoteObject(message, reader);
                                 }
-                                value = reader.ReadInt32();
-                                message.rankData = value;
+                                message.rankData = reader.ReadInt32();
                             }
                         }
                         else
                         {
-                            if ((object)message == null)
+                            if (message == null)
                             {
-                                com.belrario.tank.protobuf.RankDataProto created = new com.belrario.tank.protobuf.RankDataProto();
-                                ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                                message = created;
+                                message = new com.belrario.tank.protobuf.RankDataProto();
+                                ProtoBuf.ProtoReader.NoteObject(message, reader);
                             }
-                            value = reader.ReadInt32();
-                            message.rank = value;
+                            message.rank = reader.ReadInt32();
                         }
                     }
                     else
                     {
-                        if ((object)message == null)
+                        if (message == null)
                         {
-                            com.belrario.tank.protobuf.RankDataProto created = new com.belrario.tank.protobuf.RankDataProto();
-                            ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                            message = created;
+                            message = new com.belrario.tank.protobuf.RankDataProto();
+                            ProtoBuf.ProtoReader.NoteObject(message, reader);
                         }
-                        text = reader.ReadString();
-                        if (text != null)
+                        value = reader.ReadString();
+                        if (value != null)
                         {
-                            message.picUrl = text;
+                            message.picUrl = value;
                         }
                     }
                 }
                 else
                 {
-                    if ((object)message == null)
+                    if (message == null)
                     {
-                        com.belrario.tank.protobuf.RankDataProto created = new com.belrario.tank.protobuf.RankDataProto();
-                        ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                        message = created;
+                        message = new com.belrario.tank.protobuf.RankDataProto();
+                        ProtoBuf.ProtoReader.NoteObject(message, reader);
                     }
-                    text = reader.ReadString();
-                    if (text != null)
+                    value = reader.ReadString();
+                    if (value != null)
                     {
-                        message.uin = text;
+                        message.uin = value;
                     }
                 }
             }
             else
             {
-                if ((object)message == null)
+                if (message == null)
                 {
-                    com.belrario.tank.protobuf.RankDataProto created = new com.belrario.tank.protobuf.RankDataProto();
-                    ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                    message = created;
+                    message = new com.belrario.tank.protobuf.RankDataProto();
+                    ProtoBuf.ProtoReader.NoteObject(message, reader);
                 }
-                text = reader.ReadString();
-                if (text != null)
+                value = reader.ReadString();
+                if (value != null)
                 {
-                    message.userName = text;
+                    message.userName = value;
                 }
             }
         }
-        if ((object)message == null)
+        if (message == null)
         {
-            com.belrario.tank.protobuf.RankDataProto created = new com.belrario.tank.protobuf.RankDataProto();
-            ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-            message = created;
+            message = new com.belrario.tank.protobuf.RankDataProto();
+            ProtoBuf.ProtoReader.NoteObject(message, reader);
         }
         return message;
     }
@@ -833,28 +763,27 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(com.belrario.tank.protobuf.SaddChipDataProto message, ProtoBuf.ProtoWriter writer)
     {
-        if ((object)((object)message).GetType() != (object)typeof(com.belrario.tank.protobuf.SaddChipDataProto))
+        if (message.GetType() != typeof(com.belrario.tank.protobuf.SaddChipDataProto))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SaddChipDataProto), ((object)message).GetType());
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SaddChipDataProto), message.GetType());
         }
         System.Collections.Generic.List<com.belrario.tank.protobuf.ChipDataProto> chipData = message.chipData;
         // A null list and an empty list both produce no bytes, so a reader cannot tell them apart.
         if (chipData != null)
         {
-            System.Collections.Generic.List<com.belrario.tank.protobuf.ChipDataProto> list = chipData;
-            foreach (com.belrario.tank.protobuf.ChipDataProto chip in list)
+            foreach (com.belrario.tank.protobuf.ChipDataProto chip in chipData)
             {
                 // Message elements repeat the header once per item. They cannot use the packed
                 // form.
-                ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType)2, writer);
+                ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
                 // StartSubItem and EndSubItem wrap the nested Write, so the element is preceded by
                 // its byte length. Each StartSubItem must be matched by exactly one EndSubItem.
-                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem((object)chip, writer);
+                ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(chip, writer);
                 Write(chip, writer);
                 ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
         }
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)message, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
 
     /// <summary>
@@ -867,36 +796,31 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
         {
             if (field != 1)
             {
-                if ((object)message == null)
+                if (message == null)
                 {
-                    com.belrario.tank.protobuf.SaddChipDataProto created = new com.belrario.tank.protobuf.SaddChipDataProto();
-                    ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                    message = created;
+                    message = new com.belrario.tank.protobuf.SaddChipDataProto();
+                    ProtoBuf.ProtoReader.NoteObject(message, reader);
                 }
-                reader.AppendExtensionData((ProtoBuf.IExtensible)message);
+                reader.AppendExtensionData(message);
             }
             else
             {
-                if ((object)message == null)
+                if (message == null)
                 {
-                    com.belrario.tank.protobuf.SaddChipDataProto created = new com.belrario.tank.protobuf.SaddChipDataProto();
-                    ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-                    message = created;
+                    message = new com.belrario.tank.protobuf.SaddChipDataProto();
+                    ProtoBuf.ProtoReader.NoteObject(message, reader);
                 }
                 System.Collections.Generic.List<com.belrario.tank.protobuf.ChipDataProto> chipData = message.chipData;
                 if (chipData == null)
                 {
                     chipData = new System.Collections.Generic.List<com.belrario.tank.protobuf.ChipDataProto>();
                 }
-                // The current field number is captured so the loop below can keep consuming
-                // entries while the same number repeats.
-                int fieldNumber = reader.FieldNumber;
+                // The loop below keeps consuming entries while the same field number repeats.
                 // Runs of consecutive field-1 entries are read here in one pass. A later field-1
                 // entry that is not adjacent comes back through the outer loop and re-enters this
                 // branch.
                 do
                 {
-                    System.Collections.Generic.List<com.belrario.tank.protobuf.ChipDataProto> list = chipData;
                     // The sub-item token limits the reader to this element's length, so the nested
                     // Read stops at the element boundary instead of running into the next field.
                     ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
@@ -904,16 +828,15 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
                     // element.
                     com.belrario.tank.protobuf.ChipDataProto chip = Read((com.belrario.tank.protobuf.ChipDataProto)null, reader);
                     ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                    list.Add(chip);
+                    chipData.Add(chip);
                 }
-                while (reader.TryReadFieldHeader(fieldNumber));
+                while (reader.TryReadFieldHeader(field));
             }
         }
-        if ((object)message == null)
+        if (message == null)
         {
-            com.belrario.tank.protobuf.SaddChipDataProto created = new com.belrario.tank.protobuf.SaddChipDataProto();
-            ProtoBuf.ProtoReader.NoteObject((object)created, reader);
-            message = created;
+            message = new com.belrario.tank.protobuf.SaddChipDataProto();
+            ProtoBuf.ProtoReader.NoteObject(message, reader);
         }
         return message;
     }
@@ -924,43 +847,38 @@ public sealed partial class PBMessageSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(com.belrario.tank.protobuf.SBornDataProto message, ProtoBuf.ProtoWriter writer)
     {
-        if ((object)((object)message).GetType() != (object)typeof(com.belrario.tank.protobuf.SBornDataProto))
+        if (message.GetType() != typeof(com.belrario.tank.protobuf.SBornDataProto))
         {
-            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SBornDataProto), ((object)message).GetType());
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SBornDataProto), message.GetType());
         }
         string sid = message.sid;
         // Here sid is written even when it is empty, unlike the sid of the skin and leaderboard
         // messages.
         if (sid != null)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, (ProtoBuf.WireType)2, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, writer);
             ProtoBuf.ProtoWriter.WriteString(sid, writer);
         }
         string useName = message.useName;
         if (useName != null)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(2, (ProtoBuf.WireType)2, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, writer);
             ProtoBuf.ProtoWriter.WriteString(useName, writer);
         }
-        int weight = message.weight;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, (ProtoBuf.WireType)0, writer);
-        ProtoBuf.ProtoWriter.WriteInt32(weight, writer);
-        int skinId = message.skinId;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(4, (ProtoBuf.WireType)0, writer);
-        ProtoBuf.ProtoWriter.WriteInt32(skinId, writer);
-        int x = message.x;
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(message.weight, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(message.skinId, writer);
         // x and y are plain int32 varints. A negative coordinate is sign-extended and takes 10
         // bytes, so -1 becomes 28 followed by nine FF bytes and a 01.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(5, (ProtoBuf.WireType)0, writer);
-        ProtoBuf.ProtoWriter.WriteInt32(x, writer);
-        int y = message.y;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(6, (ProtoBuf.WireType)0, writer);
-        ProtoBuf.ProtoWriter.WriteInt32(y, writer);
-        int isAi = message.isAi;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(7, (ProtoBuf.WireType)0, writer);
-        ProtoBuf.ProtoWriter.WriteInt32(isAi, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(message.x, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(message.y, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteInt32(message.isAi, writer);
         // Unknown fields from an earlier read are written last, so they survive a read-and-write
         // round trip.
-        ProtoBuf.ProtoWriter.AppendExtensionData((ProtoBuf.IExtensible)message, writer);
+        ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
 }
