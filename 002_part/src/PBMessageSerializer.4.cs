@@ -5,62 +5,101 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 
 public sealed partial class PBMessageSerializer : TypeModel
-{	private static com.belrario.tank.protobuf.SBornDataProto Read(com.belrario.tank.protobuf.SBornDataProto instance, ProtoBuf.ProtoReader source)
-{	int num;
+{
+	private static com.belrario.tank.protobuf.SBornDataProto Read(com.belrario.tank.protobuf.SBornDataProto instance, ProtoBuf.ProtoReader source)
+{
+	int num;
 	// ReadFieldHeader returns 0 at the end of this message or sub-item, which ends the loop.
 	// Fields may arrive in any order, and a scalar field that appears twice overwrites the earlier
 	// value.
 	while ((num = source.ReadFieldHeader()) > 0)
-	{		string s;
+	{
+		string value;
 		switch (num)
-		{			case 1: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SBornDataProto();
+		{
+			case 1:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SBornDataProto();
 					// The instance is created only when the first field arrives. It is registered
 					// with the reader as soon as it exists, before any of its fields are filled.
 					ProtoReader.NoteObject(instance, source);
-				}				s = source.ReadString();
+				}
+				value = source.ReadString();
 				// A null from ReadString leaves the current sid in place rather than clearing it.
-				if (s != null)
+				if (value != null)
 				{
-					instance.sid = s;
+					instance.sid = value;
 				}
-				continue;			case 2: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SBornDataProto();
-					ProtoReader.NoteObject(instance, source);
-				}				s = source.ReadString();
-				if (s != null)
+				continue;
+			case 2:
+				if (instance == null)
 				{
-					instance.useName = s;
+					instance = new com.belrario.tank.protobuf.SBornDataProto();
+					ProtoReader.NoteObject(instance, source);
 				}
-				continue;			case 3: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SBornDataProto();
+				value = source.ReadString();
+				if (value != null)
+				{
+					instance.useName = value;
+				}
+				continue;
+			case 3:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SBornDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				instance.weight = source.ReadInt32();
-				continue;			case 4: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SBornDataProto();
+				}
+				instance.weight = source.ReadInt32();
+				continue;
+			case 4:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SBornDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				instance.skinId = source.ReadInt32();
-				continue;			case 5: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SBornDataProto();
+				}
+				instance.skinId = source.ReadInt32();
+				continue;
+			case 5:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SBornDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				instance.x = source.ReadInt32();
-				continue;			case 6: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SBornDataProto();
+				}
+				instance.x = source.ReadInt32();
+				continue;
+			case 6:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SBornDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				instance.y = source.ReadInt32();
-				continue;			case 7: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SBornDataProto();
+				}
+				instance.y = source.ReadInt32();
+				continue;
+			case 7:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SBornDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				instance.isAi = source.ReadInt32();
-				continue;			default: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SBornDataProto();
+				}
+				instance.isAi = source.ReadInt32();
+				continue;
+			default:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SBornDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				source.AppendExtensionData(instance);
-				continue;		}
-	}	if (instance == null)
-	{		instance = new com.belrario.tank.protobuf.SBornDataProto();
+				}
+				source.AppendExtensionData(instance);
+				continue;
+		}
+	}
+	if (instance == null)
+	{
+		instance = new com.belrario.tank.protobuf.SBornDataProto();
 		ProtoReader.NoteObject(instance, source);
-	}	return instance;
+	}
+	return instance;
 }
 
 
@@ -70,37 +109,42 @@ public sealed partial class PBMessageSerializer : TypeModel
 	/// this type's own fields.
 	/// </summary>
 	private static void Write(com.belrario.tank.protobuf.SBulletHitDataProto instance, ProtoBuf.ProtoWriter dest)
-{	if (instance.GetType() != typeof(com.belrario.tank.protobuf.SBulletHitDataProto))
-	{		TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SBulletHitDataProto), instance.GetType());
-	}	string s = instance.beHiterSid;
+{
+	if (instance.GetType() != typeof(com.belrario.tank.protobuf.SBulletHitDataProto))
+	{
+		TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SBulletHitDataProto), instance.GetType());
+	}
+	string beHiterSid = instance.beHiterSid;
 	// Only null is skipped, so an empty beHiterSid is still sent as field 1 with a zero length and
 	// reads back as "".
-	if (s != null)
+	if (beHiterSid != null)
 	{
 		ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-		ProtoWriter.WriteString(s, dest);
-	}	string s2 = instance.hiterSid;
-	if (s2 != null)
+		ProtoWriter.WriteString(beHiterSid, dest);
+	}
+	string hiterSid = instance.hiterSid;
+	if (hiterSid != null)
 	{
 		ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-		ProtoWriter.WriteString(s2, dest);
-	}	string s3 = instance.bid;
-	if (s3 != null)
+		ProtoWriter.WriteString(hiterSid, dest);
+	}
+	string bid = instance.bid;
+	if (bid != null)
 	{
 		ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-		ProtoWriter.WriteString(s3, dest);
-	}	int num = instance.dead;
+		ProtoWriter.WriteString(bid, dest);
+	}
 	// dead is written on every call, including when it is 0. The field 4 varint header is (4 << 3)
 	// | 0 = 0x20, so dead = 0 costs two bytes: 0x20 0x00.
 	ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
 	// A negative Int32 is sign-extended to 64 bits on the wire, so it takes ten bytes rather than
 	// five.
-	ProtoWriter.WriteInt32(num, dest);
+	ProtoWriter.WriteInt32(instance.dead, dest);
 	List<com.belrario.tank.protobuf.ChipDataProto> chipData = instance.chipData;
 	// A null list and an empty list both write nothing, so a reader cannot tell them apart.
 	if (chipData != null)
-	{		List<com.belrario.tank.protobuf.ChipDataProto> list = chipData;
-		foreach (com.belrario.tank.protobuf.ChipDataProto item in list)
+	{
+		foreach (com.belrario.tank.protobuf.ChipDataProto item in chipData)
 		{
 			// Embedded messages use the length-delimited wire type, so the header byte for field 5
 			// is (5 << 3) | 2 = 0x2A. Each element gets its own header, which is what the reader's
@@ -112,9 +156,10 @@ public sealed partial class PBMessageSerializer : TypeModel
 			SubItemToken token = ProtoWriter.StartSubItem(item, dest);
 			Write(item, dest);
 			ProtoWriter.EndSubItem(token, dest);
-		}	}	int num2 = instance.beHiterWeight;
+		}
+	}
 	ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
-	ProtoWriter.WriteInt32(num2, dest);
+	ProtoWriter.WriteInt32(instance.beHiterWeight, dest);
 	// Re-emits fields that Read stored through AppendExtensionData under unknown numbers, so a
 	// decoded message written back out keeps them.
 	ProtoWriter.AppendExtensionData(instance, dest);
@@ -125,53 +170,73 @@ public sealed partial class PBMessageSerializer : TypeModel
 	/// stream keep their current values.
 	/// </summary>
 	private static com.belrario.tank.protobuf.SBulletHitDataProto Read(com.belrario.tank.protobuf.SBulletHitDataProto instance, ProtoBuf.ProtoReader source)
-{	int num;
+{
+	int num;
 	while ((num = source.ReadFieldHeader()) > 0)
-	{		string s;
+	{
+		string value;
 		switch (num)
-		{			case 1: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SBulletHitDataProto();
-					ProtoReader.NoteObject(instance, source);
-				}				s = source.ReadString();
-				if (s != null)
+		{
+			case 1:
+				if (instance == null)
 				{
-					instance.beHiterSid = s;
-				}
-				continue;			case 2: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SBulletHitDataProto();
+					instance = new com.belrario.tank.protobuf.SBulletHitDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				s = source.ReadString();
-				if (s != null)
+				}
+				value = source.ReadString();
+				if (value != null)
 				{
-					instance.hiterSid = s;
+					instance.beHiterSid = value;
 				}
-				continue;			case 3: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SBulletHitDataProto();
-					ProtoReader.NoteObject(instance, source);
-				}				s = source.ReadString();
-				if (s != null)
+				continue;
+			case 2:
+				if (instance == null)
 				{
-					instance.bid = s;
+					instance = new com.belrario.tank.protobuf.SBulletHitDataProto();
+					ProtoReader.NoteObject(instance, source);
 				}
-				continue;			case 4: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SBulletHitDataProto();
+				value = source.ReadString();
+				if (value != null)
+				{
+					instance.hiterSid = value;
+				}
+				continue;
+			case 3:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SBulletHitDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				instance.dead = source.ReadInt32();
-				continue;			case 5: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SBulletHitDataProto();
+				}
+				value = source.ReadString();
+				if (value != null)
+				{
+					instance.bid = value;
+				}
+				continue;
+			case 4:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SBulletHitDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				List<com.belrario.tank.protobuf.ChipDataProto> list = instance.chipData;
+				}
+				instance.dead = source.ReadInt32();
+				continue;
+			case 5:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SBulletHitDataProto();
+					ProtoReader.NoteObject(instance, source);
+				}
+				List<com.belrario.tank.protobuf.ChipDataProto> list = instance.chipData;
 				if (list == null)
 				{
 					list = new List<com.belrario.tank.protobuf.ChipDataProto>();
 				}
-				// Aligns num with the header just read, so the do/while keeps reading
-				// ChipDataProto items while the next headers repeat this field number. The first
-				// header with another number ends the loop, and the outer switch then handles it.
-				num = source.FieldNumber;
+				// The do/while keeps reading ChipDataProto items while the next headers repeat this
+				// field number. The first header with another number ends the loop, and the outer
+				// switch then handles it.
 				do
 				{
-					List<com.belrario.tank.protobuf.ChipDataProto> list2 = list;
 					SubItemToken token = ProtoReader.StartSubItem(source);
 					// Each element is read starting from null, so every item in the list is a
 					// fresh ChipDataProto.
@@ -180,169 +245,249 @@ public sealed partial class PBMessageSerializer : TypeModel
 					// Elements are appended after any already in the list taken from
 					// instance.chipData. Nothing is cleared first, so repeated elements keep their
 					// order on the wire.
-					list2.Add(chipDataProto);
+					list.Add(chipDataProto);
 				}
 				while (source.TryReadFieldHeader(num));
-				continue;			case 6: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SBulletHitDataProto();
+				continue;
+			case 6:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SBulletHitDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				instance.beHiterWeight = source.ReadInt32();
-				continue;			default: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SBulletHitDataProto();
+				}
+				instance.beHiterWeight = source.ReadInt32();
+				continue;
+			default:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SBulletHitDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				source.AppendExtensionData(instance);
-				continue;		}
-	}	if (instance == null)
-	{		instance = new com.belrario.tank.protobuf.SBulletHitDataProto();
+				}
+				source.AppendExtensionData(instance);
+				continue;
+		}
+	}
+	if (instance == null)
+	{
+		instance = new com.belrario.tank.protobuf.SBulletHitDataProto();
 		ProtoReader.NoteObject(instance, source);
-	}	return instance;
+	}
+	return instance;
 }
 
 	/// <summary>
 	/// result is always written, even when false, while url is skipped only when it is null.
 	/// </summary>
 	private static void Write(com.belrario.tank.protobuf.SChangeHeadURLProto instance, ProtoBuf.ProtoWriter dest)
-{	if (instance.GetType() != typeof(com.belrario.tank.protobuf.SChangeHeadURLProto))
-	{		TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SChangeHeadURLProto), instance.GetType());
-	}	bool result = instance.result;
+{
+	if (instance.GetType() != typeof(com.belrario.tank.protobuf.SChangeHeadURLProto))
+	{
+		TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SChangeHeadURLProto), instance.GetType());
+	}
 	ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
 	// Booleans travel as varints of 0 or 1.
-	ProtoWriter.WriteBoolean(result, dest);
-	string s = instance.url;
-	if (s != null)
+	ProtoWriter.WriteBoolean(instance.result, dest);
+	string url = instance.url;
+	if (url != null)
 	{
 		ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-		ProtoWriter.WriteString(s, dest);
-	}	ProtoWriter.AppendExtensionData(instance, dest);
+		ProtoWriter.WriteString(url, dest);
+	}
+	ProtoWriter.AppendExtensionData(instance, dest);
 }
 
 	private static com.belrario.tank.protobuf.SChangeHeadURLProto Read(com.belrario.tank.protobuf.SChangeHeadURLProto instance, ProtoBuf.ProtoReader source)
-{	int num;
+{
+	int num;
 	while ((num = source.ReadFieldHeader()) > 0)
-	{		switch (num)
-		{			case 1: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SChangeHeadURLProto();
-					ProtoReader.NoteObject(instance, source);
-				}				instance.result = source.ReadBoolean();
-				continue;			case 2: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SChangeHeadURLProto();
-					ProtoReader.NoteObject(instance, source);
-				}				string s = source.ReadString();
-				if (s != null)
+	{
+		switch (num)
+		{
+			case 1:
+				if (instance == null)
 				{
-					instance.url = s;
-				}
-				continue;			default: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SChangeHeadURLProto();
+					instance = new com.belrario.tank.protobuf.SChangeHeadURLProto();
 					ProtoReader.NoteObject(instance, source);
-				}				source.AppendExtensionData(instance);
-				continue;		}
-	}	if (instance == null)
-	{		instance = new com.belrario.tank.protobuf.SChangeHeadURLProto();
+				}
+				instance.result = source.ReadBoolean();
+				continue;
+			case 2:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SChangeHeadURLProto();
+					ProtoReader.NoteObject(instance, source);
+				}
+				string url = source.ReadString();
+				if (url != null)
+				{
+					instance.url = url;
+				}
+				continue;
+			default:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SChangeHeadURLProto();
+					ProtoReader.NoteObject(instance, source);
+				}
+				source.AppendExtensionData(instance);
+				continue;
+		}
+	}
+	if (instance == null)
+	{
+		instance = new com.belrario.tank.protobuf.SChangeHeadURLProto();
 		ProtoReader.NoteObject(instance, source);
-	}	return instance;
+	}
+	return instance;
 }
 
 	private static void Write(com.belrario.tank.protobuf.SChipRemoveDataProto instance, ProtoBuf.ProtoWriter dest)
-{	if (instance.GetType() != typeof(com.belrario.tank.protobuf.SChipRemoveDataProto))
-	{		TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SChipRemoveDataProto), instance.GetType());
-	}	string s = instance.sid;
+{
+	if (instance.GetType() != typeof(com.belrario.tank.protobuf.SChipRemoveDataProto))
+	{
+		TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SChipRemoveDataProto), instance.GetType());
+	}
+	string sid = instance.sid;
 	// Unlike the other string fields here, sid is skipped when it is empty as well as when it is
 	// null. Read leaves sid untouched when field 1 is absent, so an empty sid does not come back
 	// as "". It keeps whatever value the read target already had.
-	if (s != null && s != string.Empty)
+	if (sid != null && sid != string.Empty)
 	{
 		ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-		ProtoWriter.WriteString(s, dest);
-	}	string s2 = instance.chipId;
+		ProtoWriter.WriteString(sid, dest);
+	}
+	string chipId = instance.chipId;
 	// chipId follows the same rule: an empty string writes nothing.
-	if (s2 != null && s2 != string.Empty)
+	if (chipId != null && chipId != string.Empty)
 	{
 		ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-		ProtoWriter.WriteString(s2, dest);
-	}	ProtoWriter.AppendExtensionData(instance, dest);
+		ProtoWriter.WriteString(chipId, dest);
+	}
+	ProtoWriter.AppendExtensionData(instance, dest);
 }
 
 	private static com.belrario.tank.protobuf.SChipRemoveDataProto Read(com.belrario.tank.protobuf.SChipRemoveDataProto instance, ProtoBuf.ProtoReader source)
-{	int num;
+{
+	int num;
 	while ((num = source.ReadFieldHeader()) > 0)
-	{		string s;
+	{
+		string value;
 		switch (num)
-		{			case 1: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SChipRemoveDataProto();
-					ProtoReader.NoteObject(instance, source);
-				}				s = source.ReadString();
-				if (s != null)
+		{
+			case 1:
+				if (instance == null)
 				{
-					instance.sid = s;
-				}
-				continue;			case 2: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SChipRemoveDataProto();
+					instance = new com.belrario.tank.protobuf.SChipRemoveDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				s = source.ReadString();
-				if (s != null)
+				}
+				value = source.ReadString();
+				if (value != null)
 				{
-					instance.chipId = s;
+					instance.sid = value;
 				}
-				continue;			default: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SChipRemoveDataProto();
+				continue;
+			case 2:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SChipRemoveDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				source.AppendExtensionData(instance);
-				continue;		}
-	}	if (instance == null)
-	{		instance = new com.belrario.tank.protobuf.SChipRemoveDataProto();
+				}
+				value = source.ReadString();
+				if (value != null)
+				{
+					instance.chipId = value;
+				}
+				continue;
+			default:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SChipRemoveDataProto();
+					ProtoReader.NoteObject(instance, source);
+				}
+				source.AppendExtensionData(instance);
+				continue;
+		}
+	}
+	if (instance == null)
+	{
+		instance = new com.belrario.tank.protobuf.SChipRemoveDataProto();
 		ProtoReader.NoteObject(instance, source);
-	}	return instance;
+	}
+	return instance;
 }
 
 	private static void Write(com.belrario.tank.protobuf.SChNameProto instance, ProtoBuf.ProtoWriter dest)
-{	if (instance.GetType() != typeof(com.belrario.tank.protobuf.SChNameProto))
-	{		TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SChNameProto), instance.GetType());
-	}	string s = instance.uName;
-	if (s != null)
+{
+	if (instance.GetType() != typeof(com.belrario.tank.protobuf.SChNameProto))
+	{
+		TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SChNameProto), instance.GetType());
+	}
+	string uName = instance.uName;
+	if (uName != null)
 	{
 		ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-		ProtoWriter.WriteString(s, dest);
-	}	long num = instance.chTime;
+		ProtoWriter.WriteString(uName, dest);
+	}
 	// chTime goes out as an Int64 varint. A value under 128 takes one byte after the header, and
 	// any negative value takes ten.
 	ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-	ProtoWriter.WriteInt64(num, dest);
-	int num2 = instance.chState;
+	ProtoWriter.WriteInt64(instance.chTime, dest);
 	ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-	ProtoWriter.WriteInt32(num2, dest);
+	ProtoWriter.WriteInt32(instance.chState, dest);
 	ProtoWriter.AppendExtensionData(instance, dest);
 }
 
 	private static com.belrario.tank.protobuf.SChNameProto Read(com.belrario.tank.protobuf.SChNameProto instance, ProtoBuf.ProtoReader source)
-{	int num;
+{
+	int num;
 	while ((num = source.ReadFieldHeader()) > 0)
-	{		switch (num)
-		{			case 1: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SChNameProto();
-					ProtoReader.NoteObject(instance, source);
-				}				string s = source.ReadString();
-				if (s != null)
+	{
+		switch (num)
+		{
+			case 1:
+				if (instance == null)
 				{
-					instance.uName = s;
+					instance = new com.belrario.tank.protobuf.SChNameProto();
+					ProtoReader.NoteObject(instance, source);
 				}
-				continue;			case 2: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SChNameProto();
+				string uName = source.ReadString();
+				if (uName != null)
+				{
+					instance.uName = uName;
+				}
+				continue;
+			case 2:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SChNameProto();
 					ProtoReader.NoteObject(instance, source);
-				}				instance.chTime = source.ReadInt64();
-				continue;			case 3: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SChNameProto();
+				}
+				instance.chTime = source.ReadInt64();
+				continue;
+			case 3:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SChNameProto();
 					ProtoReader.NoteObject(instance, source);
-				}				instance.chState = source.ReadInt32();
-				continue;			default: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SChNameProto();
+				}
+				instance.chState = source.ReadInt32();
+				continue;
+			default:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SChNameProto();
 					ProtoReader.NoteObject(instance, source);
-				}				source.AppendExtensionData(instance);
-				continue;		}
-	}	if (instance == null)
-	{		instance = new com.belrario.tank.protobuf.SChNameProto();
+				}
+				source.AppendExtensionData(instance);
+				continue;
+		}
+	}
+	if (instance == null)
+	{
+		instance = new com.belrario.tank.protobuf.SChNameProto();
 		ProtoReader.NoteObject(instance, source);
-	}	return instance;
+	}
+	return instance;
 }
 
 	/// <summary>
@@ -350,202 +495,272 @@ public sealed partial class PBMessageSerializer : TypeModel
 	/// null writes nothing but its extension data.
 	/// </summary>
 	private static void Write(com.belrario.tank.protobuf.SHitDataProto instance, ProtoBuf.ProtoWriter dest)
-{	if (instance.GetType() != typeof(com.belrario.tank.protobuf.SHitDataProto))
-	{		TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SHitDataProto), instance.GetType());
-	}	string s = instance.beHiterSid;
-	if (s != null)
+{
+	if (instance.GetType() != typeof(com.belrario.tank.protobuf.SHitDataProto))
+	{
+		TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SHitDataProto), instance.GetType());
+	}
+	string beHiterSid = instance.beHiterSid;
+	if (beHiterSid != null)
 	{
 		ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-		ProtoWriter.WriteString(s, dest);
-	}	string s2 = instance.hiterSid;
-	if (s2 != null)
+		ProtoWriter.WriteString(beHiterSid, dest);
+	}
+	string hiterSid = instance.hiterSid;
+	if (hiterSid != null)
 	{
 		ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-		ProtoWriter.WriteString(s2, dest);
-	}	List<com.belrario.tank.protobuf.ChipDataProto> chipData = instance.chipData;
+		ProtoWriter.WriteString(hiterSid, dest);
+	}
+	List<com.belrario.tank.protobuf.ChipDataProto> chipData = instance.chipData;
 	if (chipData != null)
-	{		List<com.belrario.tank.protobuf.ChipDataProto> list = chipData;
-		foreach (com.belrario.tank.protobuf.ChipDataProto item in list)
+	{
+		foreach (com.belrario.tank.protobuf.ChipDataProto item in chipData)
 		{
 			ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
 			SubItemToken token = ProtoWriter.StartSubItem(item, dest);
 			Write(item, dest);
 			ProtoWriter.EndSubItem(token, dest);
-		}	}	ProtoWriter.AppendExtensionData(instance, dest);
+		}
+	}
+	ProtoWriter.AppendExtensionData(instance, dest);
 }
 
 	private static com.belrario.tank.protobuf.SHitDataProto Read(com.belrario.tank.protobuf.SHitDataProto instance, ProtoBuf.ProtoReader source)
-{	int num;
+{
+	int num;
 	while ((num = source.ReadFieldHeader()) > 0)
-	{		string s;
+	{
+		string value;
 		switch (num)
-		{			case 1: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SHitDataProto();
-					ProtoReader.NoteObject(instance, source);
-				}				s = source.ReadString();
-				if (s != null)
+		{
+			case 1:
+				if (instance == null)
 				{
-					instance.beHiterSid = s;
-				}
-				continue;			case 2: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SHitDataProto();
+					instance = new com.belrario.tank.protobuf.SHitDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				s = source.ReadString();
-				if (s != null)
+				}
+				value = source.ReadString();
+				if (value != null)
 				{
-					instance.hiterSid = s;
+					instance.beHiterSid = value;
 				}
-				continue;			case 3: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SHitDataProto();
+				continue;
+			case 2:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SHitDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				List<com.belrario.tank.protobuf.ChipDataProto> list = instance.chipData;
+				}
+				value = source.ReadString();
+				if (value != null)
+				{
+					instance.hiterSid = value;
+				}
+				continue;
+			case 3:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SHitDataProto();
+					ProtoReader.NoteObject(instance, source);
+				}
+				List<com.belrario.tank.protobuf.ChipDataProto> list = instance.chipData;
 				if (list == null)
 				{
 					list = new List<com.belrario.tank.protobuf.ChipDataProto>();
 				}
-				num = source.FieldNumber;
 				do
 				{
-					List<com.belrario.tank.protobuf.ChipDataProto> list2 = list;
 					SubItemToken token = ProtoReader.StartSubItem(source);
 					com.belrario.tank.protobuf.ChipDataProto chipDataProto = Read((com.belrario.tank.protobuf.ChipDataProto)null, source);
 					ProtoReader.EndSubItem(token, source);
-					list2.Add(chipDataProto);
+					list.Add(chipDataProto);
 				}
 				while (source.TryReadFieldHeader(num));
-				continue;			default: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SHitDataProto();
+				continue;
+			default:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SHitDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				source.AppendExtensionData(instance);
-				continue;		}
-	}	if (instance == null)
-	{		instance = new com.belrario.tank.protobuf.SHitDataProto();
+				}
+				source.AppendExtensionData(instance);
+				continue;
+		}
+	}
+	if (instance == null)
+	{
+		instance = new com.belrario.tank.protobuf.SHitDataProto();
 		ProtoReader.NoteObject(instance, source);
-	}	return instance;
+	}
+	return instance;
 }
 
 	private static void Write(com.belrario.tank.protobuf.SignInMsgDataProto instance, ProtoBuf.ProtoWriter dest)
-{	if (instance.GetType() != typeof(com.belrario.tank.protobuf.SignInMsgDataProto))
-	{		TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SignInMsgDataProto), instance.GetType());
-	}	bool todayIsSign = instance.todayIsSign;
+{
+	if (instance.GetType() != typeof(com.belrario.tank.protobuf.SignInMsgDataProto))
+	{
+		TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SignInMsgDataProto), instance.GetType());
+	}
 	// todayIsSign and monthSignDays are written on every call, so this message is never empty on
 	// the wire.
 	ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-	ProtoWriter.WriteBoolean(todayIsSign, dest);
-	int num = instance.monthSignDays;
+	ProtoWriter.WriteBoolean(instance.todayIsSign, dest);
 	ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-	ProtoWriter.WriteInt32(num, dest);
+	ProtoWriter.WriteInt32(instance.monthSignDays, dest);
 	ProtoWriter.AppendExtensionData(instance, dest);
 }
 
 	private static com.belrario.tank.protobuf.SignInMsgDataProto Read(com.belrario.tank.protobuf.SignInMsgDataProto instance, ProtoBuf.ProtoReader source)
-{	int num;
+{
+	int num;
 	while ((num = source.ReadFieldHeader()) > 0)
-	{		switch (num)
-		{			case 1: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SignInMsgDataProto();
+	{
+		switch (num)
+		{
+			case 1:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SignInMsgDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				instance.todayIsSign = source.ReadBoolean();
-				continue;			case 2: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SignInMsgDataProto();
+				}
+				instance.todayIsSign = source.ReadBoolean();
+				continue;
+			case 2:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SignInMsgDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				instance.monthSignDays = source.ReadInt32();
-				continue;			default: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SignInMsgDataProto();
+				}
+				instance.monthSignDays = source.ReadInt32();
+				continue;
+			default:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SignInMsgDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				source.AppendExtensionData(instance);
-				continue;		}
-	}	if (instance == null)
-	{		instance = new com.belrario.tank.protobuf.SignInMsgDataProto();
+				}
+				source.AppendExtensionData(instance);
+				continue;
+		}
+	}
+	if (instance == null)
+	{
+		instance = new com.belrario.tank.protobuf.SignInMsgDataProto();
 		ProtoReader.NoteObject(instance, source);
-	}	return instance;
+	}
+	return instance;
 }
 
 	private static void Write(com.belrario.tank.protobuf.SInitInstanceDataProto instance, ProtoBuf.ProtoWriter dest)
-{	if (instance.GetType() != typeof(com.belrario.tank.protobuf.SInitInstanceDataProto))
-	{		TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SInitInstanceDataProto), instance.GetType());
-	}	List<com.belrario.tank.protobuf.ChipDataProto> chipData = instance.chipData;
+{
+	if (instance.GetType() != typeof(com.belrario.tank.protobuf.SInitInstanceDataProto))
+	{
+		TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SInitInstanceDataProto), instance.GetType());
+	}
+	List<com.belrario.tank.protobuf.ChipDataProto> chipData = instance.chipData;
 	if (chipData != null)
-	{		List<com.belrario.tank.protobuf.ChipDataProto> list = chipData;
-		foreach (com.belrario.tank.protobuf.ChipDataProto item in list)
+	{
+		foreach (com.belrario.tank.protobuf.ChipDataProto item in chipData)
 		{
 			ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
 			SubItemToken token = ProtoWriter.StartSubItem(item, dest);
 			Write(item, dest);
 			ProtoWriter.EndSubItem(token, dest);
-		}	}	List<com.belrario.tank.protobuf.ChipDataProto> smallChipData = instance.smallChipData;
+		}
+	}
+	List<com.belrario.tank.protobuf.ChipDataProto> smallChipData = instance.smallChipData;
 	// chipData and smallChipData share the ChipDataProto element type. The reader keeps them apart
 	// only by their field numbers, 1 and 2, so those numbers must not be swapped.
 	if (smallChipData != null)
-	{		List<com.belrario.tank.protobuf.ChipDataProto> list2 = smallChipData;
-		foreach (com.belrario.tank.protobuf.ChipDataProto item2 in list2)
+	{
+		foreach (com.belrario.tank.protobuf.ChipDataProto item in smallChipData)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-			SubItemToken token2 = ProtoWriter.StartSubItem(item2, dest);
-			Write(item2, dest);
-			ProtoWriter.EndSubItem(token2, dest);
-		}	}	int num = instance.instanceLeftTime;
+			SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+			Write(item, dest);
+			ProtoWriter.EndSubItem(token, dest);
+		}
+	}
 	// instanceLeftTime is written even when it is 0.
 	ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-	ProtoWriter.WriteInt32(num, dest);
+	ProtoWriter.WriteInt32(instance.instanceLeftTime, dest);
 	ProtoWriter.AppendExtensionData(instance, dest);
 }
 
 	private static com.belrario.tank.protobuf.SInitInstanceDataProto Read(com.belrario.tank.protobuf.SInitInstanceDataProto instance, ProtoBuf.ProtoReader source)
-{	int num;
+{
+	int num;
 	while ((num = source.ReadFieldHeader()) > 0)
-	{		switch (num)
-		{			case 1: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SInitInstanceDataProto();
-					ProtoReader.NoteObject(instance, source);
-				}				List<com.belrario.tank.protobuf.ChipDataProto> list = instance.chipData;
-				if (list == null)
+	{
+		switch (num)
+		{
+			case 1:
+				if (instance == null)
 				{
-					list = new List<com.belrario.tank.protobuf.ChipDataProto>();
+					instance = new com.belrario.tank.protobuf.SInitInstanceDataProto();
+					ProtoReader.NoteObject(instance, source);
+				}
+				List<com.belrario.tank.protobuf.ChipDataProto> chipData = instance.chipData;
+				if (chipData == null)
+				{
+					chipData = new List<com.belrario.tank.protobuf.ChipDataProto>();
 				}
 				// This is the same repeated-field loop as above, here collecting field 1 items
 				// until a header with a different number appears.
-				num = source.FieldNumber;
 				do
 				{
-					List<com.belrario.tank.protobuf.ChipDataProto> list2 = list;
 					SubItemToken token = ProtoReader.StartSubItem(source);
 					com.belrario.tank.protobuf.ChipDataProto chipDataProto = Read((com.belrario.tank.protobuf.ChipDataProto)null, source);
 					ProtoReader.EndSubItem(token, source);
-					list2.Add(chipDataProto);
+					chipData.Add(chipDataProto);
 				}
 				while (source.TryReadFieldHeader(num));
-				continue;			case 2: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SInitInstanceDataProto();
-					ProtoReader.NoteObject(instance, source);
-				}				List<com.belrario.tank.protobuf.ChipDataProto> list3 = instance.smallChipData;
-				if (list3 == null)
+				continue;
+			case 2:
+				if (instance == null)
 				{
-					list3 = new List<com.belrario.tank.protobuf.ChipDataProto>();
+					instance = new com.belrario.tank.protobuf.SInitInstanceDataProto();
+					ProtoReader.NoteObject(instance, source);
 				}
-				num = source.FieldNumber;
+				List<com.belrario.tank.protobuf.ChipDataProto> smallChipData = instance.smallChipData;
+				if (smallChipData == null)
+				{
+					smallChipData = new List<com.belrario.tank.protobuf.ChipDataProto>();
+				}
 				do
 				{
-					List<com.belrario.tank.protobuf.ChipDataProto> list4 = list3;
-					SubItemToken token2 = ProtoReader.StartSubItem(source);
-					com.belrario.tank.protobuf.ChipDataProto chipDataProto2 = Read((com.belrario.tank.protobuf.ChipDataProto)null, source);
-					ProtoReader.EndSubItem(token2, source);
-					list4.Add(chipDataProto2);
+					SubItemToken token = ProtoReader.StartSubItem(source);
+					com.belrario.tank.protobuf.ChipDataProto chipDataProto = Read((com.belrario.tank.protobuf.ChipDataProto)null, source);
+					ProtoReader.EndSubItem(token, source);
+					smallChipData.Add(chipDataProto);
 				}
 				while (source.TryReadFieldHeader(num));
-				continue;			case 3: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SInitInstanceDataProto();
+				continue;
+			case 3:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SInitInstanceDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				instance.instanceLeftTime = source.ReadInt32();
-				continue;			default: 				if (instance == null)
-				{					instance = new com.belrario.tank.protobuf.SInitInstanceDataProto();
+				}
+				instance.instanceLeftTime = source.ReadInt32();
+				continue;
+			default:
+				if (instance == null)
+				{
+					instance = new com.belrario.tank.protobuf.SInitInstanceDataProto();
 					ProtoReader.NoteObject(instance, source);
-				}				source.AppendExtensionData(instance);
-				continue;		}
-	}	if (instance == null)
-	{		instance = new com.belrario.tank.protobuf.SInitInstanceDataProto();
+				}
+				source.AppendExtensionData(instance);
+				continue;
+		}
+	}
+	if (instance == null)
+	{
+		instance = new com.belrario.tank.protobuf.SInitInstanceDataProto();
 		ProtoReader.NoteObject(instance, source);
-	}	return instance;
+	}
+	return instance;
 }
 
 	/// <summary>
@@ -553,11 +768,13 @@ public sealed partial class PBMessageSerializer : TypeModel
 	/// value's varint; for example, instanceId 5 gives 0x08 0x05.
 	/// </summary>
 	private static void Write(com.belrario.tank.protobuf.SInstanceEndProto instance, ProtoBuf.ProtoWriter dest)
-{	if (instance.GetType() != typeof(com.belrario.tank.protobuf.SInstanceEndProto))
-	{		TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SInstanceEndProto), instance.GetType());
-	}	int num = instance.instanceId;
+{
+	if (instance.GetType() != typeof(com.belrario.tank.protobuf.SInstanceEndProto))
+	{
+		TypeModel.ThrowUnexpectedSubtype(typeof(com.belrario.tank.protobuf.SInstanceEndProto), instance.GetType());
+	}
 	ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-	ProtoWriter.WriteInt32(num, dest);
+	ProtoWriter.WriteInt32(instance.instanceId, dest);
 	ProtoWriter.AppendExtensionData(instance, dest);
 }
 }
