@@ -22,21 +22,21 @@ public sealed partial class PBMessageSerializer : TypeModel
           // The instance is created on the first field only and registered with NoteObject before
           // any member is set, so the reader tracks it while it is still being filled.
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SInstanceEndProto()), source);
+            ProtoReader.NoteObject(instance = new SInstanceEndProto(), source);
           instance.instanceId = source.ReadInt32();
           break;
         default:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SInstanceEndProto()), source);
+            ProtoReader.NoteObject(instance = new SInstanceEndProto(), source);
           // Unknown field numbers are kept as extension data, so Write can send them back
           // unchanged.
-          source.AppendExtensionData((IExtensible) instance);
+          source.AppendExtensionData(instance);
           break;
       }
     }
     // A message with no fields still yields a new instance, so this method never returns null.
     if (instance == null)
-      ProtoReader.NoteObject((object) (instance = new SInstanceEndProto()), source);
+      ProtoReader.NoteObject(instance = new SInstanceEndProto(), source);
     return instance;
   }
 
@@ -47,17 +47,15 @@ public sealed partial class PBMessageSerializer : TypeModel
   {
     // Exact type check. A subclass could carry members this writer never emits, so it is rejected
     // with an exception instead of being sent truncated.
-    if ((object) obj.GetType() != (object) typeof (SkinDataProto))
+    if (obj.GetType() != typeof (SkinDataProto))
       TypeModel.ThrowUnexpectedSubtype(typeof (SkinDataProto), obj.GetType());
-    int skinId = obj.skinId;
     ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-    ProtoWriter.WriteInt32(skinId, dest);
-    int state = obj.state;
+    ProtoWriter.WriteInt32(obj.skinId, dest);
     ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-    ProtoWriter.WriteInt32(state, dest);
+    ProtoWriter.WriteInt32(obj.state, dest);
     // Retained unknown fields are written after the known ones, so a message passes through this
     // type without losing data it does not understand.
-    ProtoWriter.AppendExtensionData((IExtensible) obj, dest);
+    ProtoWriter.AppendExtensionData(obj, dest);
   }
 
   private static SkinDataProto Read(SkinDataProto instance, ProtoReader source)
@@ -69,24 +67,24 @@ public sealed partial class PBMessageSerializer : TypeModel
       {
         case 1:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SkinDataProto()), source);
+            ProtoReader.NoteObject(instance = new SkinDataProto(), source);
           // A field seen twice keeps the last value read, as protobuf requires for scalar fields.
           instance.skinId = source.ReadInt32();
           break;
         case 2:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SkinDataProto()), source);
+            ProtoReader.NoteObject(instance = new SkinDataProto(), source);
           instance.state = source.ReadInt32();
           break;
         default:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SkinDataProto()), source);
-          source.AppendExtensionData((IExtensible) instance);
+            ProtoReader.NoteObject(instance = new SkinDataProto(), source);
+          source.AppendExtensionData(instance);
           break;
       }
     }
     if (instance == null)
-      ProtoReader.NoteObject((object) (instance = new SkinDataProto()), source);
+      ProtoReader.NoteObject(instance = new SkinDataProto(), source);
     return instance;
   }
 
@@ -96,7 +94,7 @@ public sealed partial class PBMessageSerializer : TypeModel
   /// </summary>
   private static void Write(SloginProto obj, ProtoWriter dest)
   {
-    if ((object) obj.GetType() != (object) typeof (SloginProto))
+    if (obj.GetType() != typeof (SloginProto))
       TypeModel.ThrowUnexpectedSubtype(typeof (SloginProto), obj.GetType());
     string sid = obj.sid;
     if (sid != null)
@@ -104,12 +102,10 @@ public sealed partial class PBMessageSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
       ProtoWriter.WriteString(sid, dest);
     }
-    int maxWeight = obj.maxWeight;
     ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-    ProtoWriter.WriteInt32(maxWeight, dest);
-    int maxKill = obj.maxKill;
+    ProtoWriter.WriteInt32(obj.maxWeight, dest);
     ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-    ProtoWriter.WriteInt32(maxKill, dest);
+    ProtoWriter.WriteInt32(obj.maxKill, dest);
     string userName = obj.userName;
     if (userName != null)
     {
@@ -122,10 +118,9 @@ public sealed partial class PBMessageSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
       ProtoWriter.WriteString(uName, dest);
     }
-    long chTime = obj.chTime;
     // chTime is 64-bit, so it needs WriteInt64. WriteInt32 would drop the high bits.
     ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
-    ProtoWriter.WriteInt64(chTime, dest);
+    ProtoWriter.WriteInt64(obj.chTime, dest);
     string wRank = obj.wRank;
     if (wRank != null)
     {
@@ -138,15 +133,12 @@ public sealed partial class PBMessageSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
       ProtoWriter.WriteString(hRank, dest);
     }
-    int skin = obj.skin;
     ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
-    ProtoWriter.WriteInt32(skin, dest);
-    int money = obj.money;
+    ProtoWriter.WriteInt32(obj.skin, dest);
     ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
-    ProtoWriter.WriteInt32(money, dest);
-    int inherit = obj.inherit;
+    ProtoWriter.WriteInt32(obj.money, dest);
     ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
-    ProtoWriter.WriteInt32(inherit, dest);
+    ProtoWriter.WriteInt32(obj.inherit, dest);
     string sex = obj.sex;
     if (sex != null)
     {
@@ -165,9 +157,8 @@ public sealed partial class PBMessageSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(14, WireType.String, dest);
       ProtoWriter.WriteString(bestN, dest);
     }
-    int bestW = obj.bestW;
     ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
-    ProtoWriter.WriteInt32(bestW, dest);
+    ProtoWriter.WriteInt32(obj.bestW, dest);
     SignInMsgDataProto signInData = obj.signInData;
     if (signInData != null)
     {
@@ -176,9 +167,9 @@ public sealed partial class PBMessageSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(16, WireType.String, dest);
       // StartSubItem and EndSubItem must stay paired. Together they give the nested message its
       // length prefix.
-      SubItemToken token1 = ProtoWriter.StartSubItem((object) signInData, dest);
+      SubItemToken token = ProtoWriter.StartSubItem(signInData, dest);
       PBMessageSerializer.Write(signInData, dest);
-      ProtoWriter.EndSubItem(token1, dest);
+      ProtoWriter.EndSubItem(token, dest);
     }
     int isCreateTime = obj.isCreateTime;
     // Unlike fields 2, 3, 9, 10, 11 and 15, a zero here is not sent. The reader then keeps
@@ -208,7 +199,7 @@ public sealed partial class PBMessageSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(20, WireType.String, dest);
       ProtoWriter.WriteString(picUrl, dest);
     }
-    ProtoWriter.AppendExtensionData((IExtensible) obj, dest);
+    ProtoWriter.AppendExtensionData(obj, dest);
   }
 
   /// <summary>
@@ -224,186 +215,184 @@ public sealed partial class PBMessageSerializer : TypeModel
       {
         case 1:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
-          string str1 = source.ReadString();
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
+          string sid = source.ReadString();
           // The property is set only for a non-null string, so a null result leaves the previous
           // value.
-          if (str1 != null)
+          if (sid != null)
           {
-            instance.sid = str1;
+            instance.sid = sid;
             break;
           }
           break;
         case 2:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
           instance.maxWeight = source.ReadInt32();
           break;
         case 3:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
           instance.maxKill = source.ReadInt32();
           break;
         case 4:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
-          string str2 = source.ReadString();
-          if (str2 != null)
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
+          string userName = source.ReadString();
+          if (userName != null)
           {
-            instance.userName = str2;
+            instance.userName = userName;
             break;
           }
           break;
         case 5:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
-          string str3 = source.ReadString();
-          if (str3 != null)
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
+          string uName = source.ReadString();
+          if (uName != null)
           {
-            instance.uName = str3;
+            instance.uName = uName;
             break;
           }
           break;
         case 6:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
           // Read as 64-bit to match the WriteInt64 in Write.
           instance.chTime = source.ReadInt64();
           break;
         case 7:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
-          string str4 = source.ReadString();
-          if (str4 != null)
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
+          string wRank = source.ReadString();
+          if (wRank != null)
           {
-            instance.wRank = str4;
+            instance.wRank = wRank;
             break;
           }
           break;
         case 8:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
-          string str5 = source.ReadString();
-          if (str5 != null)
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
+          string hRank = source.ReadString();
+          if (hRank != null)
           {
-            instance.hRank = str5;
+            instance.hRank = hRank;
             break;
           }
           break;
         case 9:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
           instance.skin = source.ReadInt32();
           break;
         case 10:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
           instance.money = source.ReadInt32();
           break;
         case 11:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
           instance.inherit = source.ReadInt32();
           break;
         case 12:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
-          string str6 = source.ReadString();
-          if (str6 != null)
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
+          string sex = source.ReadString();
+          if (sex != null)
           {
-            instance.sex = str6;
+            instance.sex = sex;
             break;
           }
           break;
         case 13:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
-          string str7 = source.ReadString();
-          if (str7 != null)
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
+          string location = source.ReadString();
+          if (location != null)
           {
-            instance.location = str7;
+            instance.location = location;
             break;
           }
           break;
         case 14:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
-          string str8 = source.ReadString();
-          if (str8 != null)
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
+          string bestN = source.ReadString();
+          if (bestN != null)
           {
-            instance.bestN = str8;
+            instance.bestN = bestN;
             break;
           }
           break;
         case 15:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
           instance.bestW = source.ReadInt32();
           break;
         case 16:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
-          SignInMsgDataProto info = instance.signInData;
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
           // StartSubItem limits reading to the nested message's declared length, and EndSubItem
           // closes that scope, so the two must stay paired.
           SubItemToken token = ProtoReader.StartSubItem(source);
           // The existing signInData is passed in, so a second field 16 in the same stream merges
           // into the object built from the first instead of replacing it.
-          SignInMsgDataProto signInMsgDataProto = PBMessageSerializer.Read(info, source);
+          SignInMsgDataProto signInData = PBMessageSerializer.Read(instance.signInData, source);
           ProtoReader.EndSubItem(token, source);
-          SignInMsgDataProto msgDataProto = signInMsgDataProto;
           // The field is set only when the result is non-null, so a null result leaves any earlier
           // signInData in place.
-          if (msgDataProto != null)
+          if (signInData != null)
           {
-            instance.signInData = msgDataProto;
+            instance.signInData = signInData;
             break;
           }
           break;
         case 17:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
           instance.isCreateTime = source.ReadInt32();
           break;
         case 18:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
-          string str9 = source.ReadString();
-          if (str9 != null)
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
+          string createTime = source.ReadString();
+          if (createTime != null)
           {
-            instance.createTime = str9;
+            instance.createTime = createTime;
             break;
           }
           break;
         case 19:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
-          string str10 = source.ReadString();
-          if (str10 != null)
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
+          string uuid = source.ReadString();
+          if (uuid != null)
           {
-            instance.uuid = str10;
+            instance.uuid = uuid;
             break;
           }
           break;
         case 20:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
-          string str11 = source.ReadString();
-          if (str11 != null)
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
+          string picUrl = source.ReadString();
+          if (picUrl != null)
           {
-            instance.picUrl = str11;
+            instance.picUrl = picUrl;
             break;
           }
           break;
         default:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
-          source.AppendExtensionData((IExtensible) instance);
+            ProtoReader.NoteObject(instance = new SloginProto(), source);
+          source.AppendExtensionData(instance);
           break;
       }
     }
     if (instance == null)
-      ProtoReader.NoteObject((object) (instance = new SloginProto()), source);
+      ProtoReader.NoteObject(instance = new SloginProto(), source);
     return instance;
   }
 
@@ -413,7 +402,7 @@ public sealed partial class PBMessageSerializer : TypeModel
   /// </summary>
   private static void Write(SModifyInfoProto obj, ProtoWriter dest)
   {
-    if ((object) obj.GetType() != (object) typeof (SModifyInfoProto))
+    if (obj.GetType() != typeof (SModifyInfoProto))
       TypeModel.ThrowUnexpectedSubtype(typeof (SModifyInfoProto), obj.GetType());
     string sex = obj.sex;
     if (sex != null)
@@ -427,7 +416,7 @@ public sealed partial class PBMessageSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
       ProtoWriter.WriteString(location, dest);
     }
-    ProtoWriter.AppendExtensionData((IExtensible) obj, dest);
+    ProtoWriter.AppendExtensionData(obj, dest);
   }
 
   private static SModifyInfoProto Read(SModifyInfoProto instance, ProtoReader source)
@@ -439,33 +428,33 @@ public sealed partial class PBMessageSerializer : TypeModel
       {
         case 1:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SModifyInfoProto()), source);
-          string str1 = source.ReadString();
-          if (str1 != null)
+            ProtoReader.NoteObject(instance = new SModifyInfoProto(), source);
+          string sex = source.ReadString();
+          if (sex != null)
           {
-            instance.sex = str1;
+            instance.sex = sex;
             break;
           }
           break;
         case 2:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SModifyInfoProto()), source);
-          string str2 = source.ReadString();
-          if (str2 != null)
+            ProtoReader.NoteObject(instance = new SModifyInfoProto(), source);
+          string location = source.ReadString();
+          if (location != null)
           {
-            instance.location = str2;
+            instance.location = location;
             break;
           }
           break;
         default:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SModifyInfoProto()), source);
-          source.AppendExtensionData((IExtensible) instance);
+            ProtoReader.NoteObject(instance = new SModifyInfoProto(), source);
+          source.AppendExtensionData(instance);
           break;
       }
     }
     if (instance == null)
-      ProtoReader.NoteObject((object) (instance = new SModifyInfoProto()), source);
+      ProtoReader.NoteObject(instance = new SModifyInfoProto(), source);
     return instance;
   }
 
@@ -474,7 +463,7 @@ public sealed partial class PBMessageSerializer : TypeModel
   /// </summary>
   private static void Write(SMoveDataProto obj, ProtoWriter dest)
   {
-    if ((object) obj.GetType() != (object) typeof (SMoveDataProto))
+    if (obj.GetType() != typeof (SMoveDataProto))
       TypeModel.ThrowUnexpectedSubtype(typeof (SMoveDataProto), obj.GetType());
     string sid = obj.sid;
     if (sid != null)
@@ -482,27 +471,21 @@ public sealed partial class PBMessageSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
       ProtoWriter.WriteString(sid, dest);
     }
-    int x = obj.x;
     // Coordinates are written as plain int32 varints. A negative value such as -1 takes 10 bytes,
     // while 300 takes two (0xAC 0x02).
     ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-    ProtoWriter.WriteInt32(x, dest);
-    int y = obj.y;
+    ProtoWriter.WriteInt32(obj.x, dest);
     ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-    ProtoWriter.WriteInt32(y, dest);
-    int posX = obj.posX;
+    ProtoWriter.WriteInt32(obj.y, dest);
     ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-    ProtoWriter.WriteInt32(posX, dest);
-    int posY = obj.posY;
+    ProtoWriter.WriteInt32(obj.posX, dest);
     ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-    ProtoWriter.WriteInt32(posY, dest);
-    int weight = obj.weight;
+    ProtoWriter.WriteInt32(obj.posY, dest);
     ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
-    ProtoWriter.WriteInt32(weight, dest);
-    int speedUp = obj.speedUp;
+    ProtoWriter.WriteInt32(obj.weight, dest);
     ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
-    ProtoWriter.WriteInt32(speedUp, dest);
-    ProtoWriter.AppendExtensionData((IExtensible) obj, dest);
+    ProtoWriter.WriteInt32(obj.speedUp, dest);
+    ProtoWriter.AppendExtensionData(obj, dest);
   }
 
   private static SMoveDataProto Read(SMoveDataProto instance, ProtoReader source)
@@ -514,70 +497,70 @@ public sealed partial class PBMessageSerializer : TypeModel
       {
         case 1:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SMoveDataProto()), source);
-          string str = source.ReadString();
-          if (str != null)
+            ProtoReader.NoteObject(instance = new SMoveDataProto(), source);
+          string sid = source.ReadString();
+          if (sid != null)
           {
-            instance.sid = str;
+            instance.sid = sid;
             break;
           }
           break;
         case 2:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SMoveDataProto()), source);
+            ProtoReader.NoteObject(instance = new SMoveDataProto(), source);
           instance.x = source.ReadInt32();
           break;
         case 3:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SMoveDataProto()), source);
+            ProtoReader.NoteObject(instance = new SMoveDataProto(), source);
           instance.y = source.ReadInt32();
           break;
         case 4:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SMoveDataProto()), source);
+            ProtoReader.NoteObject(instance = new SMoveDataProto(), source);
           instance.posX = source.ReadInt32();
           break;
         case 5:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SMoveDataProto()), source);
+            ProtoReader.NoteObject(instance = new SMoveDataProto(), source);
           instance.posY = source.ReadInt32();
           break;
         case 6:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SMoveDataProto()), source);
+            ProtoReader.NoteObject(instance = new SMoveDataProto(), source);
           instance.weight = source.ReadInt32();
           break;
         case 7:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SMoveDataProto()), source);
+            ProtoReader.NoteObject(instance = new SMoveDataProto(), source);
           instance.speedUp = source.ReadInt32();
           break;
         default:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SMoveDataProto()), source);
-          source.AppendExtensionData((IExtensible) instance);
+            ProtoReader.NoteObject(instance = new SMoveDataProto(), source);
+          source.AppendExtensionData(instance);
           break;
       }
     }
     if (instance == null)
-      ProtoReader.NoteObject((object) (instance = new SMoveDataProto()), source);
+      ProtoReader.NoteObject(instance = new SMoveDataProto(), source);
     return instance;
   }
 
   private static void Write(SReadOneMailProto obj, ProtoWriter dest)
   {
-    if ((object) obj.GetType() != (object) typeof (SReadOneMailProto))
+    if (obj.GetType() != typeof (SReadOneMailProto))
       TypeModel.ThrowUnexpectedSubtype(typeof (SReadOneMailProto), obj.GetType());
     MailDataMsgProto mailData = obj.mailData;
     // A null mailData writes nothing, so the reader leaves the field at its initial value.
     if (mailData != null)
     {
       ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-      SubItemToken token = ProtoWriter.StartSubItem((object) mailData, dest);
+      SubItemToken token = ProtoWriter.StartSubItem(mailData, dest);
       PBMessageSerializer.Write(mailData, dest);
       ProtoWriter.EndSubItem(token, dest);
     }
-    ProtoWriter.AppendExtensionData((IExtensible) obj, dest);
+    ProtoWriter.AppendExtensionData(obj, dest);
   }
 
   private static SReadOneMailProto Read(SReadOneMailProto instance, ProtoReader source)
@@ -589,29 +572,27 @@ public sealed partial class PBMessageSerializer : TypeModel
       {
         case 1:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SReadOneMailProto()), source);
+            ProtoReader.NoteObject(instance = new SReadOneMailProto(), source);
           // As with signInData in the login reply, the existing mailData is passed in, so a
           // repeated field 1 merges into it.
-          MailDataMsgProto dataMsgProto = instance.mailData;
           SubItemToken token = ProtoReader.StartSubItem(source);
-          MailDataMsgProto mailDataMsgProto = PBMessageSerializer.Read(dataMsgProto, source);
+          MailDataMsgProto mailData = PBMessageSerializer.Read(instance.mailData, source);
           ProtoReader.EndSubItem(token, source);
-          MailDataMsgProto msgDataProto = mailDataMsgProto;
-          if (msgDataProto != null)
+          if (mailData != null)
           {
-            instance.mailData = msgDataProto;
+            instance.mailData = mailData;
             break;
           }
           break;
         default:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SReadOneMailProto()), source);
-          source.AppendExtensionData((IExtensible) instance);
+            ProtoReader.NoteObject(instance = new SReadOneMailProto(), source);
+          source.AppendExtensionData(instance);
           break;
       }
     }
     if (instance == null)
-      ProtoReader.NoteObject((object) (instance = new SReadOneMailProto()), source);
+      ProtoReader.NoteObject(instance = new SReadOneMailProto(), source);
     return instance;
   }
 
@@ -620,22 +601,22 @@ public sealed partial class PBMessageSerializer : TypeModel
   /// </summary>
   private static void Write(SRefreshAllMailProto obj, ProtoWriter dest)
   {
-    if ((object) obj.GetType() != (object) typeof (SRefreshAllMailProto))
+    if (obj.GetType() != typeof (SRefreshAllMailProto))
       TypeModel.ThrowUnexpectedSubtype(typeof (SRefreshAllMailProto), obj.GetType());
     List<MailDataMsgProto> mailData = obj.mailData;
     if (mailData != null)
     {
       // Each element goes out as its own field 1 record, not packed. An empty list writes nothing,
       // so on the wire it looks the same as a null list.
-      foreach (MailDataMsgProto obj1 in mailData)
+      foreach (MailDataMsgProto item in mailData)
       {
         ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-        SubItemToken token = ProtoWriter.StartSubItem((object) obj1, dest);
-        PBMessageSerializer.Write(obj1, dest);
+        SubItemToken token = ProtoWriter.StartSubItem(item, dest);
+        PBMessageSerializer.Write(item, dest);
         ProtoWriter.EndSubItem(token, dest);
       }
     }
-    ProtoWriter.AppendExtensionData((IExtensible) obj, dest);
+    ProtoWriter.AppendExtensionData(obj, dest);
   }
 
   /// <summary>
@@ -651,34 +632,32 @@ public sealed partial class PBMessageSerializer : TypeModel
       {
         case 1:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SRefreshAllMailProto()), source);
-          List<MailDataMsgProto> dataMsgProtoList = instance.mailData;
-          if (dataMsgProtoList == null)
-            dataMsgProtoList = new List<MailDataMsgProto>();
-          // The current field number is kept so the loop below goes on only while the next header
-          // is field 1 again. Any other field ends the run and goes back to the outer switch.
-          int num = source.FieldNumber;
+            ProtoReader.NoteObject(instance = new SRefreshAllMailProto(), source);
+          List<MailDataMsgProto> mailData = instance.mailData;
+          if (mailData == null)
+            mailData = new List<MailDataMsgProto>();
+          // The loop below goes on only while the next header is field 1 again. Any other field
+          // ends the run and goes back to the outer switch.
           do
           {
-            List<MailDataMsgProto> list = dataMsgProtoList;
             SubItemToken token = ProtoReader.StartSubItem(source);
             // Each element is read with a null target, so every record becomes a fresh
             // MailDataMsgProto instead of merging into the one before it.
-            MailDataMsgProto mailDataMsgProto = PBMessageSerializer.Read((MailDataMsgProto) null, source);
+            MailDataMsgProto item = PBMessageSerializer.Read((MailDataMsgProto) null, source);
             ProtoReader.EndSubItem(token, source);
-            list.Add(mailDataMsgProto);
+            mailData.Add(item);
           }
-          while (source.TryReadFieldHeader(num));
+          while (source.TryReadFieldHeader(fieldNumber));
           break;
         default:
           if (instance == null)
-            ProtoReader.NoteObject((object) (instance = new SRefreshAllMailProto()), source);
-          source.AppendExtensionData((IExtensible) instance);
+            ProtoReader.NoteObject(instance = new SRefreshAllMailProto(), source);
+          source.AppendExtensionData(instance);
           break;
       }
     }
     if (instance == null)
-      ProtoReader.NoteObject((object) (instance = new SRefreshAllMailProto()), source);
+      ProtoReader.NoteObject(instance = new SRefreshAllMailProto(), source);
     return instance;
   }
 }
