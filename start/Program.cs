@@ -14,7 +14,7 @@ public static class Program
         string repo = FindRepo(Directory.GetCurrentDirectory()) ?? FindRepo(AppContext.BaseDirectory);
         if (repo == null)
         {
-            Console.Error.WriteLine("start: no folder with 003_Spine above " + Directory.GetCurrentDirectory());
+            Console.Error.WriteLine("start: no folder with Assets above " + Directory.GetCurrentDirectory());
             return 1;
         }
         string prefs = Path.Combine(repo, ".prefs");
@@ -35,7 +35,7 @@ public static class Program
         }
 
         // Before anything reads PathUtils, which keeps the streaming assets path from the first use.
-        Application.dataPath = Path.Combine(repo, "003_Spine");
+        Application.dataPath = Path.Combine(repo, "Assets");
         PlayerPrefs.Folder = prefs;
         SystemInfo.deviceUniqueIdentifier = device;
 
@@ -47,11 +47,11 @@ public static class Program
         return 0;
     }
 
-    /// <summary>The folder holding 003_Spine, from dir upward, or null.</summary>
+    /// <summary>The folder holding Assets, from dir upward, or null.</summary>
     static string FindRepo(string dir)
     {
         for (; dir != null; dir = Path.GetDirectoryName(dir))
-            if (Directory.Exists(Path.Combine(dir, "003_Spine"))) return dir;
+            if (Directory.Exists(Path.Combine(dir, "Assets"))) return dir;
         return null;
     }
 }

@@ -170,7 +170,7 @@ public class CoreTests
 		try
 		{
 			AIs().Clear(); // as a new program has it
-			AIData.parse(File.ReadAllText(Path.Combine(Play.Repo, "003_Spine/StreamingAssets/ai.txt")));
+			AIData.parse(File.ReadAllText(Path.Combine(Play.Repo, "Assets/StreamingAssets/ai.txt")));
 		}
 		finally
 		{

@@ -26,7 +26,7 @@ static class Play
 		get
 		{
 			string dir = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(dir, "003_Spine"))) dir = Path.GetDirectoryName(dir);
+			while (!Directory.Exists(Path.Combine(dir, "Assets"))) dir = Path.GetDirectoryName(dir);
 			return dir;
 		}
 	}

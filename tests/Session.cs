@@ -22,9 +22,9 @@ static class Session
 	{
 		if (Server == null)
 		{
-			Server = GameServer.Start(0, 0, Path.Combine(Play.Repo, "003_Spine", "StreamingAssets"));
+			Server = GameServer.Start(0, 0, Path.Combine(Play.Repo, "Assets", "StreamingAssets"));
 			Environment.SetEnvironmentVariable("GAME_WEB_FORWARD", "127.0.0.1:" + Server.HttpPort);
-			Application.dataPath = Path.Combine(Play.Repo, "003_Spine");
+			Application.dataPath = Path.Combine(Play.Repo, "Assets");
 			PlayerPrefs.Folder = Path.Combine(Path.GetTempPath(), "tank-prefs-" + Guid.NewGuid().ToString("N"));
 			SystemInfo.deviceUniqueIdentifier = "test-device";
 			Scenes.Register();

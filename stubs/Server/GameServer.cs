@@ -1,6 +1,6 @@
 // Stand-in for the game's server (and, in Web.cs, for the notice and the QQ/WeChat sign-in web
 // services). Not the real server: a plain program written from the client's callers
-// (003_Spine/src), answering each request the way the client's handlers read it, with all state
+// (Assets/src), answering each request the way the client's handlers read it, with all state
 // in memory. Listens on 127.0.0.1 only.
 //
 // Game protocol (as SocketClient reads and writes it): frame = [int16 BE length = 2 + body]
@@ -77,7 +77,7 @@ namespace TankServer
         {
             int tcpPort = args.Length > 0 ? int.Parse(args[0]) : 8001;
             int httpPort = args.Length > 1 ? int.Parse(args[1]) : 8080;
-            var s = Start(tcpPort, httpPort, Path.Combine("003_Spine", "StreamingAssets"));
+            var s = Start(tcpPort, httpPort, Path.Combine("Assets", "StreamingAssets"));
             Console.WriteLine("tcp 127.0.0.1:" + s.TcpPort);
             Console.WriteLine("http 127.0.0.1:" + s.HttpPort);
             string line;
