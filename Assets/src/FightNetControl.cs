@@ -50,10 +50,10 @@ public class FightNetControl {
         com.belrario.tank.protobuf.CTopEnterProto msg = new com.belrario.tank.protobuf.CTopEnterProto();
         msg.sid = GameData.sessionID;
         msg.stype = type;
-        using (MemoryStream msUnity = new MemoryStream()) {
-            var typePBMess = new PBMessageSerializer();
-            typePBMess.Serialize(msUnity, msg);
-            NetworkManager.Instance.sendData((short)FIGHT_START, msUnity.ToArray());
+        using (MemoryStream stream = new MemoryStream()) {
+            var serializer = new PBMessageSerializer();
+            serializer.Serialize(stream, msg);
+            NetworkManager.Instance.sendData((short)FIGHT_START, stream.ToArray());
         }
     }
     /// <summary>
@@ -62,9 +62,9 @@ public class FightNetControl {
     /// </summary>
     private static void OnAddTank(byte[] msg) {
         com.belrario.tank.protobuf.SBornDataProto rData = new com.belrario.tank.protobuf.SBornDataProto();
-        using (MemoryStream Willem = new MemoryStream(msg, 0, msg.Length)) {
-            var typePBMess = new PBMessageSerializer();
-            rData = (com.belrario.tank.protobuf.SBornDataProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SBornDataProto));
+        using (MemoryStream stream = new MemoryStream(msg, 0, msg.Length)) {
+            var serializer = new PBMessageSerializer();
+            rData = (com.belrario.tank.protobuf.SBornDataProto)serializer.Deserialize(stream, null, typeof(com.belrario.tank.protobuf.SBornDataProto));
         }
         var id = GameData.sidToTankID(rData.sid);
         var tank = GameManager.Instance.mapManager.getTankByID(id);
@@ -87,10 +87,10 @@ public class FightNetControl {
         // controlType 1 marks the tank this client owns and 3 marks a remote one. Only the local
         // tank raises PLAYER_BORN.
         if (rData.sid == GameData.sessionID) {
-            tankData.controlType = 1;
+            tankData.controlType = AppConst.CONTROL_BY_PLAYER_INPUT;
             GlobalEventDispatcher.dispatchEvent(EventNames.PLAYER_BORN, EventPlayerBorn.create(newTank.transform));
         } else {
-            tankData.controlType = 3;
+            tankData.controlType = AppConst.CONTROL_BY_SERVER;
         }
         // isServerAI is set to true when isAi equals 0. It is the inverse of the wire flag, so
         // keep the comparison as written.
@@ -103,9 +103,9 @@ public class FightNetControl {
     /// </summary>
     private static void OnRemoveTank(byte[] msg) {
         com.belrario.tank.protobuf.SRemoveDataProto rData = new com.belrario.tank.protobuf.SRemoveDataProto();
-        using (MemoryStream Willem = new MemoryStream(msg, 0, msg.Length)) {
-            var typePBMess = new PBMessageSerializer();
-            rData = (com.belrario.tank.protobuf.SRemoveDataProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SRemoveDataProto));
+        using (MemoryStream stream = new MemoryStream(msg, 0, msg.Length)) {
+            var serializer = new PBMessageSerializer();
+            rData = (com.belrario.tank.protobuf.SRemoveDataProto)serializer.Deserialize(stream, null, typeof(com.belrario.tank.protobuf.SRemoveDataProto));
         }
         var id = GameData.sidToTankID(rData.sid);
         if (GameManager.Instance.mapManager.getTankByID(id) == null) {
@@ -127,10 +127,10 @@ public class FightNetControl {
         msg.posX = posX;
         msg.posY = posY;
         msg.speedUp = speedUp;
-        using (MemoryStream msUnity = new MemoryStream()) {
-            var typePBMess = new PBMessageSerializer();
-            typePBMess.Serialize(msUnity, msg);
-            NetworkManager.Instance.sendData((short)TANK_MOVEING, msUnity.ToArray());
+        using (MemoryStream stream = new MemoryStream()) {
+            var serializer = new PBMessageSerializer();
+            serializer.Serialize(stream, msg);
+            NetworkManager.Instance.sendData((short)TANK_MOVEING, stream.ToArray());
         }
     }
 
@@ -140,9 +140,9 @@ public class FightNetControl {
     /// </summary>
     private static void OnTankMoveing(byte[] msg) {
         com.belrario.tank.protobuf.SMoveDataProto rData = new com.belrario.tank.protobuf.SMoveDataProto();
-        using (MemoryStream Willem = new MemoryStream(msg, 0, msg.Length)) {
-            var typePBMess = new PBMessageSerializer();
-            rData = (com.belrario.tank.protobuf.SMoveDataProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SMoveDataProto));
+        using (MemoryStream stream = new MemoryStream(msg, 0, msg.Length)) {
+            var serializer = new PBMessageSerializer();
+            rData = (com.belrario.tank.protobuf.SMoveDataProto)serializer.Deserialize(stream, null, typeof(com.belrario.tank.protobuf.SMoveDataProto));
         }
         var tank = GameManager.Instance.mapManager.getTankByID(GameData.sidToTankID(rData.sid));
         if (tank == null) {
@@ -165,9 +165,9 @@ public class FightNetControl {
     /// </summary>
     private static void OnTankPosSync(byte[] msg) {
         com.belrario.tank.protobuf.SSynDataProto rData = new com.belrario.tank.protobuf.SSynDataProto();
-        using (MemoryStream Willem = new MemoryStream(msg, 0, msg.Length)) {
-            var typePBMess = new PBMessageSerializer();
-            rData = (com.belrario.tank.protobuf.SSynDataProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SSynDataProto));
+        using (MemoryStream stream = new MemoryStream(msg, 0, msg.Length)) {
+            var serializer = new PBMessageSerializer();
+            rData = (com.belrario.tank.protobuf.SSynDataProto)serializer.Deserialize(stream, null, typeof(com.belrario.tank.protobuf.SSynDataProto));
         }
         var tank = GameManager.Instance.mapManager.getTankByID(GameData.sidToTankID(rData.sid));
         if (tank == null) {
@@ -185,10 +185,10 @@ public class FightNetControl {
     public static void tankCollide(string otherSid) {
         com.belrario.tank.protobuf.CHitDataProto msg = new com.belrario.tank.protobuf.CHitDataProto();
         msg.beHiterSid = otherSid;
-        using (MemoryStream msUnity = new MemoryStream()) {
-            var typePBMess = new PBMessageSerializer();
-            typePBMess.Serialize(msUnity, msg);
-            NetworkManager.Instance.sendData((short)COLLIDE_TANK, msUnity.ToArray());
+        using (MemoryStream stream = new MemoryStream()) {
+            var serializer = new PBMessageSerializer();
+            serializer.Serialize(stream, msg);
+            NetworkManager.Instance.sendData((short)COLLIDE_TANK, stream.ToArray());
         }
         UnityEngine.Debug.Log("发送碰撞消息");
 
@@ -200,9 +200,9 @@ public class FightNetControl {
     /// </summary>
     private static void OnTankCollide(byte[] msg) {
         com.belrario.tank.protobuf.SHitDataProto rData = new com.belrario.tank.protobuf.SHitDataProto();
-        using (MemoryStream Willem = new MemoryStream(msg, 0, msg.Length)) {
-            var typePBMess = new PBMessageSerializer();
-            rData = (com.belrario.tank.protobuf.SHitDataProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SHitDataProto));
+        using (MemoryStream stream = new MemoryStream(msg, 0, msg.Length)) {
+            var serializer = new PBMessageSerializer();
+            rData = (com.belrario.tank.protobuf.SHitDataProto)serializer.Deserialize(stream, null, typeof(com.belrario.tank.protobuf.SHitDataProto));
         }
         var beHiterSid = rData.beHiterSid;
         var hiterID = GameData.sidToTankID(rData.hiterSid);
@@ -225,10 +225,10 @@ public class FightNetControl {
     public static void revive() {
         com.belrario.tank.protobuf.CReBornpDataProto msg = new com.belrario.tank.protobuf.CReBornpDataProto();
         msg.sid = GameData.sessionID;
-        using (MemoryStream msUnity = new MemoryStream()) {
-            var typePBMess = new PBMessageSerializer();
-            typePBMess.Serialize(msUnity, msg);
-            NetworkManager.Instance.sendData((short)PLAYER_REVIVE, msUnity.ToArray());
+        using (MemoryStream stream = new MemoryStream()) {
+            var serializer = new PBMessageSerializer();
+            serializer.Serialize(stream, msg);
+            NetworkManager.Instance.sendData((short)PLAYER_REVIVE, stream.ToArray());
         }       
     }
 
@@ -240,10 +240,10 @@ public class FightNetControl {
         com.belrario.tank.protobuf.CHitChipDataProto msg = new com.belrario.tank.protobuf.CHitChipDataProto();
         msg.sid = GameData.sessionID;
         msg.chipId = id;
-        using (MemoryStream msUnity = new MemoryStream()) {
-            var typePBMess = new PBMessageSerializer();
-            typePBMess.Serialize(msUnity, msg);
-            NetworkManager.Instance.sendData((short)PLAYER_EAT_ENEMY, msUnity.ToArray());
+        using (MemoryStream stream = new MemoryStream()) {
+            var serializer = new PBMessageSerializer();
+            serializer.Serialize(stream, msg);
+            NetworkManager.Instance.sendData((short)PLAYER_EAT_ENEMY, stream.ToArray());
         }
         UnityEngine.Debug.Log("请求吃碎片id" + id);
     }
@@ -254,9 +254,9 @@ public class FightNetControl {
     /// </summary>
     public static void OnEatEnemy(byte[] msg) {
         com.belrario.tank.protobuf.SChipRemoveDataProto rData = new com.belrario.tank.protobuf.SChipRemoveDataProto();
-        using (MemoryStream Willem = new MemoryStream(msg, 0, msg.Length)) {
-            var typePBMess = new PBMessageSerializer();
-            rData = (com.belrario.tank.protobuf.SChipRemoveDataProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SChipRemoveDataProto));
+        using (MemoryStream stream = new MemoryStream(msg, 0, msg.Length)) {
+            var serializer = new PBMessageSerializer();
+            rData = (com.belrario.tank.protobuf.SChipRemoveDataProto)serializer.Deserialize(stream, null, typeof(com.belrario.tank.protobuf.SChipRemoveDataProto));
         }
         eatByServer(rData.sid, rData.chipId);
     }
@@ -266,9 +266,9 @@ public class FightNetControl {
     /// </summary>
     public static void OnEatFood(byte[] msg) {
         com.belrario.tank.protobuf.SSmallChipRemoveDataProto rData = new com.belrario.tank.protobuf.SSmallChipRemoveDataProto();
-        using (MemoryStream Willem = new MemoryStream(msg, 0, msg.Length)) {
-            var typePBMess = new PBMessageSerializer();
-            rData = (com.belrario.tank.protobuf.SSmallChipRemoveDataProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SSmallChipRemoveDataProto));
+        using (MemoryStream stream = new MemoryStream(msg, 0, msg.Length)) {
+            var serializer = new PBMessageSerializer();
+            rData = (com.belrario.tank.protobuf.SSmallChipRemoveDataProto)serializer.Deserialize(stream, null, typeof(com.belrario.tank.protobuf.SSmallChipRemoveDataProto));
         }
         eatByServer(rData.sid, rData.chipId);
     }
@@ -300,9 +300,9 @@ public class FightNetControl {
     /// </summary>
     public static void OnEnterGame(byte[] msg) {
         com.belrario.tank.protobuf.SInitInstanceDataProto rData = new com.belrario.tank.protobuf.SInitInstanceDataProto();
-        using (MemoryStream Willem = new MemoryStream(msg, 0, msg.Length)) {
-            var typePBMess = new PBMessageSerializer();
-            rData = (com.belrario.tank.protobuf.SInitInstanceDataProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SInitInstanceDataProto));
+        using (MemoryStream stream = new MemoryStream(msg, 0, msg.Length)) {
+            var serializer = new PBMessageSerializer();
+            rData = (com.belrario.tank.protobuf.SInitInstanceDataProto)serializer.Deserialize(stream, null, typeof(com.belrario.tank.protobuf.SInitInstanceDataProto));
         }
         GameManager.Instance.mapManager.createTankPiecesByServer(rData.chipData.ToArray(),null);
         foreach (var item in rData.smallChipData.ToArray()) {
@@ -320,9 +320,9 @@ public class FightNetControl {
     /// </summary>
     public static void OnInitFood(byte[] msg) {
         com.belrario.tank.protobuf.SaddChipDataProto rData = new com.belrario.tank.protobuf.SaddChipDataProto();
-        using (MemoryStream Willem = new MemoryStream(msg, 0, msg.Length)) {
-            var typePBMess = new PBMessageSerializer();
-            rData = (com.belrario.tank.protobuf.SaddChipDataProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SaddChipDataProto));
+        using (MemoryStream stream = new MemoryStream(msg, 0, msg.Length)) {
+            var serializer = new PBMessageSerializer();
+            rData = (com.belrario.tank.protobuf.SaddChipDataProto)serializer.Deserialize(stream, null, typeof(com.belrario.tank.protobuf.SaddChipDataProto));
         }
         foreach (var item in rData.chipData.ToArray()) {
             GameManager.Instance.mapManager.createFoodAt(new Vector3((float)item.x / 100f, (float)item.y / 100f, 0), 1, item.chipId);
@@ -333,10 +333,10 @@ public class FightNetControl {
         com.belrario.tank.protobuf.CHitSmallChipDataProto msg = new com.belrario.tank.protobuf.CHitSmallChipDataProto();
         msg.sid = GameData.sessionID;
         msg.chipId = id;
-        using (MemoryStream msUnity = new MemoryStream()) {
-            var typePBMess = new PBMessageSerializer();
-            typePBMess.Serialize(msUnity, msg);
-            NetworkManager.Instance.sendData((short)EAT_FOOD, msUnity.ToArray());
+        using (MemoryStream stream = new MemoryStream()) {
+            var serializer = new PBMessageSerializer();
+            serializer.Serialize(stream, msg);
+            NetworkManager.Instance.sendData((short)EAT_FOOD, stream.ToArray());
         }
     }
 
@@ -348,10 +348,10 @@ public class FightNetControl {
         msg.tarY = y;
         msg.posX = posX;
         msg.posY = posY;
-        using (MemoryStream msUnity = new MemoryStream()) {
-            var typePBMess = new PBMessageSerializer();
-            typePBMess.Serialize(msUnity, msg);
-            NetworkManager.Instance.sendData((short)TANK_FIRE, msUnity.ToArray());
+        using (MemoryStream stream = new MemoryStream()) {
+            var serializer = new PBMessageSerializer();
+            serializer.Serialize(stream, msg);
+            NetworkManager.Instance.sendData((short)TANK_FIRE, stream.ToArray());
         }
 
     }
@@ -362,9 +362,9 @@ public class FightNetControl {
     /// </summary>
     private static void OnTankFire(byte[] msg) {
         com.belrario.tank.protobuf.SSendBulletProto rData = new com.belrario.tank.protobuf.SSendBulletProto();
-        using (MemoryStream Willem = new MemoryStream(msg, 0, msg.Length)) {
-            var typePBMess = new PBMessageSerializer();
-            rData = (com.belrario.tank.protobuf.SSendBulletProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SSendBulletProto));
+        using (MemoryStream stream = new MemoryStream(msg, 0, msg.Length)) {
+            var serializer = new PBMessageSerializer();
+            rData = (com.belrario.tank.protobuf.SSendBulletProto)serializer.Deserialize(stream, null, typeof(com.belrario.tank.protobuf.SSendBulletProto));
         }
         TankData tank = GameManager.Instance.mapManager.getTankByID(GameData.sidToTankID(rData.sid));
         if (tank == null) {
@@ -392,10 +392,10 @@ public class FightNetControl {
         msg.posX = posX; //子弹碰撞时的坐标发回服务器进行二次处理        
         msg.posY = posY;
         msg.dead = isDead;
-        using (MemoryStream msUnity = new MemoryStream()) {
-            var typePBMess = new PBMessageSerializer();
-            typePBMess.Serialize(msUnity, msg);
-            NetworkManager.Instance.sendData((short)TANK_FIRE_HIT, msUnity.ToArray());
+        using (MemoryStream stream = new MemoryStream()) {
+            var serializer = new PBMessageSerializer();
+            serializer.Serialize(stream, msg);
+            NetworkManager.Instance.sendData((short)TANK_FIRE_HIT, stream.ToArray());
         }
     }
 
@@ -405,9 +405,9 @@ public class FightNetControl {
     /// </summary>
     private static void OnTankFireHit(byte[] msg) {
         com.belrario.tank.protobuf.SBulletHitDataProto rData = new com.belrario.tank.protobuf.SBulletHitDataProto();
-        using (MemoryStream Willem = new MemoryStream(msg, 0, msg.Length)) {
-            var typePBMess = new PBMessageSerializer();
-            rData = (com.belrario.tank.protobuf.SBulletHitDataProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SBulletHitDataProto));
+        using (MemoryStream stream = new MemoryStream(msg, 0, msg.Length)) {
+            var serializer = new PBMessageSerializer();
+            rData = (com.belrario.tank.protobuf.SBulletHitDataProto)serializer.Deserialize(stream, null, typeof(com.belrario.tank.protobuf.SBulletHitDataProto));
         }
         var beHiterSid = rData.beHiterSid;
         var hiterID = GameData.sidToTankID(rData.hiterSid);
@@ -437,9 +437,9 @@ public class FightNetControl {
     /// </summary>
     public static void OnEndGame(byte[] msg) {
         com.belrario.tank.protobuf.SInstanceEndProto rData = new com.belrario.tank.protobuf.SInstanceEndProto();
-        using (MemoryStream Willem = new MemoryStream(msg, 0, msg.Length)) {
-            var typePBMess = new PBMessageSerializer();
-            rData = (com.belrario.tank.protobuf.SInstanceEndProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SInstanceEndProto));
+        using (MemoryStream stream = new MemoryStream(msg, 0, msg.Length)) {
+            var serializer = new PBMessageSerializer();
+            rData = (com.belrario.tank.protobuf.SInstanceEndProto)serializer.Deserialize(stream, null, typeof(com.belrario.tank.protobuf.SInstanceEndProto));
         }
         GameManager.Instance.uiManager.getPanel<PanelFace>(GameManager.Instance.uiManager.PanelFace).m_time = 0;
     }
@@ -456,12 +456,12 @@ public class FightNetControl {
         result.useTime = (long)timeUsed;
         result.isfight = isFight;
         result.gameMode = GameData.playMode;
-        result.rank = GameManager.Instance.mapManager.getRankByID(1);
+        result.rank = GameManager.Instance.mapManager.getRankByID(GameData.TANK_ID_PLAYER);
 
-        using (MemoryStream msUnity = new MemoryStream()) {
-            var typePBMess = new PBMessageSerializer();
-            typePBMess.Serialize(msUnity, result);
-            NetworkManager.Instance.sendData((short)FIGHT_RESULT, msUnity.ToArray());
+        using (MemoryStream stream = new MemoryStream()) {
+            var serializer = new PBMessageSerializer();
+            serializer.Serialize(stream, result);
+            NetworkManager.Instance.sendData((short)FIGHT_RESULT, stream.ToArray());
         }
     }
 
@@ -471,16 +471,16 @@ public class FightNetControl {
     /// silent.
     /// </summary>
     private static void OnFightResult(byte[] msg){
-        com.belrario.tank.protobuf.SUpDataTopProto achiementAwad = new com.belrario.tank.protobuf.SUpDataTopProto();
-        using (MemoryStream Willem = new MemoryStream(msg, 0, msg.Length)) {
-            var typePBMess = new PBMessageSerializer();
-            achiementAwad = (com.belrario.tank.protobuf.SUpDataTopProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SUpDataTopProto));
+        com.belrario.tank.protobuf.SUpDataTopProto result = new com.belrario.tank.protobuf.SUpDataTopProto();
+        using (MemoryStream stream = new MemoryStream(msg, 0, msg.Length)) {
+            var serializer = new PBMessageSerializer();
+            result = (com.belrario.tank.protobuf.SUpDataTopProto)serializer.Deserialize(stream, null, typeof(com.belrario.tank.protobuf.SUpDataTopProto));
         }
-        if (achiementAwad != null) 
+        if (result != null) 
         {
-            GameData.dailyBestName = achiementAwad.bestN;
-            GameData.dailyBestWeight = achiementAwad.bestW;
-            switch (achiementAwad.errorCode)
+            GameData.dailyBestName = result.bestN;
+            GameData.dailyBestWeight = result.bestW;
+            switch (result.errorCode)
             {
                 case 100:
                     break;

@@ -45,9 +45,9 @@ public class GameNetControl {
 
     private static void OnLevelExpChange(byte[] msg) {
         com.belrario.tank.protobuf.SSynLevleExpDataProto levelExpInfo = new com.belrario.tank.protobuf.SSynLevleExpDataProto();
-        using (MemoryStream Willem = new MemoryStream(msg, 0, msg.Length)) {
-            var typePBMess = new PBMessageSerializer();
-            levelExpInfo = (com.belrario.tank.protobuf.SSynLevleExpDataProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SSynLevleExpDataProto));
+        using (MemoryStream stream = new MemoryStream(msg, 0, msg.Length)) {
+            var serializer = new PBMessageSerializer();
+            levelExpInfo = (com.belrario.tank.protobuf.SSynLevleExpDataProto)serializer.Deserialize(stream, null, typeof(com.belrario.tank.protobuf.SSynLevleExpDataProto));
         }
         GameData.playerLevel = levelExpInfo.level;
         GameData.playerExp = levelExpInfo.nowExp;
@@ -62,26 +62,26 @@ public class GameNetControl {
         com.belrario.tank.protobuf.CloginProto msg = new com.belrario.tank.protobuf.CloginProto();
 
         msg.did = DeviceID;
-        if (GameData.accountType == 1) {
+        if (GameData.accountType == AppConst.ACCOUNT_TYPE_GUEST) {
             msg.pid = "guest_android";
             // Guests send empty strings rather than leaving the credential fields unset.
             msg.openId = string.Empty;
             msg.token = string.Empty;
             msg.nickName = string.Empty;
             msg.figureUrl = string.Empty;
-        } else if (GameData.accountType == 3) {
+        } else if (GameData.accountType == AppConst.ACCOUNT_TYPE_QQ) {
             msg.pid = "qq_android";
             msg.openId = GameData.qqOpenID;
             msg.token = GameData.qqAccessToken;
             msg.nickName = GameData.qqName;
             msg.figureUrl = GameData.qqFigureUrl;
-        } else if (GameData.accountType == 2) {
+        } else if (GameData.accountType == AppConst.ACCOUNT_TYPE_WX) {
             msg.pid = "wx_android";
             msg.openId = GameData.wxOpenid;
             msg.token = GameData.wxAccessToken;
             msg.nickName = GameData.wxName;
             msg.figureUrl = GameData.wxFigureUrl;
-        } else if (GameData.accountType == 4)
+        } else if (GameData.accountType == AppConst.ACCOUNT_TYPE_TG)
         {
             msg.pid = "tg_android";
             msg.openId = GameData.tgUID;
@@ -90,10 +90,10 @@ public class GameNetControl {
             msg.figureUrl = string.Empty;
         }
 
-        using (MemoryStream msUnity = new MemoryStream()) {
-            var typePBMess = new PBMessageSerializer();
-            typePBMess.Serialize(msUnity, msg);
-            NetworkManager.Instance.sendData(LOGIN, msUnity.ToArray());
+        using (MemoryStream stream = new MemoryStream()) {
+            var serializer = new PBMessageSerializer();
+            serializer.Serialize(stream, msg);
+            NetworkManager.Instance.sendData(LOGIN, stream.ToArray());
         }
     }
 
@@ -103,9 +103,9 @@ public class GameNetControl {
     /// </summary>
     private static void OnLoginServer(byte[] msg) {
         com.belrario.tank.protobuf.SloginProto userStateInfo = new com.belrario.tank.protobuf.SloginProto();
-        using (MemoryStream Willem = new MemoryStream(msg, 0, msg.Length)) {
-            var typePBMess = new PBMessageSerializer();
-            userStateInfo = (com.belrario.tank.protobuf.SloginProto)typePBMess.Deserialize(Willem, null, typeof(com.belrario.tank.protobuf.SloginProto));
+        using (MemoryStream stream = new MemoryStream(msg, 0, msg.Length)) {
+            var serializer = new PBMessageSerializer();
+            userStateInfo = (com.belrario.tank.protobuf.SloginProto)serializer.Deserialize(stream, null, typeof(com.belrario.tank.protobuf.SloginProto));
         }
         if (userStateInfo != null) {
             loginSucceed = true;
@@ -123,14 +123,14 @@ public class GameNetControl {
             if (GameData.headUrl == string.Empty) {
                 GameData.headUrl = PathUtils.StreamingAssetsPath + "skin/tanke_pifu_tanke1.png";
             }
-			if (GameData.accountType == 1) {
+			if (GameData.accountType == AppConst.ACCOUNT_TYPE_GUEST) {
 				GameData.guestName = userStateInfo.userName;
-				AccountManager.getAccountInfoSuccess (1, userStateInfo.userName, null);
-			} else if (GameData.accountType == 4) {
+				AccountManager.getAccountInfoSuccess (AppConst.ACCOUNT_TYPE_GUEST, userStateInfo.userName, null);
+			} else if (GameData.accountType == AppConst.ACCOUNT_TYPE_TG) {
                 GameData.tgName = userStateInfo.userName;
 				// The tg account reports GameData.PLAYER_NAME instead of the received userName,
 				// which is only stored into tgName.
-				AccountManager.getAccountInfoSuccess (4, GameData.PLAYER_NAME, string.Empty);
+				AccountManager.getAccountInfoSuccess (AppConst.ACCOUNT_TYPE_TG, GameData.PLAYER_NAME, string.Empty);
                 TGAnalyze.roleName = GameData.PLAYER_NAME;
                 TGAnalyze.roleID = GameData.tgUID;
                 TGAnalyze.roleCreateTime = userStateInfo.createTime;

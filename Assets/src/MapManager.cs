@@ -81,7 +81,7 @@ public class MapManager : MonoBehaviour
             int r = 25;
             for (int i = 0; i < m_rank.Count; i++)
             {
-                if (m_rank[i].id == 1)
+                if (m_rank[i].id == GameData.TANK_ID_PLAYER)
                 {
                     r = i + 1;
                     break;
@@ -145,12 +145,12 @@ public class MapManager : MonoBehaviour
 
     private void resetMap()
     {
-        if (GameData.playMode == 1)
+        if (GameData.playMode == AppConst.MODE_SOLO)
         {
             AppConst.MAP_WIDTH = 150;
             AppConst.MAP_HEIGHT = 150;
         }
-        else if (GameData.playMode == 2)
+        else if (GameData.playMode == AppConst.MODE_ONLINE)
         {
             AppConst.MAP_WIDTH = 90;
             AppConst.MAP_HEIGHT = 90;
@@ -237,7 +237,7 @@ public class MapManager : MonoBehaviour
     /// </summary>
     public void createFoods()
     {
-        if (GameData.playMode == 2)
+        if (GameData.playMode == AppConst.MODE_ONLINE)
         {
             return;
         }
@@ -475,7 +475,7 @@ public class MapManager : MonoBehaviour
                 // 30.
                 int hurt = (int)(tk.Weight * 0.2f) + Mathf.Max(5, (int)(bullet.weight * 0.5f));
 
-                bool hurterIsMyself = tk.id == 1;
+                bool hurterIsMyself = tk.id == GameData.TANK_ID_PLAYER;
                 bool attackerIsMyself = bullet.ownerID == 1;
                 bool killed = false;
                 if (GameData.playMode == GameData.playMode_Normal)
@@ -612,10 +612,10 @@ public class MapManager : MonoBehaviour
                         // In duo play only the local player reports a crash kill. If the player is
                         // the victim, its exact position is sent first so the server sees the
                         // contact.
-                        if (_tank.id == 1)
+                        if (_tank.id == GameData.TANK_ID_PLAYER)
                         {
                             //1彻底移动到触碰的位置上
-                            if (tankSmall.id == 1)
+                            if (tankSmall.id == GameData.TANK_ID_PLAYER)
                             {
                                 var tankMove = _tank.GetComponent<TankMove>();
                                 int posX = Convert.ToInt32(tankMove.transform.position.x * 100);
@@ -792,7 +792,7 @@ public class MapManager : MonoBehaviour
         int id = GameData.TANK_ID_PLAYER;
         GameObject tankGo = createTank(id);
         TankData tank = tankGo.GetComponent<TankData>();
-        tank.controlType = 1;
+        tank.controlType = AppConst.CONTROL_BY_PLAYER_INPUT;
         tank.name = GameData.PLAYER_NAME;
         tankGo.GetComponent<TankSkin>().setSkin(GameData.playerSkinId);
         //为免耦合，在创建时通知相机设置相关参数
@@ -831,7 +831,7 @@ public class MapManager : MonoBehaviour
         // The name comes from setRandomName, which must have run this round.
         tankData.name = m_randomNames[_id - 1];
 
-        tankData.controlType = 2;
+        tankData.controlType = AppConst.CONTROL_BY_AI;
         tankData.ai = AIData.getRandomAI();
 
         tank.GetComponent<TankSkin>().setSkin(tankData.ai.skins[UnityEngine.Random.Range(0, tankData.ai.skins.Length)]);
@@ -1047,12 +1047,12 @@ public class MapManager : MonoBehaviour
     {
         List<Food> fs = new List<Food>();
         //从半个网格宽度处开始按网格取样
-        float localHalf_tankWidth = 6;
+        float halfGridWidth = 6;
         // Sampling starts half a grid in from the corner and steps by 12, so each point falls near
         // a cell centre.
-        for (float x = rect.xMin + localHalf_tankWidth; x < rect.xMax; x += OPTIMIZE_GRID_WIDTH)
+        for (float x = rect.xMin + halfGridWidth; x < rect.xMax; x += OPTIMIZE_GRID_WIDTH)
         {
-            for (float y = rect.yMin + localHalf_tankWidth; y < rect.yMax; y += OPTIMIZE_GRID_WIDTH)
+            for (float y = rect.yMin + halfGridWidth; y < rect.yMax; y += OPTIMIZE_GRID_WIDTH)
             {
                 Vector3 center = new Vector3(x, y, 0);
                 List<Food> fa = getFoodArea(center);
@@ -1466,15 +1466,15 @@ public class MapManager : MonoBehaviour
         foreach (TankData td in m_tanks.Values)
         {
             //玩家本人不需要统计
-            if (td.id == 1) continue;
+            if (td.id == GameData.TANK_ID_PLAYER) continue;
 
-            // The first index follows x and the second follows y, despite the names. Tanks beyond
-            // the grid are clamped into the edge cells.
-            int indexY = (int)((td.transform.position.x + AppConst.MAP_WIDTH * 0.5f) / 25);
-            int indexX = (int)((td.transform.position.y + AppConst.MAP_HEIGHT * 0.5f) / 25);
-            indexY = Mathf.Clamp(indexY, 0, 5);
-            indexX = Mathf.Clamp(indexX, 0, 5);
-            rect[indexY, indexX]++;
+            // The column follows x and the row follows y. Tanks beyond the grid are clamped into
+            // the edge cells.
+            int column = (int)((td.transform.position.x + AppConst.MAP_WIDTH * 0.5f) / 25);
+            int row = (int)((td.transform.position.y + AppConst.MAP_HEIGHT * 0.5f) / 25);
+            column = Mathf.Clamp(column, 0, 5);
+            row = Mathf.Clamp(row, 0, 5);
+            rect[column, row]++;
         }
 
         for (int i = 0; i < 6; i++)

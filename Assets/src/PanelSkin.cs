@@ -95,9 +95,9 @@ public class PanelSkin : AbsPanel
             {
                 m_dataList[i].state = 0;
             }  
-            // isMatched stays true when the server omits a skin or reports a negative state, and
+            // isUnowned stays true when the server omits a skin or reports a negative state, and
             // the skin then becomes unowned (-1).
-            bool isMatched = true; 
+            bool isUnowned = true; 
 			for(int j = 0 ; j < skinData.Length ; j++)
 			{  
 				if(m_dataList[i].id == skinData[j].skinId)
@@ -105,12 +105,12 @@ public class PanelSkin : AbsPanel
 					m_dataList[i].state = skinData[j].state;
                     if (skinData[j].state >= 0)
                     {
-                        isMatched = false;
+                        isUnowned = false;
                     }
 					break;
 				}
 			}
-			if (isMatched && m_dataList [i].id != 9999) 
+			if (isUnowned && m_dataList [i].id != 9999) 
 			{
 				m_dataList [i].state = -1;
 			} 	

@@ -9,7 +9,7 @@ public class PanelStart : AbsPanel
 {
     private Button m_startButtonSolo;
     private Button m_startButtonOnline;
-    private Button m_roleButton;
+    private Button m_ruleButton;
     private Button m_rankButton;
     private Button m_skinButton;
     private Button m_settingButton;
@@ -36,8 +36,8 @@ public class PanelStart : AbsPanel
         m_startButtonOnline = transform.Find("ButtonBg/ButtonOnline").GetComponent<Button>();
         m_startButtonOnline.onClick.AddListener(OnStartGameOnline);
 
-        m_roleButton = transform.Find("rule").GetComponent<Button>();
-        m_roleButton.onClick.AddListener(OnOpenRulePanel);
+        m_ruleButton = transform.Find("rule").GetComponent<Button>();
+        m_ruleButton.onClick.AddListener(OnOpenRulePanel);
 
         m_rankButton = transform.Find("rank").GetComponent<Button>();
         m_rankButton.onClick.AddListener(OnOpenRankPanel);
@@ -109,13 +109,13 @@ public class PanelStart : AbsPanel
     /// </summary>
     void OnStartGameSolo()
     {
-        GameData.playMode = 1;
+        GameData.playMode = AppConst.MODE_SOLO;
         startGame();
     }
 
     void OnStartGameOnline()
     {
-        GameData.playMode = 2;
+        GameData.playMode = AppConst.MODE_ONLINE;
         startGame();
     }
 
@@ -200,7 +200,7 @@ public class PanelStart : AbsPanel
     {
         AudioManager.instance.playSound("click.mp3");
 
-        if (GameData.accountType == 1)
+        if (GameData.accountType == AppConst.ACCOUNT_TYPE_GUEST)
         {
             var panel = GameManager.Instance.uiManager.openPanel(GameManager.Instance.uiManager.PanelAccount, 0) as PanelLogin;
             if (panel != null)
@@ -250,28 +250,28 @@ public class PanelStart : AbsPanel
     {
         updatePlayerName();
 
-        string getHeadUrl = string.Empty;
-        if (GameData.accountType == 1 || GameData.accountType == 4)
+        string headUrl = string.Empty;
+        if (GameData.accountType == AppConst.ACCOUNT_TYPE_GUEST || GameData.accountType == AppConst.ACCOUNT_TYPE_TG)
         {
-            getHeadUrl = GameData.headUrl;
+            headUrl = GameData.headUrl;
         }
-        else if (GameData.accountType == 3)//QQ
+        else if (GameData.accountType == AppConst.ACCOUNT_TYPE_QQ)//QQ
         {
-            getHeadUrl = GameData.qqFigureUrl;
+            headUrl = GameData.qqFigureUrl;
         }
-        else if (GameData.accountType == 2)//微信
+        else if (GameData.accountType == AppConst.ACCOUNT_TYPE_WX)//微信
         {
-            getHeadUrl = GameData.wxFigureUrl;
+            headUrl = GameData.wxFigureUrl;
         }
 
         // A cache hit shows the sprite at once, and a miss starts a download.
-        if (SystemHeadControl.instance.getHeadImageByUrl(getHeadUrl) != null)
+        if (SystemHeadControl.instance.getHeadImageByUrl(headUrl) != null)
         {
-            updateHead(SystemHeadControl.instance.getHeadImageByUrl(getHeadUrl));
+            updateHead(SystemHeadControl.instance.getHeadImageByUrl(headUrl));
             return;
         }
 
-        StartCoroutine(LoadHeadImage(getHeadUrl));
+        StartCoroutine(LoadHeadImage(headUrl));
     }
 
     public void UpdateSignRedPoint(bool active)

@@ -123,17 +123,17 @@ public class SkinScrollView : MonoBehaviour {
 		content.GetComponent<RectTransform> ().sizeDelta = new Vector2 (contentSize.x, Mathf.Ceil (row) * itemHeight);
 		for (int i = 0; i < items.Count; i++) 
 		{
-			bool isExist = true;
+			bool isMissing = true;
 			for (int j = 0; j < dataList.Count; j++)
 			{
 				if (items [i].GetComponent<SkinItem> ().skinData.id == dataList [j].id) 
 				{
 					items [i].GetComponent<SkinItem> ().UpdateData (dataList [j]);
-					isExist = false;
+					isMissing = false;
 					break;
 				} 
 			}
-			if (isExist == true) 
+			if (isMissing == true) 
 			{
 				GameObject obj = items [i];
 				items.Remove (items [i]);
@@ -144,21 +144,21 @@ public class SkinScrollView : MonoBehaviour {
 		}
 		for (int j = 0; j < dataList.Count; j++) 
 		{
-			bool isExist = (items.Find (x => x.GetComponent<SkinItem>().skinData.id == dataList [j].id) == null);
-			if (isExist) 
+			bool isMissing = (items.Find (x => x.GetComponent<SkinItem>().skinData.id == dataList [j].id) == null);
+			if (isMissing) 
 			{
 				AddItem();
 				GameObject newObj = items [items.Count-1];
 				newObj.GetComponent<SkinItem> ().skinData = dataList [j];
 				// The comparer sorts by id descending; note the y - x subtraction.
-				items.Sort (IComparer);
+				items.Sort (compareByIdDescending);
 				// The unowned cells follow the owned ones among the content's children, in the sorted order.
 				items.ForEach (x => x.transform.SetAsLastSibling ());
 			}
 		}
 	}
 
-	private int IComparer(GameObject x,GameObject y)
+	private int compareByIdDescending(GameObject x,GameObject y)
 	{ 
 		return (y.GetComponent<SkinItem> ().skinData.id - x.GetComponent<SkinItem> ().skinData.id);
 	}
@@ -170,17 +170,17 @@ public class SkinScrollView : MonoBehaviour {
 		content.GetComponent<RectTransform> ().sizeDelta = new Vector2 (contentSize.x, Mathf.Ceil (row) * itemHeight);
 		for (int i = 0; i < dataList.Count; i++) 
 		{
-			bool isExist = true;
+			bool isMissing = true;
 			for (int j = 0; j < items1.Count; j++)
 			{
 				if (dataList [i].id == items1[j].GetComponent<SkinItem> ().skinData.id) 
 				{
 					items1[j].GetComponent<SkinItem> ().UpdateData (dataList [i]);
-					isExist = false;
+					isMissing = false;
 					break;
 				} 
 			}
-			if (isExist) 
+			if (isMissing) 
 			{
 				AddOwnItems ();
 				items1 [items1.Count - 1].GetComponent<SkinItem> ().skinData = dataList [i];
@@ -190,16 +190,16 @@ public class SkinScrollView : MonoBehaviour {
 		}
 		for (int i = 0; i < items1.Count; i++) 
 		{
-			bool isExist = true;
+			bool isMissing = true;
 			for (int j = 0; j < dataList.Count; j++)
 			{
 				if (dataList [j].id == items1 [i].GetComponent<SkinItem> ().skinData.id) 
 				{
-					isExist = false;
+					isMissing = false;
 					break;
 				}
 			}
-			if (isExist) 
+			if (isMissing) 
 			{
 				Debug.Log ("Remove>>>>>>>>>>>>>>>" + items1 [i].GetComponent<SkinItem> ().skinData.name);
 				Destroy (items1 [i].gameObject);

@@ -115,21 +115,21 @@ public class UINetControl
     }
     private static void OnRequestShop(byte[] msg)
     {
-        SSkinViewProto _getSkinRank = new SSkinViewProto();
+        SSkinViewProto _getSkinView = new SSkinViewProto();
         using (MemoryStream _ms = new MemoryStream(msg, 0, msg.Length))
         {
             PBMessageSerializer m_pb = new PBMessageSerializer();//实例化序列化  
-            _getSkinRank = m_pb.Deserialize(_ms, null, typeof(SSkinViewProto)) as SSkinViewProto;
+            _getSkinView = m_pb.Deserialize(_ms, null, typeof(SSkinViewProto)) as SSkinViewProto;
         }
 
         // Money is saved to GameData before the panel check, so the balance stays current even
         // when the skin panel is closed.
-        GameData.money = _getSkinRank.money;
-        PanelSkin _panelRank = GameManager.Instance.uiManager.getPanel<PanelSkin>(GameManager.Instance.uiManager.PanelSkin);
-        if (_panelRank != null && _panelRank.isActiveAndEnabled)
+        GameData.money = _getSkinView.money;
+        PanelSkin _panelSkin = GameManager.Instance.uiManager.getPanel<PanelSkin>(GameManager.Instance.uiManager.PanelSkin);
+        if (_panelSkin != null && _panelSkin.isActiveAndEnabled)
         {
-            _panelRank.updateGold(_getSkinRank.money);
-            _panelRank.updateSkin(_getSkinRank.skinList.ToArray());
+            _panelSkin.updateGold(_getSkinView.money);
+            _panelSkin.updateSkin(_getSkinView.skinList.ToArray());
         }
     }
 
@@ -154,20 +154,20 @@ public class UINetControl
     {
         // The change-skin reply has the same SSkinViewProto shape as the shop view, so this
         // handler reads money and the skin list the same way.
-        SSkinViewProto _getSkinRank = new SSkinViewProto();
+        SSkinViewProto _getSkinView = new SSkinViewProto();
         using (MemoryStream _ms = new MemoryStream(msg, 0, msg.Length))
         {
             PBMessageSerializer m_pb = new PBMessageSerializer();//实例化序列化  
-            _getSkinRank = m_pb.Deserialize(_ms, null, typeof(SSkinViewProto)) as SSkinViewProto;
+            _getSkinView = m_pb.Deserialize(_ms, null, typeof(SSkinViewProto)) as SSkinViewProto;
         }
         // GameData.money is set first because the panel is then refreshed from GameData rather
         // than from the reply.
-        GameData.money = _getSkinRank.money;
-        PanelSkin _panelRank = GameManager.Instance.uiManager.getPanel<PanelSkin>(GameManager.Instance.uiManager.PanelSkin);
-        if (_panelRank != null && _panelRank.isActiveAndEnabled)
+        GameData.money = _getSkinView.money;
+        PanelSkin _panelSkin = GameManager.Instance.uiManager.getPanel<PanelSkin>(GameManager.Instance.uiManager.PanelSkin);
+        if (_panelSkin != null && _panelSkin.isActiveAndEnabled)
         {
-            _panelRank.updateChangeSucceed(_getSkinRank.skinList.ToArray());
-            _panelRank.updateGold(GameData.money);
+            _panelSkin.updateChangeSucceed(_getSkinView.skinList.ToArray());
+            _panelSkin.updateGold(GameData.money);
         }
         // The success prompt shows even when the skin panel is not open.
         PromptControl.instance.Show("出场皮肤设置成功");
@@ -192,20 +192,20 @@ public class UINetControl
 
     private static void OnRequestBuy(byte[] msg)
     {
-        SSkinViewProto _getSkinRank = new SSkinViewProto();
+        SSkinViewProto _getSkinView = new SSkinViewProto();
         using (MemoryStream _ms = new MemoryStream(msg, 0, msg.Length))
         {
             PBMessageSerializer m_pb = new PBMessageSerializer();//实例化序列化  
-            _getSkinRank = m_pb.Deserialize(_ms, null, typeof(SSkinViewProto)) as SSkinViewProto;
+            _getSkinView = m_pb.Deserialize(_ms, null, typeof(SSkinViewProto)) as SSkinViewProto;
         }
         // The buy reply brings back the new balance. It is stored before the panel refresh, which
         // reads it from GameData.
-        GameData.money = _getSkinRank.money;
-        PanelSkin _panelRank = GameManager.Instance.uiManager.getPanel<PanelSkin>(GameManager.Instance.uiManager.PanelSkin);
-        if (_panelRank != null && _panelRank.isActiveAndEnabled)
+        GameData.money = _getSkinView.money;
+        PanelSkin _panelSkin = GameManager.Instance.uiManager.getPanel<PanelSkin>(GameManager.Instance.uiManager.PanelSkin);
+        if (_panelSkin != null && _panelSkin.isActiveAndEnabled)
         {
-            _panelRank.UpdateBuySucceed(_getSkinRank.skinList.ToArray());
-            _panelRank.updateGold(GameData.money);
+            _panelSkin.UpdateBuySucceed(_getSkinView.skinList.ToArray());
+            _panelSkin.updateGold(GameData.money);
         }
         // The purchase prompt shows whether or not the skin panel is open.
         PromptControl.instance.Show("购买皮肤成功");
@@ -304,24 +304,24 @@ public class UINetControl
                 string _timeStr = string.Empty;
                 // chTime is divided and then cast to int, turning milliseconds into whole
                 // seconds. For example, 7,200,000 becomes 7200 s, which is 2 hours.
-                int _liuxe = (int)(_getInfo.chTime / 1000);
-                int _liuhour = _liuxe / 3600;
+                int _secondsLeft = (int)(_getInfo.chTime / 1000);
+                int _hoursLeft = _secondsLeft / 3600;
                 // Anything up to one hour, including zero, is shown as "01小时", so the wait never
                 // reads as zero.
-                if (_liuxe <= 3600)
+                if (_secondsLeft <= 3600)
                 {
                     _timeStr = "01小时";
                 }
-                else if (_liuhour <= 24)
+                else if (_hoursLeft <= 24)
                 {
                     // Hours below 10 get a leading zero. For example, 2 hours shows as "02小时".
-                    _timeStr = (_liuhour > 9 ? string.Empty : "0") + _liuhour + "小时";
+                    _timeStr = (_hoursLeft > 9 ? string.Empty : "0") + _hoursLeft + "小时";
                 }
-                else if (_liuhour > 24)
+                else if (_hoursLeft > 24)
                 {
                     // Over 24 hours the wait is split into days and leftover hours. For example,
                     // 90,000 s is 25 hours and shows as "1天01小时".
-                    _timeStr = (_liuhour / 24) + "天" + (_liuhour % 24 > 9 ? string.Empty : "0") + _liuhour % 24 + "小时";
+                    _timeStr = (_hoursLeft / 24) + "天" + (_hoursLeft % 24 > 9 ? string.Empty : "0") + _hoursLeft % 24 + "小时";
                 }
                 PromptControl.instance.Show("还差" + _timeStr);
             }
@@ -365,10 +365,10 @@ public class UINetControl
         {
             GameData.userSex = _getInfo.sex;
             GameData.userCity = _getInfo.location;
-            PanelAlreadyLogin _pCencel = GameManager.Instance.uiManager.getPanel<PanelAlreadyLogin>(GameManager.Instance.uiManager.PanelAlreadyLogin);
-            if (_pCencel != null && _pCencel.isActiveAndEnabled)
+            PanelAlreadyLogin _panelAlreadyLogin = GameManager.Instance.uiManager.getPanel<PanelAlreadyLogin>(GameManager.Instance.uiManager.PanelAlreadyLogin);
+            if (_panelAlreadyLogin != null && _panelAlreadyLogin.isActiveAndEnabled)
             {
-                _pCencel.UpdateAccountInfo();
+                _panelAlreadyLogin.UpdateAccountInfo();
             }
         }
     }
