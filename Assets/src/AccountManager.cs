@@ -15,18 +15,18 @@ public class AccountManager
     {
         GameData.accountType = accountType;
         //账号类型 1里面写游客名，3里面写QQ名，2里面写微信名
-        if (accountType == 1) {
+        if (accountType == AppConst.ACCOUNT_TYPE_GUEST) {
             LocalData.setInt("0.1", accountType);
             GameData.guestName = _name;
-        } else if (accountType == 3) {
+        } else if (accountType == AppConst.ACCOUNT_TYPE_QQ) {
             LocalData.setInt("0.1", accountType);
             GameData.qqName = _name;
             GameData.qqFigureUrl = url;//url 填空字符串 留作头像功能
-        } else if (accountType == 2) {
+        } else if (accountType == AppConst.ACCOUNT_TYPE_WX) {
             LocalData.setInt("0.1", accountType);
             GameData.wxName = _name; 
             GameData.wxFigureUrl = url;
-        } else if (accountType == 4)
+        } else if (accountType == AppConst.ACCOUNT_TYPE_TG)
         {
             GameData.tgName = _name;
         }
@@ -38,11 +38,11 @@ public class AccountManager
     //退出 只有游客和QQ能退出 该流程仅供参考
     public static void logout()
     {
-        if (GameData.accountType == 1) //游客
+        if (GameData.accountType == AppConst.ACCOUNT_TYPE_GUEST) //游客
         {
             //什么都不做
         }
-        else if (GameData.accountType == 3) //QQ
+        else if (GameData.accountType == AppConst.ACCOUNT_TYPE_QQ) //QQ
         {
             // Falling back to guest means persisting type 1 before clearing the stored QQ
             // credentials.
@@ -52,20 +52,20 @@ public class AccountManager
             LocalData.deleteKey("5.2");
             LocalData.deleteKey("5.3");
             LocalData.deleteKey("5.1");
-            GameData.accountType = 1;
+            GameData.accountType = AppConst.ACCOUNT_TYPE_GUEST;
             // The in-memory type must be guest before the guest login is requested.
             HttpManager.Instance.loginGuest();
         }
-        else if (GameData.accountType == 2) //微信登出
+        else if (GameData.accountType == AppConst.ACCOUNT_TYPE_WX) //微信登出
         {
             LocalData.setInt("0.1", 1);
 
             //账号信息清空
-            GameData.accountType = 1;
+            GameData.accountType = AppConst.ACCOUNT_TYPE_GUEST;
             HttpManager.Instance.loginGuest();
         }
 
-        else if (GameData.accountType == 4)
+        else if (GameData.accountType == AppConst.ACCOUNT_TYPE_TG)
         {
             // Type 4 leaves accountType and the stored type unchanged here.
             ExternalInterface.TGLogout();

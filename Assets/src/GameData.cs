@@ -132,7 +132,7 @@ public class GameData
 	public static int sidToTankID (string sid)
 	{
 		if (sid == sessionID)
-			return 1;
+			return TANK_ID_PLAYER;
 		int index = sidList.IndexOf(sid);
 		if (index == -1)
 		{
@@ -147,7 +147,7 @@ public class GameData
 	/// </summary>
 	public static string tankIDToSid(int tankID)
 	{
-		if (tankID == 1)
+		if (tankID == TANK_ID_PLAYER)
 			return sessionID;
 		return sidList[tankID - 2];
 	}

@@ -58,15 +58,15 @@ public class HttpManager : MonoBehaviour {
 		
 		PanelNetDisconnected.SetActive (false);
 
-		int lastAccountType = 1;
+		int lastAccountType = AppConst.ACCOUNT_TYPE_GUEST;
 		GameData.accountType = lastAccountType;
 		if (LocalData.hasKey ("0.1")) {
 			lastAccountType = LocalData.getInt("0.1");
 		}
 
-		if (lastAccountType == 1) {
+		if (lastAccountType == AppConst.ACCOUNT_TYPE_GUEST) {
 			GameNetControl.loginServer();
-		} else if (lastAccountType == 3) {
+		} else if (lastAccountType == AppConst.ACCOUNT_TYPE_QQ) {
 			GameData.qqAccessToken = LocalData.getString("5.2");
 			GameData.qqOpenID = LocalData.getString("5.1");
 			GameData.qqExpDataTime = double.Parse(LocalData.getString("5.3"));
@@ -74,7 +74,7 @@ public class HttpManager : MonoBehaviour {
 			if (GameData.qqExpDataTime > TimeUtil.nowTimeFrom1970InSeconds ()) {
 				yield return StartCoroutine (co_qqGetUserInfo ());
 			} else {
-				GameData.accountType = 1;
+				GameData.accountType = AppConst.ACCOUNT_TYPE_GUEST;
 				LocalData.setInt("0.1",1);
 
 				LocalData.deleteKey ("5.2");
@@ -82,11 +82,11 @@ public class HttpManager : MonoBehaviour {
 				LocalData.deleteKey ("5.1");
 				GameNetControl.loginServer ();
 			}
-		} else if (lastAccountType == 2) {
+		} else if (lastAccountType == AppConst.ACCOUNT_TYPE_WX) {
 			GameData.wxRefreshExpDateTime = double.Parse(LocalData.getString("5.55"));
 			if (TimeUtil.nowTimeFrom1970InSeconds () > GameData.wxRefreshExpDateTime) {
 				print ("refreshtoken已过期");
-				GameData.accountType = 1;
+				GameData.accountType = AppConst.ACCOUNT_TYPE_GUEST;
 				LocalData.setInt("0.1",1);
 				
 				LocalData.deleteKey ("5.51");
@@ -180,7 +180,7 @@ public class HttpManager : MonoBehaviour {
 				GameData.wxName = wxName;
 				GameData.wxFigureUrl = wxFigureUrl;
 
-				AccountManager.getAccountInfoSuccess (2,GameData.wxName,GameData.wxFigureUrl);
+				AccountManager.getAccountInfoSuccess (AppConst.ACCOUNT_TYPE_WX,GameData.wxName,GameData.wxFigureUrl);
 
 				GameNetControl.loginServer();
 			}
@@ -220,7 +220,7 @@ public class HttpManager : MonoBehaviour {
 
 					GameData.qqFigureUrl_100x100 = qqFigureUrl_100x100;
 
-					AccountManager.getAccountInfoSuccess (3,qqName, qqFigureUrl);
+					AccountManager.getAccountInfoSuccess (AppConst.ACCOUNT_TYPE_QQ,qqName, qqFigureUrl);
 
 					GameNetControl.loginServer();
 				}

@@ -156,7 +156,7 @@ public class PanelFace : AbsPanel
     {
         // Tank id 1 is the local player here; the ranking below uses the same id to colour and
         // place the player.
-        TankData player = GameManager.Instance.mapManager.getTankByID(1);
+        TankData player = GameManager.Instance.mapManager.getTankByID(GameData.TANK_ID_PLAYER);
         if (player != null)
         {
             addDebugLog("调试信息：", string.Empty);
@@ -281,7 +281,7 @@ public class PanelFace : AbsPanel
             textScore.text = rankData.score.ToString();
             // The local player's row is drawn in red and the others in grey, and the score uses
             // the same colour as the name.
-            if (rankData.id == 1)
+            if (rankData.id == GameData.TANK_ID_PLAYER)
             {
                 textName.color = new Color(251f / 255, 85f / 255, 85f / 255, 1);
             }
@@ -297,7 +297,7 @@ public class PanelFace : AbsPanel
         // outside the visible rows. When id 1 is absent, the previous text stays.
         for (int i = 0; i < GameManager.Instance.mapManager.m_rank.Count; i++)
         {
-            if (GameManager.Instance.mapManager.m_rank[i].id == 1)
+            if (GameManager.Instance.mapManager.m_rank[i].id == GameData.TANK_ID_PLAYER)
             {
                 m_textRank.text = "排名：" + (i + 1);
                 break;

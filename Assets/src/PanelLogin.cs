@@ -49,7 +49,7 @@ public class PanelLogin : AbsPanel
     /// </summary>
     public void updateHeadImage()
     {
-        if(GameData.accountType == 1)//登录成功了
+        if(GameData.accountType == AppConst.ACCOUNT_TYPE_GUEST)//登录成功了
         {
             string temp = GameData.headUrl;
             // The sprite is cached only after its load finishes, so before that this returns null
@@ -59,7 +59,7 @@ public class PanelLogin : AbsPanel
                 m_HeadImage.sprite = SystemHeadControl.instance.getHeadImageByUrl(temp);
             }
         }
-        else if (GameData.accountType == 3)
+        else if (GameData.accountType == AppConst.ACCOUNT_TYPE_QQ)
         {
             var panel = GameManager.Instance.uiManager.openPanel(GameManager.Instance.uiManager.PanelAlreadyLogin, 0) as PanelAlreadyLogin;
             if (panel != null)
@@ -68,7 +68,7 @@ public class PanelLogin : AbsPanel
             }
             this.close(1);
         }
-        else if(GameData.accountType == 2)
+        else if(GameData.accountType == AppConst.ACCOUNT_TYPE_WX)
         {
             var panel = GameManager.Instance.uiManager.openPanel(GameManager.Instance.uiManager.PanelAlreadyLogin, 0) as PanelAlreadyLogin;
             if (panel != null)
@@ -77,7 +77,7 @@ public class PanelLogin : AbsPanel
             }
             this.close(1);
         }
-        else if(GameData.accountType == 4)
+        else if(GameData.accountType == AppConst.ACCOUNT_TYPE_TG)
         {
             var panel = GameManager.Instance.uiManager.openPanel(GameManager.Instance.uiManager.PanelAlreadyLogin, 0) as PanelAlreadyLogin;
             if (panel != null)

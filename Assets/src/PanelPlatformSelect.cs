@@ -58,13 +58,13 @@ public class PanelPlatformSelect : AbsPanel
     {
         // The share calls use platform codes 3 for QQ and 2 for WeChat; these must match what
         // ShareManager expects.
-        ShareManager.share(3, m_title, m_content);
+        ShareManager.share(AppConst.ACCOUNT_TYPE_QQ, m_title, m_content);
         close(1);
     }
 
     private void onWXClick()
     {
-        ShareManager.share(2, m_title, m_content);
+        ShareManager.share(AppConst.ACCOUNT_TYPE_WX, m_title, m_content);
         close(1);
     }
 }

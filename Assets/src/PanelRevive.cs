@@ -62,7 +62,7 @@ public class PanelRevive : AbsPanel
     {
         AudioManager.instance.playSound("clickRevive.mp3");
         this.pause = true;
-        if (GameData.playMode == 2)//联网对战
+        if (GameData.playMode == AppConst.MODE_ONLINE)//联网对战
         {
             FightNetControl.revive();
         }

@@ -122,25 +122,25 @@ public class PanelSetting : AbsPanel
     {
         // Only type 1 offers the login button; types 2–4 offer exit instead. Any other value
         // leaves the text and buttons as they were last shown.
-        if (GameData.accountType == 1)
+        if (GameData.accountType == AppConst.ACCOUNT_TYPE_GUEST)
         {
             m_account.text = "游客登录";
             m_loginGo.SetActive(true);
             m_exitGo.SetActive(false);
         }
-        else if (GameData.accountType == 3)
+        else if (GameData.accountType == AppConst.ACCOUNT_TYPE_QQ)
         {
             m_account.text = "QQ登录";
             m_loginGo.SetActive(false);
             m_exitGo.SetActive(true);
         }
-        else if (GameData.accountType == 2)
+        else if (GameData.accountType == AppConst.ACCOUNT_TYPE_WX)
         {
             m_account.text = "微信登录";
             m_loginGo.SetActive(false);
             m_exitGo.SetActive(true);
         }
-        else if (GameData.accountType == 4)
+        else if (GameData.accountType == AppConst.ACCOUNT_TYPE_TG)
         {
             m_account.text = "糖谷登录";
             m_loginGo.SetActive(false);

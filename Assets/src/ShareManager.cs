@@ -3,17 +3,17 @@ using UnityEngine;
 public class ShareManager {
 
 	public static void share(int accountType,string title,string content){
-		if (accountType == 1) {
+		if (accountType == AppConst.ACCOUNT_TYPE_GUEST) {
 			ExternalInterface.QQConnectShareText (ShareUrl, title, content, "http://cdn.example/web/tank/icon_no_shadow.png");
 			return;
 		}
 		
-		if (accountType == 3) {
+		if (accountType == AppConst.ACCOUNT_TYPE_QQ) {
 			ExternalInterface.QQConnectShareText (ShareUrl, title, content, "http://cdn.example/web/tank/icon_no_shadow.png");
 			return;
 		}
 		
-		if (accountType == 2) {
+		if (accountType == AppConst.ACCOUNT_TYPE_WX) {
 			ExternalInterface.WXShare (ShareUrl,title , content, "http://cdn.example/web/tank/icon_no_shadow.png");
 			return;
 		}

@@ -123,7 +123,7 @@ public class TankData : MonoBehaviour
     }
     // Use this for initialization
     void Start () {
-		if (GameData.playMode == 1) { // 本地模式
+		if (GameData.playMode == AppConst.MODE_SOLO) { // 本地模式
 			Weight = 5;
 		}
 		SpeedUp = 1;
@@ -215,7 +215,7 @@ public class TankData : MonoBehaviour
 			this.m_scaleStartInterval = SCALE_INTERVAL;
 		}
         // Only the tank with id 1 drives the camera zoom.
-        if (this.id == 1)
+        if (this.id == GameData.TANK_ID_PLAYER)
 		{
 			CameraFollow.instance.changeSize( this.m_toScale.x);
         }
@@ -234,7 +234,7 @@ public class TankData : MonoBehaviour
 		// Speed falls as weight grows and tends towards 3; e.g. weight 5 gives 4^0.35 as 1.62,
 		// sqrt of 6.49 as 2.55, 0.7^0.55 as 0.82, so about 8.7.
 		m_moveSpeed = 7 * Mathf.Pow (0.7f, Mathf.Sqrt (Mathf.Pow (m_weight * SCALE_INTERVAL, 0.35f) * 4) - 2) + 3;
-        if(id == 1)
+        if(id == GameData.TANK_ID_PLAYER)
 		{
 		    GameManager.Instance.uiManager.getPanel<PanelFace>(GameManager.Instance.uiManager.PanelFace).showWeight(m_weight);
         }
@@ -255,12 +255,12 @@ public class TankData : MonoBehaviour
 			bool speedUpTag = false;
 			// The speed-up source is the button for id 1, the server flag in mode 2, otherwise the
 			// AI.
-			if (id == 1) { // 玩家
+			if (id == GameData.TANK_ID_PLAYER) { // 玩家
 				if(SpeedUpButton.pressed)
 				{
 					speedUpTag = true;
 				}
-			} else if(GameData.playMode == 2) { // 服务器
+			} else if(GameData.playMode == AppConst.MODE_ONLINE) { // 服务器
 				speedUpTag = serverSpeedUpTag;
 			} else {
 				speedUpTag = m_tankMove.AI_IsSpeedUp;
@@ -279,7 +279,7 @@ public class TankData : MonoBehaviour
 					dropFoodTime += Time.deltaTime;
 					// In local mode a moving boosted tank heavier than 5 drops one food behind it
 					// about every second.
-					if( dropFoodTime > 1 && GameData.playMode == 1)
+					if( dropFoodTime > 1 && GameData.playMode == AppConst.MODE_SOLO)
 					{
 						dropFoodTime -= 1;
 						if( Weight > 5)
@@ -297,10 +297,10 @@ public class TankData : MonoBehaviour
 						weightReduceTime -= 0.1f;
 						SpeedUp = 1.5f;
 						m_tankDust.play ();
-						if(id == 1) {
+						if(id == GameData.TANK_ID_PLAYER) {
 							AudioManager.instance.playGameSoundLoop("speedUp.wav", transform.position, true);
 						}
-						if(GameData.playMode == 1 && Weight > 5)
+						if(GameData.playMode == AppConst.MODE_SOLO && Weight > 5)
 						{
 							float weightReduce = Weight * 0.0025f;
 							if(weightReduce > 2)
@@ -320,7 +320,7 @@ public class TankData : MonoBehaviour
 				dropFoodTime = 0;
 				SpeedUp = 1;
 				m_tankDust.stop();
-				if(id == 1) {
+				if(id == GameData.TANK_ID_PLAYER) {
 					AudioManager.instance.stopGameSoundLoop();
 				}
 			}
@@ -348,7 +348,7 @@ public class TankData : MonoBehaviour
 			weightAdd = food.Weight;
 		}
 		Weight += weightAdd;
-        if (id == 1 && food.foodType == (int)FoodType.SpeedUp)
+        if (id == GameData.TANK_ID_PLAYER && food.foodType == (int)FoodType.SpeedUp)
         {
             AudioManager.instance.playSound("gem2.mp3");
             GameManager.Instance.uiManager.getPanel<PanelFace>(GameManager.Instance.uiManager.PanelFace).ShowTextWeightEffect();
@@ -365,7 +365,7 @@ public class TankData : MonoBehaviour
 	public void eatByServer(Food food)
 	{
 		//食物类型
-        if (id == 1 && food.foodType == (int)FoodType.SpeedUp)
+        if (id == GameData.TANK_ID_PLAYER && food.foodType == (int)FoodType.SpeedUp)
         {
             AudioManager.instance.playSound("gem2.mp3");
             GameManager.Instance.uiManager.getPanel<PanelFace>(GameManager.Instance.uiManager.PanelFace).ShowTextWeightEffect();
@@ -386,7 +386,7 @@ public class TankData : MonoBehaviour
 
 	public void beforeReuse()
 	{
-		if (GameData.playMode == 1) { // 本地模式
+		if (GameData.playMode == AppConst.MODE_SOLO) { // 本地模式
 			Weight = 5;
 		}
 		

@@ -33,9 +33,9 @@ public class TankFire : MonoBehaviour {
     }
 	void Update () {
         if (GameData.paused) return;
-        if (m_td.controlType == 1)
+        if (m_td.controlType == AppConst.CONTROL_BY_PLAYER_INPUT)
             fireByPlayerInput();
-        else if (m_td.controlType == 2)
+        else if (m_td.controlType == AppConst.CONTROL_BY_AI)
             fireByAI();
     }
     private float m_aiTime;
@@ -83,9 +83,9 @@ public class TankFire : MonoBehaviour {
     {
         m_fireCD = 1;
         m_skeletonAnimation.state.SetAnimation(0, "gongji", false);
-        if (m_td.id == 1)
+        if (m_td.id == GameData.TANK_ID_PLAYER)
         {
-            if (GameData.playMode == 2)
+            if (GameData.playMode == AppConst.MODE_ONLINE)
             {
                 float radian = (m_firePos.rotation.eulerAngles.z * Mathf.Deg2Rad);
                 Vector3 dir = new Vector3(Mathf.Cos(radian), Mathf.Sin(radian), 0);
@@ -130,7 +130,7 @@ public class TankFire : MonoBehaviour {
     void updateFireCDView(float percent)
     {
         float v = 1 - percent;//充能进度
-        if (m_td.id == 1)
+        if (m_td.id == GameData.TANK_ID_PLAYER)
             FireButton.Instance.updateCD(v);
         m_tn.updateFireCD(v);
     }

@@ -82,11 +82,11 @@ public class TankMove : MonoBehaviour {
             GameManager.Instance.mapManager.checkEatFood(m_td); //检测吃食物
             GameManager.Instance.mapManager.checkTankCrash(m_td);//坦克边线检测
         }
-        else if(m_td.controlType == 1)
+        else if(m_td.controlType == AppConst.CONTROL_BY_PLAYER_INPUT)
             moveByPlayerInput();
-        else if (m_td.controlType == 2)
+        else if (m_td.controlType == AppConst.CONTROL_BY_AI)
             moveByAI();
-        else if (m_td.controlType == 3)
+        else if (m_td.controlType == AppConst.CONTROL_BY_SERVER)
             moveByServerInput();//服务器数据
         //旋转朝向
         if (m_targetFacingAngle != m_facingAngle)
@@ -142,7 +142,7 @@ public class TankMove : MonoBehaviour {
         m_dir.y = v;
 
         
-        if (GameData.playMode == 2)
+        if (GameData.playMode == AppConst.MODE_ONLINE)
         {
             lastTime += Time.deltaTime;
             if (lastDir.x != m_dir.x || lastDir.y != m_dir.y || lastTime > 0.3)
@@ -175,7 +175,7 @@ public class TankMove : MonoBehaviour {
                 moveSpeed = 6;
             }
 
-            if (revisingPos && m_td.id != 1)
+            if (revisingPos && m_td.id != GameData.TANK_ID_PLAYER)
             {
                 moveSpeed = quickenSpeed;
             }
@@ -497,7 +497,7 @@ public class TankMove : MonoBehaviour {
         m_input.y = m_td.dirByServer.y;
         m_dir.x = m_td.dirByServer.x;
         m_dir.y = m_td.dirByServer.y;
-        if (m_td.id != 1)
+        if (m_td.id != GameData.TANK_ID_PLAYER)
         {
             if (m_td.dirByServer.x != 0 || m_td.dirByServer.y != 0)
             {
