@@ -53,7 +53,7 @@ public class FightNetControl {
         using (MemoryStream stream = new MemoryStream()) {
             var serializer = new PBMessageSerializer();
             serializer.Serialize(stream, msg);
-            NetworkManager.Instance.sendData((short)FIGHT_START, stream.ToArray());
+            NetworkManager.Instance.sendData(FIGHT_START, stream.ToArray());
         }
     }
     /// <summary>
@@ -75,12 +75,12 @@ public class FightNetControl {
         var newTank = GameManager.Instance.mapManager.createTank(GameData.sidToTankID(rData.sid));
         // The transform and posByServer both start at the same spawn point, so the tank starts
         // with no gap to correct against the server position.
-        newTank.transform.position = new Vector3((float)rData.x / 100f, (float)rData.y / 100f, 0);
+        newTank.transform.position = new Vector3(rData.x / 100f, rData.y / 100f, 0);
         var tankData = newTank.GetComponent<TankData>();
         tankData.name = rData.useName;
         tankData.Weight = rData.weight;
-        tankData.posByServer.x = (float)rData.x / 100f;
-        tankData.posByServer.y = (float)rData.y / 100f;
+        tankData.posByServer.x = rData.x / 100f;
+        tankData.posByServer.y = rData.y / 100f;
 
         newTank.GetComponent<TankSkin>().setSkin(rData.skinId);
 
@@ -92,8 +92,7 @@ public class FightNetControl {
         } else {
             tankData.controlType = AppConst.CONTROL_BY_SERVER;
         }
-        // isServerAI is set to true when isAi equals 0. It is the inverse of the wire flag, so
-        // keep the comparison as written.
+        // isServerAI is set to true when isAi equals 0, the inverse of the wire flag.
         tankData.isServerAI = rData.isAi == 0;
     }
 
@@ -130,7 +129,7 @@ public class FightNetControl {
         using (MemoryStream stream = new MemoryStream()) {
             var serializer = new PBMessageSerializer();
             serializer.Serialize(stream, msg);
-            NetworkManager.Instance.sendData((short)TANK_MOVEING, stream.ToArray());
+            NetworkManager.Instance.sendData(TANK_MOVEING, stream.ToArray());
         }
     }
 
@@ -151,12 +150,12 @@ public class FightNetControl {
         }
         // The direction is scaled by 1/100 the same way as positions, so a wire value of (100, 0)
         // gives (1, 0).
-        tank.dirByServer = new Vector2((float)rData.x / 100f, (float)rData.y / 100f);
+        tank.dirByServer = new Vector2(rData.x / 100f, rData.y / 100f);
         // Boost is on only when speedUp is exactly 1. Any other value means off.
         tank.serverSpeedUpTag = rData.speedUp == 1;
         tank.Weight = rData.weight;
-        tank.posByServer.x = (float)rData.posX / 100f;
-        tank.posByServer.y = (float)rData.posY / 100f;
+        tank.posByServer.x = rData.posX / 100f;
+        tank.posByServer.y = rData.posY / 100f;
 
     }
 
@@ -175,8 +174,8 @@ public class FightNetControl {
             return;
         }
         tank.Weight = rData.weight;
-        tank.posByServer.x = (float)rData.x / 100f;
-        tank.posByServer.y = (float)rData.y / 100f;
+        tank.posByServer.x = rData.x / 100f;
+        tank.posByServer.y = rData.y / 100f;
     }
 
     /// <summary>
@@ -188,7 +187,7 @@ public class FightNetControl {
         using (MemoryStream stream = new MemoryStream()) {
             var serializer = new PBMessageSerializer();
             serializer.Serialize(stream, msg);
-            NetworkManager.Instance.sendData((short)COLLIDE_TANK, stream.ToArray());
+            NetworkManager.Instance.sendData(COLLIDE_TANK, stream.ToArray());
         }
         UnityEngine.Debug.Log("发送碰撞消息");
 
@@ -228,7 +227,7 @@ public class FightNetControl {
         using (MemoryStream stream = new MemoryStream()) {
             var serializer = new PBMessageSerializer();
             serializer.Serialize(stream, msg);
-            NetworkManager.Instance.sendData((short)PLAYER_REVIVE, stream.ToArray());
+            NetworkManager.Instance.sendData(PLAYER_REVIVE, stream.ToArray());
         }       
     }
 
@@ -243,7 +242,7 @@ public class FightNetControl {
         using (MemoryStream stream = new MemoryStream()) {
             var serializer = new PBMessageSerializer();
             serializer.Serialize(stream, msg);
-            NetworkManager.Instance.sendData((short)PLAYER_EAT_ENEMY, stream.ToArray());
+            NetworkManager.Instance.sendData(PLAYER_EAT_ENEMY, stream.ToArray());
         }
         UnityEngine.Debug.Log("请求吃碎片id" + id);
     }
@@ -306,7 +305,7 @@ public class FightNetControl {
         }
         GameManager.Instance.mapManager.createTankPiecesByServer(rData.chipData.ToArray(),null);
         foreach (var item in rData.smallChipData.ToArray()) {
-            GameManager.Instance.mapManager.createFoodAt(new Vector3((float)item.x / 100f, (float)item.y / 100f, 0), 1, item.chipId);
+            GameManager.Instance.mapManager.createFoodAt(new Vector3(item.x / 100f, item.y / 100f, 0), GameData.FoodType_Normal, item.chipId);
         }
         // ROUND_TIME is set from the server's remaining time rather than a fixed length, so a
         // player who joins mid-round sees the real countdown.
@@ -325,7 +324,7 @@ public class FightNetControl {
             rData = (com.belrario.tank.protobuf.SaddChipDataProto)serializer.Deserialize(stream, null, typeof(com.belrario.tank.protobuf.SaddChipDataProto));
         }
         foreach (var item in rData.chipData.ToArray()) {
-            GameManager.Instance.mapManager.createFoodAt(new Vector3((float)item.x / 100f, (float)item.y / 100f, 0), 1, item.chipId);
+            GameManager.Instance.mapManager.createFoodAt(new Vector3(item.x / 100f, item.y / 100f, 0), GameData.FoodType_Normal, item.chipId);
         }
     }
 
@@ -336,7 +335,7 @@ public class FightNetControl {
         using (MemoryStream stream = new MemoryStream()) {
             var serializer = new PBMessageSerializer();
             serializer.Serialize(stream, msg);
-            NetworkManager.Instance.sendData((short)EAT_FOOD, stream.ToArray());
+            NetworkManager.Instance.sendData(EAT_FOOD, stream.ToArray());
         }
     }
 
@@ -351,7 +350,7 @@ public class FightNetControl {
         using (MemoryStream stream = new MemoryStream()) {
             var serializer = new PBMessageSerializer();
             serializer.Serialize(stream, msg);
-            NetworkManager.Instance.sendData((short)TANK_FIRE, stream.ToArray());
+            NetworkManager.Instance.sendData(TANK_FIRE, stream.ToArray());
         }
 
     }
@@ -395,7 +394,7 @@ public class FightNetControl {
         using (MemoryStream stream = new MemoryStream()) {
             var serializer = new PBMessageSerializer();
             serializer.Serialize(stream, msg);
-            NetworkManager.Instance.sendData((short)TANK_FIRE_HIT, stream.ToArray());
+            NetworkManager.Instance.sendData(TANK_FIRE_HIT, stream.ToArray());
         }
     }
 
@@ -461,7 +460,7 @@ public class FightNetControl {
         using (MemoryStream stream = new MemoryStream()) {
             var serializer = new PBMessageSerializer();
             serializer.Serialize(stream, result);
-            NetworkManager.Instance.sendData((short)FIGHT_RESULT, stream.ToArray());
+            NetworkManager.Instance.sendData(FIGHT_RESULT, stream.ToArray());
         }
     }
 

@@ -109,11 +109,11 @@ public class MapManager : MonoBehaviour
 
     private void Awake()
     {
-        m_dicBulletEffects.Add(1, prefab_bullet1_effect);
+        m_dicBulletEffects.Add((int)BulletSkinID.Regime, prefab_bullet1_effect);
 
-        m_foodCountByType.Add(1, 0);
-        m_foodCountByType.Add(2, 0);
-        m_foodCountByType.Add(3, 0);
+        m_foodCountByType.Add((int)FoodType.WeightAdd, 0);
+        m_foodCountByType.Add((int)FoodType.SpeedUp, 0);
+        m_foodCountByType.Add((int)FoodType.VolumeReduce, 0);
 
         // The ranking always holds 25 entries, one per tank id from 1 to 25. Entries are reordered
         // but never added or removed.
@@ -1277,9 +1277,9 @@ public class MapManager : MonoBehaviour
     {
         //因为还得考虑显示层的删除，不能直接清空，所以分开调用
         m_foodCountByType[GameData.FoodType_Normal] = 0;
-        // Keys 2 and 3 are reset with 1, matching the three types added in Awake.
-        m_foodCountByType[2] = 0;
-        m_foodCountByType[3] = 0;
+        // The other two types are reset with it, matching the three added in Awake.
+        m_foodCountByType[(int)FoodType.SpeedUp] = 0;
+        m_foodCountByType[(int)FoodType.VolumeReduce] = 0;
 
         foreach (List<Food> food in m_foodAreas.Values)
         {

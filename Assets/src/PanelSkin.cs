@@ -91,7 +91,7 @@ public class PanelSkin : AbsPanel
 		{    
             // Id 9999 is the random-skin entry; it is always owned (state 0) whatever the server
             // sends.
-            if (m_dataList[i].id == 9999)
+            if (m_dataList[i].id == AppConst.SPECIAL_SKIN_ID)
             {
                 m_dataList[i].state = 0;
             }  
@@ -110,7 +110,7 @@ public class PanelSkin : AbsPanel
 					break;
 				}
 			}
-			if (isUnowned && m_dataList [i].id != 9999) 
+			if (isUnowned && m_dataList [i].id != AppConst.SPECIAL_SKIN_ID) 
 			{
 				m_dataList [i].state = -1;
 			} 	

@@ -40,7 +40,7 @@ public class SignRewardItem : MonoBehaviour,IPointerClickHandler
 			m_signReward = value;
 		
 			//state == 1则为已签到
-			if (m_signReward.state == 1) 
+			if (m_signReward.state == (int)SignRewardData.RewardState.Rewarded) 
 			{
 				// Alpha is forced to 1 because an unsigned filler cell may have hidden the image
 				// with alpha 0.
@@ -50,7 +50,7 @@ public class SignRewardItem : MonoBehaviour,IPointerClickHandler
 				// 0x21/255 is about 0.13, dimming the background of signed days.
 				this.GetComponent<Image> ().color = new Color (bgColor.r, bgColor.g, bgColor.b, 0x21/255f);
 			} 
-			else if(m_signReward.state == 0)
+			else if(m_signReward.state == (int)SignRewardData.RewardState.None)
 			{
                 // Blank rewards, and default rewards no larger than the default number (e.g. jinbi
                 // x5 with default 5), stay invisible.

@@ -48,11 +48,11 @@ public class SkinItem : MonoBehaviour
 		{
             // The random entry is handled only on the client: a random owned id is chosen and no
             // change request is sent.
-            if (m_skinData.id == 9999)
+            if (m_skinData.id == AppConst.SPECIAL_SKIN_ID)
             {
                 m_skinScrollView.IsRandom = true;
                 m_skinScrollView.resetUsedImage();
-                m_skinScrollView.setShowUsedImage(9999);
+                m_skinScrollView.setShowUsedImage(AppConst.SPECIAL_SKIN_ID);
                 GameData.playerSkinId = m_skinScrollView.getOwnRandomId();
                 return;
             }
@@ -114,7 +114,7 @@ public class SkinItem : MonoBehaviour
 	private void update()
 	{
 		m_name.text = m_skinData.name;
-        if (m_skinData.id == 9999)
+        if (m_skinData.id == AppConst.SPECIAL_SKIN_ID)
         {
             transform.FindChild("buyButton/goldButtonIcon").gameObject.SetActive(false);
             m_gold.text = "随机出场";

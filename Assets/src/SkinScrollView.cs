@@ -239,7 +239,7 @@ public class SkinScrollView : MonoBehaviour {
         List<int> ownId = new List<int>();
         for (int i = 0; i < items1.Count; i++)
         {
-            if (items1[i].GetComponent<SkinItem>().skinData.state >= 0 && items1[i].GetComponent<SkinItem>().skinData.id!=9999)
+            if (items1[i].GetComponent<SkinItem>().skinData.state >= 0 && items1[i].GetComponent<SkinItem>().skinData.id!=AppConst.SPECIAL_SKIN_ID)
             {
                 ownId.Add(items1[i].GetComponent<SkinItem>().skinData.id);
             }

@@ -159,7 +159,7 @@ public class SocketClient
             outStream = client.GetStream();
             client.GetStream().BeginRead(byteBuffer, 0, MAX_READ, new AsyncCallback(OnRead), client);
             // Event 101 signals "connected". 102 and 103 are raised in OnDisconnected.
-            NetworkManager.Instance.AddEvent(101, new byte[1]);
+            NetworkManager.Instance.AddEvent(GameNetControl.Connect, new byte[1]);
             Connected = true;
             Debug.Log("socket连接成功");
 
@@ -245,7 +245,7 @@ public class SocketClient
     void OnDisconnected(DisType dis, string msg)
     {
         Close();   //关掉客户端链接
-        int protoCode = dis == DisType.Exception ? 102 : 103;
+        int protoCode = dis == DisType.Exception ? GameNetControl.Exception : GameNetControl.Disconnect;
         Debug.LogError("Connection was closed:>" + msg + " Distype:>" + dis);
         NetworkManager.Instance.AddEvent(protoCode, new byte[1]);
     }

@@ -63,10 +63,10 @@ public class TankMove : MonoBehaviour {
         m_decision_collectPiece = new Decision(checkCollectPiece);
         m_decision_dodgeBullet = new Decision(checkDodgeBullet);
         m_decision_dodgeTank = new Decision(checkRunaway);
-        m_decisions.Add(4, m_decision_attack);
-        m_decisions.Add(2, m_decision_collectPiece);
-        m_decisions.Add(1, m_decision_dodgeBullet);
-        m_decisions.Add(3, m_decision_dodgeTank);
+        m_decisions.Add(AppConst.DECISION_ATTACK_TANK, m_decision_attack);
+        m_decisions.Add(AppConst.DECISION_COLLECT_PIECE, m_decision_collectPiece);
+        m_decisions.Add(AppConst.DECISION_DODGE_BULLET, m_decision_dodgeBullet);
+        m_decisions.Add(AppConst.DECISION_DODGE_TANK, m_decision_dodgeTank);
     }
 
 
@@ -214,7 +214,7 @@ public class TankMove : MonoBehaviour {
         {
             move_decision_cd = m_td.ai.interval;//重置间隔时间
             // 是否能躲开子弹  吃  逃跑  攻击并突袭
-            if (!m_decisions[1]() && !m_decisions[2]() && !m_decisions[3]() && !m_decisions[4]())
+            if (!m_decisions[AppConst.DECISION_DODGE_BULLET]() && !m_decisions[AppConst.DECISION_COLLECT_PIECE]() && !m_decisions[AppConst.DECISION_DODGE_TANK]() && !m_decisions[AppConst.DECISION_ATTACK_TANK]())
             {//AI逻辑系数低的 随机方向走动
                 randomMove();
             }
