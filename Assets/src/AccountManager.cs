@@ -16,14 +16,14 @@ public class AccountManager
         GameData.accountType = accountType;
         //账号类型 1里面写游客名，3里面写QQ名，2里面写微信名
         if (accountType == AppConst.ACCOUNT_TYPE_GUEST) {
-            LocalData.setInt("0.1", accountType);
+            LocalData.setInt(LocalData.LAST_LOGIN_ACCOUNT_TYPE, accountType);
             GameData.guestName = _name;
         } else if (accountType == AppConst.ACCOUNT_TYPE_QQ) {
-            LocalData.setInt("0.1", accountType);
+            LocalData.setInt(LocalData.LAST_LOGIN_ACCOUNT_TYPE, accountType);
             GameData.qqName = _name;
             GameData.qqFigureUrl = url;//url 填空字符串 留作头像功能
         } else if (accountType == AppConst.ACCOUNT_TYPE_WX) {
-            LocalData.setInt("0.1", accountType);
+            LocalData.setInt(LocalData.LAST_LOGIN_ACCOUNT_TYPE, accountType);
             GameData.wxName = _name; 
             GameData.wxFigureUrl = url;
         } else if (accountType == AppConst.ACCOUNT_TYPE_TG)
@@ -46,19 +46,19 @@ public class AccountManager
         {
             // Falling back to guest means persisting type 1 before clearing the stored QQ
             // credentials.
-            LocalData.setInt("0.1", 1);
+            LocalData.setInt(LocalData.LAST_LOGIN_ACCOUNT_TYPE, AppConst.ACCOUNT_TYPE_GUEST);
 
             //账号信息清空
-            LocalData.deleteKey("5.2");
-            LocalData.deleteKey("5.3");
-            LocalData.deleteKey("5.1");
+            LocalData.deleteKey(LocalData.QQ_ACCESS_TOKEN);
+            LocalData.deleteKey(LocalData.QQ_EXP_DATE_TIME);
+            LocalData.deleteKey(LocalData.QQ_OPEN_ID);
             GameData.accountType = AppConst.ACCOUNT_TYPE_GUEST;
             // The in-memory type must be guest before the guest login is requested.
             HttpManager.Instance.loginGuest();
         }
         else if (GameData.accountType == AppConst.ACCOUNT_TYPE_WX) //微信登出
         {
-            LocalData.setInt("0.1", 1);
+            LocalData.setInt(LocalData.LAST_LOGIN_ACCOUNT_TYPE, AppConst.ACCOUNT_TYPE_GUEST);
 
             //账号信息清空
             GameData.accountType = AppConst.ACCOUNT_TYPE_GUEST;
@@ -75,9 +75,9 @@ public class AccountManager
 
     //QQ验证成功
     public static void QQVerifySuccess(string openID, string accessToken, string expDateTime) {
-        LocalData.setString("5.1", openID);
-        LocalData.setString("5.2", accessToken);
-        LocalData.setString("5.3", expDateTime);
+        LocalData.setString(LocalData.QQ_OPEN_ID, openID);
+        LocalData.setString(LocalData.QQ_ACCESS_TOKEN, accessToken);
+        LocalData.setString(LocalData.QQ_EXP_DATE_TIME, expDateTime);
         // Flushes to disk at once so the credentials survive an abrupt quit.
         PlayerPrefs.Save();
     }
@@ -92,10 +92,10 @@ public class AccountManager
         GameData.wxRefreshExpDateTime = TimeUtil.nowTimeFrom1970InSeconds() + 60 * 60 * 24 * 29;
         GameData.wxOpenid = accessData.openid;
 
-        LocalData.setString("5.51", GameData.wxAccessToken);
-        LocalData.setString("5.52", GameData.wxRefreshToken);
-        LocalData.setString("5.53", GameData.wxExpDateTime.ToString());
-        LocalData.setString("5.55", GameData.wxRefreshExpDateTime.ToString());
+        LocalData.setString(LocalData.WX_ACCESS_TOKEN, GameData.wxAccessToken);
+        LocalData.setString(LocalData.WX_REFRESH_TOKEN, GameData.wxRefreshToken);
+        LocalData.setString(LocalData.WX_EXP_DATE_TIME, GameData.wxExpDateTime.ToString());
+        LocalData.setString(LocalData.WX_REFRESH_EXP_TIME, GameData.wxRefreshExpDateTime.ToString());
 
         HttpManager.Instance.wxGetUserInfo();
     }

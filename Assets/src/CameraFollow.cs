@@ -14,7 +14,7 @@ public class CameraFollow : MonoBehaviour {
 	private Rect m_camMoveBounds;
 	public float speed = 5f;
 
-	private float m_targetSize = 9.7f;
+	private float m_targetSize = AppConst.ORTHOGRAPHIC_SIZE_MIN;
 
 	private float m_hw;
 	private float m_hh;
@@ -62,7 +62,7 @@ public class CameraFollow : MonoBehaviour {
 			int ti = (int)t;
 			t = ti / 80f;
 		}
-		this.m_targetSize = Mathf.Lerp (9.7f, 22, t);
+		this.m_targetSize = Mathf.Lerp (AppConst.ORTHOGRAPHIC_SIZE_MIN, AppConst.ORTHOGRAPHIC_SIZE_MAX, t);
 	}
 
 	// 位置が画面内にあるかどうかをチェックする方法を追加する。

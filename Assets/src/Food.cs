@@ -64,7 +64,7 @@ public class Food: MonoBehaviour
 		this.Moving = true;
 		base.StartCoroutine (this.burstAction (from, to));
 		// Returns the burst time at 20 units per second; e.g. a distance of 10 takes 0.5 s.
-		float result = Vector3.Distance (from, to) / 20;
+		float result = Vector3.Distance (from, to) / AppConst.FOOD_BURST_SPEED;
 		return result;
 	}
 	private void Update()
@@ -105,7 +105,7 @@ public class Food: MonoBehaviour
 
 	private IEnumerator burstAction( Vector3 from, Vector3 to)
 	{
-		float duration = Vector3.Distance (from, to) / 20;
+		float duration = Vector3.Distance (from, to) / AppConst.FOOD_BURST_SPEED;
 		float time = 0;
 		while (true) {
 			time += Time.deltaTime;
@@ -115,7 +115,7 @@ public class Food: MonoBehaviour
 			}
 			float a = time / duration;
 			// The quarter turn, pi/2, makes sin ease out from 0 to 1.
-			a *= 1.57079637f;
+			a *= Mathf.PI / 2;
 			Vector3 v = Vector3.Slerp (from, to, Mathf.Sin (a));
 			base.transform.position = v;
 			yield return null;

@@ -60,40 +60,40 @@ public class HttpManager : MonoBehaviour {
 
 		int lastAccountType = AppConst.ACCOUNT_TYPE_GUEST;
 		GameData.accountType = lastAccountType;
-		if (LocalData.hasKey ("0.1")) {
-			lastAccountType = LocalData.getInt("0.1");
+		if (LocalData.hasKey (LocalData.LAST_LOGIN_ACCOUNT_TYPE)) {
+			lastAccountType = LocalData.getInt(LocalData.LAST_LOGIN_ACCOUNT_TYPE);
 		}
 
 		if (lastAccountType == AppConst.ACCOUNT_TYPE_GUEST) {
 			GameNetControl.loginServer();
 		} else if (lastAccountType == AppConst.ACCOUNT_TYPE_QQ) {
-			GameData.qqAccessToken = LocalData.getString("5.2");
-			GameData.qqOpenID = LocalData.getString("5.1");
-			GameData.qqExpDataTime = double.Parse(LocalData.getString("5.3"));
+			GameData.qqAccessToken = LocalData.getString(LocalData.QQ_ACCESS_TOKEN);
+			GameData.qqOpenID = LocalData.getString(LocalData.QQ_OPEN_ID);
+			GameData.qqExpDataTime = double.Parse(LocalData.getString(LocalData.QQ_EXP_DATE_TIME));
 
 			if (GameData.qqExpDataTime > TimeUtil.nowTimeFrom1970InSeconds ()) {
 				yield return StartCoroutine (co_qqGetUserInfo ());
 			} else {
 				GameData.accountType = AppConst.ACCOUNT_TYPE_GUEST;
-				LocalData.setInt("0.1",1);
+				LocalData.setInt(LocalData.LAST_LOGIN_ACCOUNT_TYPE, AppConst.ACCOUNT_TYPE_GUEST);
 
-				LocalData.deleteKey ("5.2");
-				LocalData.deleteKey ("5.3");
-				LocalData.deleteKey ("5.1");
+				LocalData.deleteKey (LocalData.QQ_ACCESS_TOKEN);
+				LocalData.deleteKey (LocalData.QQ_EXP_DATE_TIME);
+				LocalData.deleteKey (LocalData.QQ_OPEN_ID);
 				GameNetControl.loginServer ();
 			}
 		} else if (lastAccountType == AppConst.ACCOUNT_TYPE_WX) {
-			GameData.wxRefreshExpDateTime = double.Parse(LocalData.getString("5.55"));
+			GameData.wxRefreshExpDateTime = double.Parse(LocalData.getString(LocalData.WX_REFRESH_EXP_TIME));
 			if (TimeUtil.nowTimeFrom1970InSeconds () > GameData.wxRefreshExpDateTime) {
 				print ("refreshtoken已过期");
 				GameData.accountType = AppConst.ACCOUNT_TYPE_GUEST;
-				LocalData.setInt("0.1",1);
+				LocalData.setInt(LocalData.LAST_LOGIN_ACCOUNT_TYPE, AppConst.ACCOUNT_TYPE_GUEST);
 				
-				LocalData.deleteKey ("5.51");
-				LocalData.deleteKey ("5.53");
-				LocalData.deleteKey ("5.54");
-				LocalData.deleteKey ("5.55");
-				LocalData.deleteKey ("5.52");
+				LocalData.deleteKey (LocalData.WX_ACCESS_TOKEN);
+				LocalData.deleteKey (LocalData.WX_EXP_DATE_TIME);
+				LocalData.deleteKey (LocalData.WX_OPEN_ID);
+				LocalData.deleteKey (LocalData.WX_REFRESH_EXP_TIME);
+				LocalData.deleteKey (LocalData.WX_REFRESH_TOKEN);
 				GameNetControl.loginServer ();
 			} else {
 				yield return StartCoroutine (co_wxRefreshToken());
@@ -104,7 +104,7 @@ public class HttpManager : MonoBehaviour {
 
 	IEnumerator co_wxRefreshToken(){
 
-		GameData.wxRefreshToken = LocalData.getString ("5.52");
+		GameData.wxRefreshToken = LocalData.getString (LocalData.WX_REFRESH_TOKEN);
 
 		string url = "https://api.weixin.qq.com/sns/oauth2/refresh_token?appid=WX_APP_ID&grant_type=refresh_token&refresh_token="+GameData.wxRefreshToken;
 

@@ -67,7 +67,7 @@ public class MapManager : MonoBehaviour
     /// <summary>
     /// 用于排行榜的列表
     /// </summary>
-    public List<RankData> m_rank = new List<RankData>(25);
+    public List<RankData> m_rank = new List<RankData>(AppConst.TANK_COUNT);
 
     //玩家的击杀数量
     private int kill = 0;
@@ -78,7 +78,7 @@ public class MapManager : MonoBehaviour
         {
             // If the player's id 1 is not in the ranking, the rank reported is 25, the size of the
             // list.
-            int r = 25;
+            int r = AppConst.TANK_COUNT;
             for (int i = 0; i < m_rank.Count; i++)
             {
                 if (m_rank[i].id == GameData.TANK_ID_PLAYER)
@@ -117,7 +117,7 @@ public class MapManager : MonoBehaviour
 
         // The ranking always holds 25 entries, one per tank id from 1 to 25. Entries are reordered
         // but never added or removed.
-        for (int i = 0; i < 25; i++)
+        for (int i = 0; i < AppConst.TANK_COUNT; i++)
         {
             RankData d = new RankData();
             d.id = i + 1;
@@ -808,7 +808,7 @@ public class MapManager : MonoBehaviour
     private void createEnemy()
     {
         // Ids 2 to 25 are enemies, since id 1 is the player. Only missing ids are filled.
-        for (int i = 2; i <= 25; i++)
+        for (int i = 2; i <= AppConst.TANK_COUNT; i++)
         {
             int id = i;
             TankData t = getTankByID(id);

@@ -84,19 +84,19 @@ public class PanelSetting : AbsPanel
                     GameData.MusicPlay = m_background.isOn;
                     // Stored as 1 or 0. The keys "6.1", "6.2" and "6.3" must stay the same, or
                     // saved settings are lost.
-                    LocalData.setInt("6.1", System.Convert.ToInt32(GameData.MusicPlay));
+                    LocalData.setInt(LocalData.MUSIC_BACKGROUND_PLAY, System.Convert.ToInt32(GameData.MusicPlay));
                 }
                 break;
             case "gameMusic":
                 {
                     GameData.SoundPlay = m_gameMusic.isOn;
-                    LocalData.setInt("6.2", System.Convert.ToInt32(GameData.SoundPlay));
+                    LocalData.setInt(LocalData.MUSIC_GAME_PLAY, System.Convert.ToInt32(GameData.SoundPlay));
                 }
                 break;
             case "bombToggle":
                 {
                     GameData.AUTO_FIRE = m_bombToggle.isOn;
-                    LocalData.setInt("6.3", System.Convert.ToInt32(GameData.AUTO_FIRE));
+                    LocalData.setInt(LocalData.AUTO_FIRE, System.Convert.ToInt32(GameData.AUTO_FIRE));
                 }
                 break;
         }

@@ -38,7 +38,7 @@ public class TankData : MonoBehaviour
 			{
 				// Setting true restarts the 1.5 s timer and the blink effect; setting false does
 				// neither.
-				m_invincibleTime = 1.5f;
+				m_invincibleTime = AppConst.INVINCIBLE_TIME;
 				StartCoroutine( blink());
 			}
 		}
@@ -71,7 +71,7 @@ public class TankData : MonoBehaviour
 	}
 
 	private float m_size;
-	private const float SCALE_DRATION = 0.08f;
+	private const float SCALE_DURATION = 0.08f;
 	private const float SCALE_INTERVAL = 0.2f;
 	private bool m_scaleChangeMark;
 	private Vector3 m_toScale = Vector3.one;
@@ -124,7 +124,7 @@ public class TankData : MonoBehaviour
     // Use this for initialization
     void Start () {
 		if (GameData.playMode == AppConst.MODE_SOLO) { // 本地模式
-			Weight = 5;
+			Weight = AppConst.BASE_TANK_WEIGHT;
 		}
 		SpeedUp = 1;
 		StartCoroutine (checkSpeedUp ());
@@ -154,7 +154,7 @@ public class TankData : MonoBehaviour
 			{
 				m_timeScale += Time.deltaTime;
 				// The scale lerp starts after a 0.2 s delay and then lasts 0.08 s.
-				float t = m_timeScale / SCALE_DRATION;
+				float t = m_timeScale / SCALE_DURATION;
 				if (t >= 1) {
 					transform.localScale = Vector3.Slerp (m_fromScale, m_toScale, 1);
 					m_scaleChangeMark = false;
@@ -284,7 +284,7 @@ public class TankData : MonoBehaviour
 						dropFoodTime -= 1;
 						if( Weight > 5)
 						{
-							float rotationZ = transform.localEulerAngles.z * Mathf.Deg2Rad + 3.1415927f;
+							float rotationZ = transform.localEulerAngles.z * Mathf.Deg2Rad + Mathf.PI;
 							float border = Radius + 0.4f;
 							Vector3 pos = transform.position + new Vector3 (Mathf.Cos(rotationZ) * border, Mathf.Sin(rotationZ) * border, 0);
 							GameManager.Instance.mapManager.createFoodAt (pos, (int)(FoodType.VolumeReduce), null);
@@ -295,7 +295,7 @@ public class TankData : MonoBehaviour
 					if(weightReduceTime >= 0.1f)
 					{
 						weightReduceTime -= 0.1f;
-						SpeedUp = 1.5f;
+						SpeedUp = AppConst.SPEED_UP;
 						m_tankDust.play ();
 						if(id == GameData.TANK_ID_PLAYER) {
 							AudioManager.instance.playGameSoundLoop("speedUp.wav", transform.position, true);
@@ -387,7 +387,7 @@ public class TankData : MonoBehaviour
 	public void beforeReuse()
 	{
 		if (GameData.playMode == AppConst.MODE_SOLO) { // 本地模式
-			Weight = 5;
+			Weight = AppConst.BASE_TANK_WEIGHT;
 		}
 		
 		m_scaleChangeMark = false;

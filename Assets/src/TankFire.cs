@@ -81,8 +81,8 @@ public class TankFire : MonoBehaviour {
     /// </summary>
     public void fireAction()
     {
-        m_fireCD = 1;
-        m_skeletonAnimation.state.SetAnimation(0, "gongji", false);
+        m_fireCD = AppConst.FIRE_CD;
+        m_skeletonAnimation.state.SetAnimation(0, AppConst.TANK_ANIM_FIRE, false);
         if (m_td.id == GameData.TANK_ID_PLAYER)
         {
             if (GameData.playMode == AppConst.MODE_ONLINE)
@@ -116,10 +116,10 @@ public class TankFire : MonoBehaviour {
             if (m_fireCD < 0)
             {
                 m_fireCD = 0;
-                updateFireCDView(m_fireCD / 1);
+                updateFireCDView(m_fireCD / AppConst.FIRE_CD);
                 break;
             }
-            updateFireCDView(m_fireCD / 1);
+            updateFireCDView(m_fireCD / AppConst.FIRE_CD);
             yield return null;
         }
     }
@@ -142,7 +142,7 @@ public class TankFire : MonoBehaviour {
     public void CompleteDelegate(Spine.AnimationState state, int trackIndex, int loopCount)
     {
         m_skeletonAnimation.state.Complete -= CompleteDelegate;
-        m_skeletonAnimation.state.SetAnimation(0, "yidong", true);
+        m_skeletonAnimation.state.SetAnimation(0, AppConst.TANK_ANIM_MOVE, true);
     }
     public void beforeReuse()
     {

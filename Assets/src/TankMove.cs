@@ -170,7 +170,7 @@ public class TankMove : MonoBehaviour {
         {
             m_dir.Normalize();
             float moveSpeed = m_td.MoveSpeed * m_td.SpeedUp;//速度
-            if (m_td.SpeedUp >= 1.5f && moveSpeed < 6)
+            if (m_td.SpeedUp >= AppConst.SPEED_UP && moveSpeed < 6)
             {
                 moveSpeed = 6;
             }
