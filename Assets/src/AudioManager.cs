@@ -8,7 +8,7 @@ public class AudioManager:MonoBehaviour
 	private AudioSource m_audioGameMusic;
     private AudioSource m_audioLoginSound;
 	private AudioSource m_audioSoundLoop;
-	private List<AudioSource> m_audioSourceDic = new List<AudioSource>();
+	private List<AudioSource> m_audioSources = new List<AudioSource>();
 	private int m_currentSoundAudioSource;
 	private Dictionary<string, AudioClip> m_audioDic = new Dictionary<string, AudioClip>();
 	public AudioClip speedUpAudio;
@@ -37,7 +37,7 @@ public class AudioManager:MonoBehaviour
 
 		for (int i = 0; i < 5; i++) {
 			AudioSource audioSource = base.gameObject.AddComponent<AudioSource> ();
-			this.m_audioSourceDic.Add (audioSource);
+			this.m_audioSources.Add (audioSource);
 		}
 
 		DontDestroyOnLoad (this.gameObject);
@@ -96,14 +96,14 @@ public class AudioManager:MonoBehaviour
 		}
 		// Round-robin index over the five sources; the sixth sound reuses the first source and
 		// cuts it off.
-		if (this.m_currentSoundAudioSource >= this.m_audioSourceDic.Count) {
+		if (this.m_currentSoundAudioSource >= this.m_audioSources.Count) {
 			this.m_currentSoundAudioSource = 0;
 		}
 		// The index advances only when a sound actually plays, so unknown names don't use up a
 		// source.
-		if (this.m_audioDic.ContainsKey (soundName) && this.m_audioSourceDic[this.m_currentSoundAudioSource]) {
-			this.m_audioSourceDic [this.m_currentSoundAudioSource].clip = this.m_audioDic [soundName];
-			this.m_audioSourceDic [this.m_currentSoundAudioSource].Play ();
+		if (this.m_audioDic.ContainsKey (soundName) && this.m_audioSources[this.m_currentSoundAudioSource]) {
+			this.m_audioSources [this.m_currentSoundAudioSource].clip = this.m_audioDic [soundName];
+			this.m_audioSources [this.m_currentSoundAudioSource].Play ();
 			this.m_currentSoundAudioSource++;
 		}
 	}
@@ -113,20 +113,20 @@ public class AudioManager:MonoBehaviour
 			this.stopPlaySound ();
 			return;
 		}
-		if (this.m_currentSoundAudioSource >= this.m_audioSourceDic.Count) {
+		if (this.m_currentSoundAudioSource >= this.m_audioSources.Count) {
 			this.m_currentSoundAudioSource = 0;
 		}
 		// Positional sounds outside the camera view are dropped.
-		if (CameraFollow.instance.IsInScreen (pos) && this.m_audioDic.ContainsKey (soundName) && this.m_audioSourceDic[this.m_currentSoundAudioSource]) {
-			this.m_audioSourceDic [this.m_currentSoundAudioSource].clip = this.m_audioDic [soundName];
-			this.m_audioSourceDic [this.m_currentSoundAudioSource].Play ();
+		if (CameraFollow.instance.IsInScreen (pos) && this.m_audioDic.ContainsKey (soundName) && this.m_audioSources[this.m_currentSoundAudioSource]) {
+			this.m_audioSources [this.m_currentSoundAudioSource].clip = this.m_audioDic [soundName];
+			this.m_audioSources [this.m_currentSoundAudioSource].Play ();
 			this.m_currentSoundAudioSource++;
 		}
 	}
 	private void stopPlaySound()
 	{
-		for (int i = 0; i < this.m_audioSourceDic.Count; i++) {
-			this.m_audioSourceDic [i].Stop ();
+		for (int i = 0; i < this.m_audioSources.Count; i++) {
+			this.m_audioSources [i].Stop ();
 		}
 	}
 	private void stopMusic()

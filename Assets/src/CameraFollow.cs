@@ -69,10 +69,10 @@ public class CameraFollow : MonoBehaviour {
 	public bool IsInScreen( Vector3 position)
 	{
 		bool result = false;
-		float num = this.m_cam.orthographicSize;
+		float halfHeight = this.m_cam.orthographicSize;
 		// Width and height both follow the current zoom.
-		float num2 = this.m_aspectRatio * num;
-		Rect rect = new Rect (base.transform.position.x - num2, base.transform.position.y - num, num2 * 2f, num*2);
+		float halfWidth = this.m_aspectRatio * halfHeight;
+		Rect rect = new Rect (base.transform.position.x - halfWidth, base.transform.position.y - halfHeight, halfWidth * 2f, halfHeight*2);
 		if (rect.Contains(position))
 		{
 			result = true;

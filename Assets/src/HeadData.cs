@@ -27,11 +27,11 @@ public class HeadData
 			List<string> data = TxtParser.splitLine(line);
 			if (data.Count > 0)
 			{
-				HeadData cityData = new HeadData();
-				cityData.id =int.Parse( data[0]);
-				cityData.image = data[1];
+				HeadData headData = new HeadData();
+				headData.id =int.Parse( data[0]);
+				headData.image = data[1];
 				
-				m_allHeadList.Add(cityData);
+				m_allHeadList.Add(headData);
 			}
 		}
 	}

@@ -191,13 +191,13 @@ public class MapManager : MonoBehaviour
         Bullet bullet = bulletGo.GetComponent<Bullet>();
 
         bullet.ownerID = tank.id;
-        float dir = r.eulerAngles.z * Mathf.Deg2Rad;
-        Vector3 dirV3 = new Vector3(Mathf.Cos(dir), Mathf.Sin(dir), 0);
+        float angle = r.eulerAngles.z * Mathf.Deg2Rad;
+        Vector3 dir = new Vector3(Mathf.Cos(angle), Mathf.Sin(angle), 0);
         // Bullets fly at 1.5 times the tank's move speed, never below 6 units per second, so slow
         // tanks still shoot ahead of themselves.
-        float s = tank.MoveSpeed * 1.5f;
-        if (s < 6) s = 6;
-        bullet.speed = s * dirV3;
+        float speed = tank.MoveSpeed * 1.5f;
+        if (speed < 6) speed = 6;
+        bullet.speed = speed * dir;
 
         // Reach shrinks relatively as tanks grow and never drops under 30. For example, Size 10
         // gives 10*5*0.94^10.64, about 26, which is raised to 30.

@@ -57,17 +57,17 @@ public class SpriteSheetData
         for (int i = 1; i < lines.Length; i++)
         {
             SpriteSheetData data = new SpriteSheetData();
-            List<string> infos = TxtParser.splitLine(lines[i]);
-            data.id = int.Parse(infos[0]);
-            List<string> info2 = TxtParser.splitLine(infos[2]);
-            data.intervals = new float[info2.Count];
-            for (int j = 0; j < info2.Count; j++)
+            List<string> columns = TxtParser.splitLine(lines[i]);
+            data.id = int.Parse(columns[0]);
+            List<string> intervals = TxtParser.splitLine(columns[2]);
+            data.intervals = new float[intervals.Count];
+            for (int j = 0; j < intervals.Count; j++)
             {
-                data.intervals[j] = float.Parse(info2[j], CultureInfo.InvariantCulture);
+                data.intervals[j] = float.Parse(intervals[j], CultureInfo.InvariantCulture);
             }
-            List<string> info3 = TxtParser.splitLine(infos[3]);
-            data.offsetX = float.Parse(info3[0], CultureInfo.InvariantCulture);
-            data.offsetY = float.Parse(info3[1], CultureInfo.InvariantCulture);
+            List<string> offsets = TxtParser.splitLine(columns[3]);
+            data.offsetX = float.Parse(offsets[0], CultureInfo.InvariantCulture);
+            data.offsetY = float.Parse(offsets[1], CultureInfo.InvariantCulture);
             s_datas.Add(data.id, data);
         }
     }

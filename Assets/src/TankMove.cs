@@ -429,9 +429,9 @@ public class TankMove : MonoBehaviour {
     /// <summary>
     /// 迎面吃食物
     /// </summary>
-    void moveToFood(Vector3 foodTransform)
+    void moveToFood(Vector3 foodPos)
     {
-        m_dir = foodTransform - transform.position;
+        m_dir = foodPos - transform.position;
         m_dir.Normalize();
         m_input.x = m_dir.x;
         m_input.y = m_dir.y;
