@@ -14,7 +14,7 @@ public static class Program
         string repo = FindRepo(Directory.GetCurrentDirectory()) ?? FindRepo(AppContext.BaseDirectory);
         if (repo == null)
         {
-            Console.Error.WriteLine("start: no folder with Assets above " + Directory.GetCurrentDirectory());
+            Console.Error.WriteLine("start: no Game.csproj above " + Directory.GetCurrentDirectory());
             return 1;
         }
         string prefs = Path.Combine(repo, ".prefs");
@@ -47,11 +47,11 @@ public static class Program
         return 0;
     }
 
-    /// <summary>The folder holding Assets, from dir upward, or null.</summary>
+    /// <summary>The folder holding Game.csproj (and Assets), from dir upward, or null.</summary>
     static string FindRepo(string dir)
     {
         for (; dir != null; dir = Path.GetDirectoryName(dir))
-            if (Directory.Exists(Path.Combine(dir, "Assets"))) return dir;
+            if (File.Exists(Path.Combine(dir, "Game.csproj"))) return dir;
         return null;
     }
 }

@@ -26,7 +26,7 @@ static class Play
 		get
 		{
 			string dir = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(dir, "Assets"))) dir = Path.GetDirectoryName(dir);
+			while (!File.Exists(Path.Combine(dir, "Game.csproj"))) dir = Path.GetDirectoryName(dir);
 			return dir;
 		}
 	}
