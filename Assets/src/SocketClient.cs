@@ -362,9 +362,11 @@ public class SocketClient
         if (client != null)
         {
             // Close resets the flag even when there was no client, so Connected is false
-            // afterwards in every case. A client still connecting is closed too.
-            client.Close();
+            // afterwards in every case. A client still connecting is closed too. The field is
+            // cleared first, so the read that the close ends finds its link already replaced.
+            TcpClient closing = client;
             client = null;
+            closing.Close();
         }
         Connected = false;
     }
